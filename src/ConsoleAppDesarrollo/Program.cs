@@ -1,0 +1,13 @@
+namespace ConsoleAppDesarrollo
+{
+    class Program
+    {
+
+        public Program()
+        {
+        }
+
+
+
+    }
+}
