@@ -1,5 +1,13 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
 namespace ConsoleAppDesarrollo
 {
+    // The game's start: does Unity's part. It registers the scenes in build order, loads scene 0 and then
+    // reads typed commands from standard input (run S, click NAME, show, quit), running frames only when told.
     class Program
     {
 
@@ -7,7 +15,75 @@ namespace ConsoleAppDesarrollo
         {
         }
 
+        static void Main(string[] args)
+        {
+            if (args.Length > 0) Application.persistentDataPath = args[0];
+            RegisterScenes();
+            SceneManager.LoadScene(0);
+            string line;
+            while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+            {
+                var parts = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0) continue;
+                if (parts[0] == "quit") break;
+                Console.WriteLine(Command(parts[0], parts.Length > 1 ? parts[1] : ""));
+            }
+            PlayerPrefs.Save();
+        }
 
+        internal static string Command(string verb, string arg)
+        {
+            switch (verb)
+            {
+                case "run":
+                    Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                    return "time " + Time.time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                case "click":
+                    var button = Active(arg)?.GetComponent<Button>();
+                    if (button == null) return "no active button " + arg;
+                    if (!button.IsInteractable()) return arg + " is not interactable";
+                    button.onClick.Invoke();
+                    return "clicked " + arg;
+                case "show":
+                    return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
+                        UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)));
+                default:
+                    return "commands: run S, click NAME, show, quit";
+            }
+        }
+
+        // The active GameObject named NAME, or found by the path A/B/C.
+        internal static GameObject Active(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+            .FirstOrDefault(g => Path(g) == name || Path(g).EndsWith("/" + name));
+
+        static string Path(GameObject g) => g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+
+        internal static void RegisterScenes()
+        {
+            SceneManager.Register("Splash", () =>
+            {
+                new GameObject("SplashScreen").AddComponent<SplashScreen>();
+            });
+            SceneManager.Register("IntroGame", () =>
+            {
+                new GameObject("FriendsManager").AddComponent<FriendsManager>();
+                var canvas = new GameObject("Canvas");
+                var loading = UI<Loading>("Loading", canvas);
+                var play = UI<Button>("PlayButton", canvas);
+                play.onClick.AddListener(loading.click);
+                UI<Text>("Text", play.gameObject).text = "Play";
+                UI<Loader>("Loader", canvas);
+            });
+            SceneManager.Register("Map", () => { });
+        }
+
+        // A UI element under `parent` carrying the component T.
+        static T UI<T>(string name, GameObject parent) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go.AddComponent<T>();
+        }
 
     }
 }

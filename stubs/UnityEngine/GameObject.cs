@@ -1,0 +1,114 @@
+// Stand-in for Unity's GameObject: name, tag, active state, components, and the Find look-ups over the live scene.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+
+    public sealed partial class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfRaw = true;
+        internal bool dontDestroyOnLoad;
+        internal bool live;          // part of the running scene (not a prefab or placeholder asset)
+        internal int sceneIndex = -1;
+        public string tag = "Untagged";
+        public int layer;
+        public bool isStatic;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, true) { Engine.Adopt(this); }
+        public GameObject(string name, params Type[] components) : this(name, true)
+        {
+            foreach (var t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
+            Engine.Adopt(this);
+        }
+        internal GameObject(string name, bool unregistered)
+        {
+            this.name = name;
+            var t = (Transform)Component.Create(typeof(RectTransform), this);
+            transform = t;
+        }
+
+        public Transform transform { get; private set; }
+        public GameObject gameObject => this;
+        public bool activeSelf => activeSelfRaw;
+        public bool activeInHierarchy => !destroyed && activeSelfRaw && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public SceneManagement.Scene scene => SceneManagement.SceneManager.GetSceneByBuildIndex(sceneIndex);
+
+        public void SetActive(bool value)
+        {
+            if (activeSelfRaw == value) return;
+            bool was = activeInHierarchy;
+            activeSelfRaw = value;
+            Engine.ActivationChanged(this, was);
+        }
+
+        public bool CompareTag(string t) => tag == t;
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (typeof(Transform).IsAssignableFrom(type)) return transform;
+            var c = Component.Create(type, this);
+            Engine.Added(c);
+            return c;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
+        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public Component GetComponentInChildren(Type type) => GetComponentsInChildren<Component>(false).FirstOrDefault(type.IsInstanceOfType);
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+            => Tree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+        public T GetComponentInParent<T>()
+        {
+            for (var t = transform; t != null; t = t.parent)
+            {
+                var c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+        public T[] GetComponentsInParent<T>(bool includeInactive = false)
+        {
+            var list = new List<T>();
+            for (var t = transform; t != null; t = t.parent) list.AddRange(t.gameObject.GetComponents<T>());
+            return list.ToArray();
+        }
+
+        // This object and its descendants, depth first.
+        internal IEnumerable<GameObject> Tree()
+        {
+            yield return this;
+            foreach (var child in transform.children.ToList())
+                foreach (var g in child.gameObject.Tree()) yield return g;
+        }
+        internal IEnumerable<Object> AllObjects() => new Object[] { this }.Concat(components.Where(c => !c.destroyed));
+
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                var parts = name.TrimStart('/').Split(new[] { '/' }, 2);
+                foreach (var root in Engine.Live(false).Where(g => g.transform.parent == null && g.name == parts[0]))
+                {
+                    var t = root.transform.Find(parts[1]);
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            return Engine.Live(false).FirstOrDefault(g => g.name == name);
+        }
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag) => Engine.Live(false).FirstOrDefault(g => g.tag == tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live(false).Where(g => g.tag == tag).ToArray();
+
+    }
+}

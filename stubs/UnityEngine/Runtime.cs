@@ -1,0 +1,249 @@
+// Stand-in for Unity's runtime services: Time (game time of the frame loop), Application (settable paths and
+// settings), Screen, Input (set by the start's typed commands), Debug (to standard error), PlayerPrefs (persisted
+// to a file under persistentDataPath), Resources (text files from the build's Resources folder, blank placeholders
+// for other assets), the inspector attributes, GUI for OnGUI scripts and Animator (stores what it is told).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float time { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float timeSinceLevelLoad => time - levelLoadTime;
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; private set; }
+        internal static float levelLoadTime;
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            deltaTime = dt * timeScale;
+            unscaledTime += dt;
+            time += deltaTime;
+        }
+        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = levelLoadTime = 0f; timeScale = 1f; frameCount = 0; }
+    }
+
+    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Unknown }
+
+    public static class Application
+    {
+        static string persistent;
+        public static string persistentDataPath
+        {
+            get => persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "TowerTroopers");
+            set { persistent = value; PlayerPrefs.Reload(); }
+        }
+        public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
+        public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
+        public static RuntimePlatform platform = RuntimePlatform.Android;
+        public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+        public static bool isEditor => false;
+        public static bool isPlaying => true;
+        public static string version = "1.0";
+        public static int targetFrameRate = -1;
+        public static bool runInBackground;
+        public static bool quitRequested;
+        public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
+        public static void Quit() { quitRequested = true; Debug.Log("Application.Quit"); }
+    }
+
+    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+
+    public static class Screen
+    {
+        public static int width = 1080;
+        public static int height = 1920;
+        public static float dpi = 440f;
+        public static ScreenOrientation orientation = ScreenOrientation.Portrait;
+        public static int sleepTimeout;
+        public static bool autorotateToPortrait = true, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
+        public static Rect safeArea => new Rect(0, 0, width, height);
+    }
+
+    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+
+    public enum KeyCode { None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, D = 100, S = 115, W = 119, Mouse0 = 323 }
+
+    public static class Input
+    {
+        public static Vector3 mousePosition;
+        static bool held, down, up;
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        public static bool multiTouchEnabled = true;
+        public static int touchCount => 0;
+
+        // The start and the tests press and release the mouse here; the edge lasts until the end of the next frame.
+        public static void SetMouse(Vector3 position, bool pressed)
+        {
+            mousePosition = position;
+            if (pressed && !held) down = true;
+            if (!pressed && held) up = true;
+            held = pressed;
+        }
+        public static void PressKey(KeyCode key) => keysDown.Add(key);
+        public static bool GetMouseButton(int button) => button == 0 && held;
+        public static bool GetMouseButtonDown(int button) => button == 0 && down;
+        public static bool GetMouseButtonUp(int button) => button == 0 && up;
+        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
+        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => false;
+        internal static void EndFrame() { down = up = false; keysDown.Clear(); }
+        internal static void Reset() { EndFrame(); held = false; mousePosition = Vector3.zero; }
+    }
+
+    public static class Debug
+    {
+        public static bool isDebugBuild => true;
+        public static void Log(object message) => Console.Error.WriteLine(message);
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
+        public static void LogWarning(object message) => Log("Warning: " + message);
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message) => Log("Error: " + message);
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        public static void LogException(Exception e) => Log("Exception: " + e);
+        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
+    }
+
+    // PlayerPrefs kept in memory and written to PlayerPrefs.json in persistentDataPath at the end of each frame and on Save.
+    public static class PlayerPrefs
+    {
+        class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, float> floats { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
+        static Store store;
+        static bool dirty;
+        static string File => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+        static Store S
+        {
+            get
+            {
+                if (store != null) return store;
+                try { store = System.IO.File.Exists(File) ? JsonSerializer.Deserialize<Store>(System.IO.File.ReadAllText(File)) : new Store(); }
+                catch (JsonException) { store = new Store(); }
+                return store;
+            }
+        }
+        internal static void Reload() { store = null; dirty = false; }
+        internal static void Flush() { if (dirty) Save(); }
+        static void Remove(string key) { S.ints.Remove(key); S.floats.Remove(key); S.strings.Remove(key); dirty = true; }
+
+        public static void SetInt(string key, int value) { Remove(key); S.ints[key] = value; }
+        public static void SetFloat(string key, float value) { Remove(key); S.floats[key] = value; }
+        public static void SetString(string key, string value) { Remove(key); S.strings[key] = value; }
+        public static int GetInt(string key, int defaultValue = 0) => S.ints.TryGetValue(key, out var v) ? v : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0f) => S.floats.TryGetValue(key, out var v) ? v : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => S.strings.TryGetValue(key, out var v) ? v : defaultValue;
+        public static bool HasKey(string key) => S.ints.ContainsKey(key) || S.floats.ContainsKey(key) || S.strings.ContainsKey(key);
+        public static void DeleteKey(string key) => Remove(key);
+        public static void DeleteAll() { store = new Store(); dirty = true; }
+        public static void Save()
+        {
+            Directory.CreateDirectory(Application.persistentDataPath);
+            System.IO.File.WriteAllText(File, JsonSerializer.Serialize(S));
+            dirty = false;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; } = "";
+        public TextAsset() { }
+        public TextAsset(string text) { this.text = text; }
+        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+        public override string ToString() => text;
+    }
+
+    public static class Resources
+    {
+        static string Root => Path.Combine(Application.dataPath, "Resources");
+
+        static string TextFile(string path)
+        {
+            var dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
+            if (!Directory.Exists(dir)) return null;
+            var name = Path.GetFileName(path);
+            return Directory.GetFiles(dir).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == name);
+        }
+
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static Object Load(string path, Type type)
+        {
+            var file = TextFile(path);
+            if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
+                return new TextAsset(System.IO.File.ReadAllText(file)) { name = Path.GetFileName(path) };
+            return Placeholders.Blank(type, Path.GetFileName(path));
+        }
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var dir = Path.Combine(Root, path);
+            if (typeof(T) != typeof(TextAsset) || !Directory.Exists(dir)) return new T[0];
+            return Directory.GetFiles(dir).Select(f => (T)(Object)new TextAsset(System.IO.File.ReadAllText(f)) { name = Path.GetFileNameWithoutExtension(f) }).ToArray();
+        }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    public class GUIStyleState { public Color textColor; }
+    public class GUIStyle
+    {
+        public TextAnchor alignment;
+        public int fontSize;
+        public FontStyle fontStyle;
+        public GUIStyleState normal = new GUIStyleState();
+    }
+
+    // OnGUI drawing: labels drawn this frame are kept for anyone who looks; buttons are never pressed by themselves.
+    public static class GUI
+    {
+        public static readonly List<string> labels = new List<string>();
+        public static void Label(Rect position, string text) => labels.Add(text);
+        public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public float speed = 1f;
+        public string playing;
+        public void SetBool(string name, bool value) => parameters[name] = value;
+        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
+        public void SetInteger(string name, int value) => parameters[name] = value;
+        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
+        public void SetFloat(string name, float value) => parameters[name] = value;
+        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
+        public void SetTrigger(string name) => parameters[name] = true;
+        public void ResetTrigger(string name) => parameters.Remove(name);
+        public void Play(string stateName) => playing = stateName;
+        public void Play(string stateName, int layer) => playing = stateName;
+    }
+
+    public class Sprite : Object { }
+    public class Font : Object { }
+}

@@ -1,0 +1,107 @@
+// Stand-in for Unity's UI (UnityEngine.UI), its events (UnityEngine.Events) and the pointer interfaces of
+// UnityEngine.EventSystems: widgets keep their state; a Button's onClick is a real event that the start's
+// `click` command invokes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+    public abstract class UnityEventBase
+    {
+        protected readonly List<Delegate> listeners = new List<Delegate>();
+        public void RemoveAllListeners() => listeners.Clear();
+        public int GetPersistentEventCount() => 0;
+        internal UnityEventBase Copy()
+        {
+            var copy = (UnityEventBase)Activator.CreateInstance(GetType());
+            copy.listeners.AddRange(listeners);
+            return copy;
+        }
+        protected void Call(params object[] args) { foreach (var l in listeners.ToList()) l.DynamicInvoke(args); }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => listeners.Add(call);
+        public void RemoveListener(UnityAction call) => listeners.Remove(call);
+        public void Invoke() { foreach (var l in listeners.ToList()) ((UnityAction)l)(); }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
+        public void Invoke(T0 arg0) { foreach (var l in listeners.ToList()) ((UnityAction<T0>)l)(arg0); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class UIBehaviour : MonoBehaviour { }
+
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData
+    {
+        public Vector2 position, delta, pressPosition;
+        public GameObject pointerPress, pointerEnter;
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class Graphic : UIBehaviour
+    {
+        public Color color = Color.white;
+        public bool raycastTarget = true;
+        public RectTransform rectTransform => (RectTransform)transform;
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+        public Font font;
+        public TextAnchor alignment;
+        public FontStyle fontStyle;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Type type;
+        public float fillAmount = 1f;
+        public bool preserveAspect;
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable = true;
+        public Graphic targetGraphic;
+        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
+        public bool IsInteractable() => interactable && enabled;
+    }
+
+    public class Button : Selectable
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+}
