@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         public static float frameTime = 1f / 32f;
         static readonly List<GameObject> objects = new List<GameObject>();

@@ -10,7 +10,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static class Time
+    public static partial class Time
     {
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
@@ -38,7 +38,7 @@ namespace UnityEngine
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
     public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Unknown }
 
-    public static class Application
+    public static partial class Application
     {
         static string persistent;
         public static string persistentDataPath
@@ -64,7 +64,7 @@ namespace UnityEngine
 
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
 
-    public static class Screen
+    public static partial class Screen
     {
         public static int width = 1080;
         public static int height = 1920;
@@ -79,7 +79,7 @@ namespace UnityEngine
 
     public enum KeyCode { None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, D = 100, S = 115, W = 119, Mouse0 = 323 }
 
-    public static class Input
+    public static partial class Input
     {
         public static Vector3 mousePosition;
         static bool held, down, up;
@@ -106,7 +106,7 @@ namespace UnityEngine
         internal static void Reset() { EndFrame(); held = false; mousePosition = Vector3.zero; }
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         public static bool isDebugBuild => true;
         public static void Log(object message) => Console.Error.WriteLine(message);
@@ -123,7 +123,7 @@ namespace UnityEngine
     }
 
     // PlayerPrefs kept in memory and written to PlayerPrefs.json in persistentDataPath at the end of each frame and on Save.
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, float> floats { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
         static Store store;
@@ -160,7 +160,7 @@ namespace UnityEngine
         }
     }
 
-    public class TextAsset : Object
+    public partial class TextAsset : Object
     {
         public string text { get; internal set; } = "";
         public TextAsset() { }
@@ -169,7 +169,7 @@ namespace UnityEngine
         public override string ToString() => text;
     }
 
-    public static class Resources
+    public static partial class Resources
     {
         static string Root => Path.Combine(Application.dataPath, "Resources");
 
@@ -211,7 +211,7 @@ namespace UnityEngine
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
     public class GUIStyleState { public Color textColor; }
-    public class GUIStyle
+    public partial class GUIStyle
     {
         public TextAnchor alignment;
         public int fontSize;
@@ -220,14 +220,14 @@ namespace UnityEngine
     }
 
     // OnGUI drawing: labels drawn this frame are kept for anyone who looks; buttons are never pressed by themselves.
-    public static class GUI
+    public static partial class GUI
     {
         public static readonly List<string> labels = new List<string>();
         public static void Label(Rect position, string text) => labels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
     }
 
-    public class Animator : Behaviour
+    public partial class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1f;
@@ -244,6 +244,6 @@ namespace UnityEngine
         public void Play(string stateName, int layer) => playing = stateName;
     }
 
-    public class Sprite : Object { }
-    public class Font : Object { }
+    public partial class Sprite : Object { }
+    public partial class Font : Object { }
 }

@@ -16,7 +16,7 @@ namespace UnityEngine.SceneManagement
         public bool IsValid() => buildIndex >= 0;
     }
 
-    public static class SceneManager
+    public static partial class SceneManager
     {
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static int activeIndex = -1;

@@ -45,10 +45,10 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour { }
+    public partial class UIBehaviour : MonoBehaviour { }
 
     public class BaseEventData { }
-    public class PointerEventData : BaseEventData
+    public partial class PointerEventData : BaseEventData
     {
         public Vector2 position, delta, pressPosition;
         public GameObject pointerPress, pointerEnter;
@@ -64,16 +64,16 @@ namespace UnityEngine.UI
 {
     using UnityEngine.Events;
 
-    public class Graphic : UIBehaviour
+    public partial class Graphic : UIBehaviour
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
         public RectTransform rectTransform => (RectTransform)transform;
     }
 
-    public class MaskableGraphic : Graphic { }
+    public partial class MaskableGraphic : Graphic { }
 
-    public class Text : MaskableGraphic
+    public partial class Text : MaskableGraphic
     {
         public string text = "";
         public int fontSize = 14;
@@ -82,7 +82,7 @@ namespace UnityEngine.UI
         public FontStyle fontStyle;
     }
 
-    public class Image : MaskableGraphic
+    public partial class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
@@ -91,7 +91,7 @@ namespace UnityEngine.UI
         public bool preserveAspect;
     }
 
-    public class Selectable : UIBehaviour
+    public partial class Selectable : UIBehaviour
     {
         public bool interactable = true;
         public Graphic targetGraphic;
@@ -99,7 +99,7 @@ namespace UnityEngine.UI
         public bool IsInteractable() => interactable && enabled;
     }
 
-    public class Button : Selectable
+    public partial class Button : Selectable
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
