@@ -317,7 +317,9 @@ namespace UnityEngine
             if (t == typeof(string)) return "";
             if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
-            if (hidden || !typeof(Object).IsAssignableFrom(t)) return null;
+            if (!typeof(Object).IsAssignableFrom(t))
+                return t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) ? Activator.CreateInstance(t) : null;
+            if (hidden) return null;
             return Blank(t, name);
         }
 

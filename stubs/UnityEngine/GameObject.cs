@@ -6,6 +6,8 @@ using System.Linq;
 namespace UnityEngine
 {
 
+    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+
     public sealed partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
@@ -110,5 +112,14 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Live(false).FirstOrDefault(g => g.tag == tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live(false).Where(g => g.tag == tag).ToArray();
 
+
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            var go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>();
+            go.AddComponent(type == PrimitiveType.Sphere ? typeof(SphereCollider) : typeof(BoxCollider));
+            return go;
+        }
     }
 }

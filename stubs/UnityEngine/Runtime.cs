@@ -17,6 +17,7 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup => unscaledTime;
+        public static float fixedTime => time;
         public static float timeSinceLevelLoad => time - levelLoadTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
@@ -73,6 +74,7 @@ namespace UnityEngine
         public static int sleepTimeout;
         public static bool autorotateToPortrait = true, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
         public static Rect safeArea => new Rect(0, 0, width, height);
+        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
@@ -219,12 +221,20 @@ namespace UnityEngine
         public GUIStyleState normal = new GUIStyleState();
     }
 
-    // OnGUI drawing: labels drawn this frame are kept for anyone who looks; buttons are never pressed by themselves.
+    // OnGUI drawing: the labels and toggles drawn this frame are kept; a toggle flips only when Press names it.
     public static partial class GUI
     {
         public static readonly List<string> labels = new List<string>();
+        static readonly HashSet<string> pressed = new HashSet<string>();
+        public static GUISkin skin = new GUISkin();
+        public static void Press(string text) => pressed.Add(text);
         public static void Label(Rect position, string text) => labels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
+        public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
+        {
+            labels.Add(text);
+            return pressed.Remove(text) ? !value : value;
+        }
     }
 
     public partial class Animator : Behaviour

@@ -68,6 +68,8 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
+        Material mat;
+        public Material material { get => mat ??= new Material(); set => mat = value; }
         public RectTransform rectTransform => (RectTransform)transform;
     }
 

@@ -1,0 +1,54 @@
+// Stand-in for Unity's UI widgets (UnityEngine.UI) beyond the basic ones: sliders, scrollbars, scroll views,
+// layouts and outlines keep their values; setting a slider's or scrollbar's value raises onValueChanged.
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public partial class Slider : Selectable
+    {
+        [System.Serializable] public class SliderEvent : UnityEvent<float> { }
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue, maxValue = 1f;
+        public bool wholeNumbers;
+        float v;
+        public float value
+        {
+            get => v;
+            set { var n = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue); if (n == v) return; v = n; onValueChanged.Invoke(n); }
+        }
+    }
+
+    public partial class Scrollbar : Selectable
+    {
+        [System.Serializable] public class ScrollEvent : UnityEvent<float> { }
+        public ScrollEvent onValueChanged = new ScrollEvent();
+        public float size = 0.2f;
+        public int numberOfSteps;
+        float v;
+        public float value
+        {
+            get => v;
+            set { var n = Mathf.Clamp01(value); if (n == v) return; v = n; onValueChanged.Invoke(n); }
+        }
+    }
+
+    public partial class ScrollRect : EventSystems.UIBehaviour
+    {
+        public RectTransform content;
+        public bool horizontal = true, vertical = true;
+        public float horizontalNormalizedPosition, verticalNormalizedPosition;
+        public Vector2 velocity;
+    }
+
+    public partial class GridLayoutGroup : EventSystems.UIBehaviour
+    {
+        public Vector2 cellSize = new Vector2(100f, 100f), spacing;
+        public int constraintCount;
+    }
+
+    public partial class Outline : EventSystems.UIBehaviour
+    {
+        public Color effectColor = Color.black;
+        public Vector2 effectDistance = new Vector2(1f, -1f);
+    }
+}
