@@ -202,7 +202,7 @@ public partial class TowerControll : MonoBehaviour
 
     // power up functions
     // color power up call at place by row and color target int
-    public void selectColorBlockPowerUp(int pRen, int pCol, int sourceColor, bool executeColorCoolDown = true)
+    public void selectColorBlockPowerUp(int pRen, int pCol, int sourceColor, bool signal = true)
     {
         if (GameControll.instance.cameraControll.gameHuds.gameTutorial.disableTutorial)
         {
@@ -227,7 +227,7 @@ public partial class TowerControll : MonoBehaviour
                 }
             }    
         }
-        if (executeColorCoolDown)
+        if (signal)
         {
             StartCoroutine(colorCoolDownCoroutine(sourceColor));
             // also apply on spawning row without genetare anothe chain
