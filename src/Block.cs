@@ -91,9 +91,11 @@ public class Block : MonoBehaviour {
 		}
 	}
 
+	// Los bloques de la cadena se abren uno tras otro; las cadenas de mas de 10 bloques caben en el tiempo de 10
 	public void OpenCloseDelayed (int actual, int total) {
-		actualDelayToOpen = timeToOpen + actual * timeStep + timeOpen;
-		StartCoroutine(openCloseDelayedCoroutine(timeToOpen + actual * timeStep));
+		float step = total > 10 ? timeStep * 10 / total : timeStep;
+		actualDelayToOpen = timeToOpen + actual * step + timeOpen;
+		StartCoroutine(openCloseDelayedCoroutine(timeToOpen + actual * step));
 	}
 
 	IEnumerator openCloseDelayedCoroutine (float delay) {
@@ -225,22 +227,24 @@ public class Block : MonoBehaviour {
 	}
 
 	public void firePowerUp () {
-		Instantiate(GameControll.instance.vfxControll.powHitBlock, jumpPoint.position, Quaternion.identity);
+		firePowerUpStage2();
 		resetPowerUp();
 	}
 
-	// Primera fase: el area ya esta seleccionada; la segunda dispara las particulas
+	// Primera fase: el power up se gasta y la torre selecciona su area; la segunda fase (particulas) llega despues, aunque el bloque ya haya reventado
 	public void firePowerUpStage1 () {
-		StartCoroutine(firePowerUpStage2Coroutine(powerUpInstance.GetComponent<blockPowerUp>().powerUpType));
+		int type = powerUpInstance.GetComponent<blockPowerUp>().powerUpType;
+		resetPowerUp();
+		GameControll.instance.towerControll.StartCoroutine(firePowerUpStage2Coroutine(ren, col, type));
 	}
 
-	IEnumerator firePowerUpStage2Coroutine (int type) {
+	IEnumerator firePowerUpStage2Coroutine (int re, int co, int type) {
 		yield return new WaitForSeconds(timeStep * 2);
-		GameControll.instance.towerControll.forceFirePowerUpStage2(ren, col, type);
+		GameControll.instance.towerControll.forceFirePowerUpStage2(re, co, type);
 	}
 
 	public void firePowerUpStage2 () {
-		firePowerUp();
+		Instantiate(GameControll.instance.vfxControll.powHitBlock, jumpPoint.position, Quaternion.identity);
 	}
 
 	public void firePowerUpDelay (float delay) {

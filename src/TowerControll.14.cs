@@ -209,15 +209,15 @@ public partial class TowerControll : MonoBehaviour {
 		GameControll.instance.dataBase.updateLooseCondition("moves", 1);
 		GameControll.instance.cameraControll.gameHuds.actualPoints.text = "" + GameControll.instance.actualPoints;
 		resetFireSuggestionCounter();
-		StartCoroutine(refillColumnsCoroutine(chain.Count));
+		StartCoroutine(refillColumnsCoroutine());
 		if(!GameControll.instance.cameraControll.gameHuds.gameTutorial.disableTutorial){
 			GameControll.instance.cameraControll.gameHuds.gameTutorial.showTutorialDefend();
 		}
 	}
 
-	// Cuando los bloques ya se abrieron, las columnas con bloques desprendidos caen y se reponen
-	IEnumerator refillColumnsCoroutine(int numBlocks){
-		yield return new WaitForSeconds((numBlocks+1) * 0.1f);
+	// Cuando los bloques ya se abrieron (medio segundo), las columnas con bloques desprendidos caen y se reponen
+	IEnumerator refillColumnsCoroutine(){
+		yield return new WaitForSeconds(0.6f);
 		for(int c=0;c<col;c++){
 			if(isDetachOnThisColumn(c)){
 				detachColumn(0, c, 0);
