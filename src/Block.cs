@@ -189,7 +189,7 @@ public class Block : MonoBehaviour {
 	}
 
 	public void punchBlockScale () {
-		blockMesh.DOPunchScale(new Vector3(0.2f, 0.2f, 0.2f), 0.3f);
+		blockMesh.DOPunchScale(Vector3.one * 0.18f, 0.4f, 6);
 	}
 
 	public void deselectBlock () {

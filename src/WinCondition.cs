@@ -99,11 +99,11 @@ public class WinCondition : MonoBehaviour {
 	}
 
 	public void startShake () {
-		transform.DOPunchRotation(new Vector3(0, 0, 15), 0.5f);
+		transform.DOPunchRotation(new Vector3(0, 0, 15), 0.5f, 5, 0.3f);
 	}
 
 	public void startFan () {
-		transform.DOPunchScale(new Vector3(0.2f, 0.2f, 0.2f), 0.5f);
+		transform.DOPunchScale(Vector3.one * 0.18f, 0.4f, 6);
 	}
 
 	#region LASERS
