@@ -482,7 +482,7 @@ public partial class DataBase : MonoBehaviour
     {
         TextAsset towerData;
 
-        if (GameControll.instance.typeGameplay == TypeGameplay.CONQUEST)
+        if (GameControll.instance.typeGameplay == GameControll.gamplayType.Conquer)
         {
             if (GameControll.instance.specialEvent)
             {

@@ -134,7 +134,8 @@ public partial class DataBase : MonoBehaviour
     public Hashtable GUI_TextsCOR;
 
     #region Extras
-    private Hashtable tutorialsDataBase, tutorialsDialogBase, inGameTextBase, catDesTextBase, ItemDesTextBase, GUI_TextsBase;
+    private Hashtable tutorialsDataBase, inGameTextBase, catDesTextBase, ItemDesTextBase, GUI_TextsBase;
+    public Hashtable tutorialsDialogBase;
     #endregion
 
     #region Behaviour Functions

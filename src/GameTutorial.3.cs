@@ -756,7 +756,7 @@ public partial class GameTutorial : MonoBehaviour {
 
 	public void showAvatarOnRight(string dialogKey, float delay) {
 
-		dialog.text =  GameControll.instance.dataBase.tutorialsDialog[dialogKey] as string; 
+		dialog.text =  GameControll.instance.dataBase.tutorialsDialogBase[dialogKey] as string; 
 
 		StartCoroutine(showAvatarOnRightCoroutine(delay));	
 
@@ -823,7 +823,7 @@ public partial class GameTutorial : MonoBehaviour {
 
 	public void showAvatarOnLeft(string dialogKey, float delay) {
 
-		dialog.text =  GameControll.instance.dataBase.tutorialsDialog[dialogKey] as string; 
+		dialog.text =  GameControll.instance.dataBase.tutorialsDialogBase[dialogKey] as string; 
 
 		StartCoroutine(showAvatarOnLeftCoroutine(delay));	
 
@@ -911,7 +911,7 @@ public partial class GameTutorial : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.5f);
 
-		dialog.text =  GameControll.instance.dataBase.tutorialsDialog[dialogKey] as string; 
+		dialog.text =  GameControll.instance.dataBase.tutorialsDialogBase[dialogKey] as string; 
 
 		AudioSource.PlayClipAtPoint(GameControll.instance.soundControll.swapSound, GameControll.instance.soundControll.transform.position);
 

@@ -94,7 +94,7 @@ public partial class TowerControll : MonoBehaviour {
 
     void spawnNewChar(int idChar, int renNC, int colNC, int typeChar, int hits)
     {
-		if (GameControll.instance.typeGameplay == GameControll.gameplayType.wonderBlocks) {
+		if (GameControll.instance.typeGameplay == GameControll.gamplayType.Normal) {
             NpcChars[idChar] = Instantiate(NpcCharsPrefabs[typeChar],
 				blockGrid [renNC, colNC].GetComponent<Block> ().walkPoint.position, Quaternion.identity);
 		} else {

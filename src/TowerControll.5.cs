@@ -234,7 +234,7 @@ public partial class TowerControll : MonoBehaviour {
 
 		if(NpcChars.Length>deadNpc.GetComponent<NPC>().npcID){
 			
-			if(GameControll.instance.typeGameplay == GameControll.typeGameplayEnum.TYPE1){
+			if(GameControll.instance.typeGameplay == GameControll.gamplayType.Invaders){
 				
 				NpcChars[deadNpc.GetComponent<NPC>().npcID] = null;
 				
@@ -255,7 +255,7 @@ public partial class TowerControll : MonoBehaviour {
 
 	public void aNpcReachTop(GameObject deadNpc){
 
-		if(GameControll.instance.typeGameplay == GameControll.typeGameplayEnum.TYPE1){
+		if(GameControll.instance.typeGameplay == GameControll.gamplayType.Invaders){
 
 			if(actualWinner < NpcWinners.Length && deadNpc.GetComponent<NPC>().npcID < NpcChars.Length){
 				NpcWinners[actualWinner] = NpcChars[deadNpc.GetComponent<NPC>().npcID];
@@ -509,7 +509,7 @@ public partial class TowerControll : MonoBehaviour {
 			for(int i=0;i<NpcChars.Length;i++){
 				
 				if(i<NpcChars.Length && NpcChars[i] != null){
-					if(GameControll.instance.typeGameplay ==  GameControll.typeGameplayEnum.TYPE1){
+					if(GameControll.instance.typeGameplay ==  GameControll.gamplayType.Invaders){
 						NpcChars[i].GetComponent<NPC>().winSecuenceByTime(i+2);
 					}else{
 						
@@ -517,7 +517,7 @@ public partial class TowerControll : MonoBehaviour {
 					}
 				}
 				if(i<NpcWinners.Length && NpcWinners[i] != null){
-					if(GameControll.instance.typeGameplay ==  GameControll.typeGameplayEnum.TYPE1){
+					if(GameControll.instance.typeGameplay ==  GameControll.gamplayType.Invaders){
 						NpcWinners[i].GetComponent<NPC>().winSecuenceByTime(i);
 					}else{
 						
@@ -659,7 +659,7 @@ public partial class TowerControll : MonoBehaviour {
 		for(int i=0;i<NpcChars.Length;i++){
 			
 			if(i<NpcChars.Length && NpcChars[i] != null){
-				if(GameControll.instance.typeGameplay ==  GameControll.typeGameplayEnum.TYPE1){
+				if(GameControll.instance.typeGameplay ==  GameControll.gamplayType.Invaders){
 					NpcChars[i].GetComponent<NPC>().looseSecuence();
 				}else{
 					
@@ -668,7 +668,7 @@ public partial class TowerControll : MonoBehaviour {
 			}
 			
 			if(i<NpcWinners.Length && NpcWinners[i] != null){
-				if(GameControll.instance.typeGameplay ==  GameControll.typeGameplayEnum.TYPE1){
+				if(GameControll.instance.typeGameplay ==  GameControll.gamplayType.Invaders){
 					NpcWinners[i].GetComponent<NPC>().looseSecuence();
 				}else{
 					

@@ -478,7 +478,7 @@ public partial class TowerControll : MonoBehaviour {
 				GameControll.instance.updateWaves(GameControll.instance.dataBase.charSpawners.Length);
 		
 		// SPAWN CHARACTERS
-		if(GameControll.instance.typeGameplay==GameControll.TypeGameplay.conquer)
+		if(GameControll.instance.typeGameplay==GameControll.gamplayType.Conquer)
 			spawnCharsWall();
 		else
 			spawnCharsFloor();
@@ -541,7 +541,7 @@ public partial class TowerControll : MonoBehaviour {
 
 		GameControll.instance.numCombo = 0;
 		
-		if(GameControll.instance.typeGameplay==GameControll.TypeGameplay.conquer){
+		if(GameControll.instance.typeGameplay==GameControll.gamplayType.Conquer){
 			StartCoroutine(findNpcsNextMoveCoroutine());
 			
 			if(GameControll.instance.level == GameControll.instance.maxLevel){
@@ -661,7 +661,7 @@ public partial class TowerControll : MonoBehaviour {
 		
 		int i,j;
 		
-		if(GameControll.instance.typeGameplay==GameControll.TypeGameplay.conquer)
+		if(GameControll.instance.typeGameplay==GameControll.gamplayType.Conquer)
 		{
 			avalibleMaterials = (int) GameControll.instance.dataBase.getDataForLevelConquer("avalibleMaterials");
 			minimunNumBlockSelection = (int) GameControll.instance.dataBase.getDataForLevelConquer("minimunNumBlockSelection");

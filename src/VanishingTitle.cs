@@ -21,7 +21,7 @@ public class VanishingTitle : MonoBehaviour
     {
         AudioSource.PlayClipAtPoint(GameControll.instance.soundControll.swordSound, new Vector3(0f, 0f, 0f), 1f);
 
-        if (GameControll.instance.typeGameplay == GameControll.GameplayType.SCORE)
+        if (GameControll.instance.typeGameplay == GameControll.gamplayType.Conquer)
         {
             introText.text = GameControll.instance.dataBase.getInGameText("conquer");
         }

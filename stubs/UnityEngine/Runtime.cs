@@ -190,6 +190,7 @@ namespace UnityEngine
             var file = TextFile(path);
             if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 return new TextAsset(System.IO.File.ReadAllText(file)) { name = Path.GetFileName(path) };
+            if (type == typeof(TextAsset)) return null; // a missing text file is missing data, not missing art
             return Placeholders.Blank(type, Path.GetFileName(path));
         }
         public static T[] LoadAll<T>(string path) where T : Object
