@@ -315,7 +315,7 @@ namespace UnityEngine
         static object Make(Type t, string name, bool hidden)
         {
             if (t == typeof(string)) return "";
-            if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+            if (t.IsArray) return t.GetArrayRank() == 1 ? Array.CreateInstance(t.GetElementType(), 0) : null; // Unity leaves int[,] alone
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (!typeof(Object).IsAssignableFrom(t))
                 return t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) ? Activator.CreateInstance(t) : null;

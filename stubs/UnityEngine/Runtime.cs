@@ -37,7 +37,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Unknown }
+    public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Thai, Catalan, Unknown }
 
     public static partial class Application
     {
