@@ -63,6 +63,18 @@ namespace ConsoleAppDesarrollo
             SceneManager.Register("Splash", () =>
             {
                 new GameObject("SplashScreen").AddComponent<SplashScreen>();
+                // The China release's persistent objects: "Launch" with what hands out purchases and the pay
+                // bridges (NativeManager keeps it across scenes; PaySystem, started last, answers Android),
+                // the Android bridge and QuickSDK's listener.
+                if (GameObject.Find("Launch") == null)
+                {
+                    var launch = new GameObject("Launch");
+                    launch.AddComponent<GameData>();
+                    launch.AddComponent<Martian.NativeManager>();
+                    launch.AddComponent<Martian.PaySystem>();
+                }
+                Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
+                Martian.QuickManager.shareInstance();
             });
             SceneManager.Register("IntroGame", () =>
             {

@@ -1,0 +1,55 @@
+using Martian;
+using UnityEngine;
+
+/// <summary>
+/// The game's side of the Martian SDK: sign-in goes through QuickManager, whose answers come back here
+/// (IQuickBehaviour) and on to the LoginListener; payments go through the pay bridge on "Launch" (PaySystem),
+/// delivered props are confirmed to Android.
+/// </summary>
+public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
+{
+    public bool isLogin;
+    private LoginListener loginListener;
+    private PayListener payListener;
+
+    public void initLoginListener(LoginListener listener)
+    {
+        loginListener = listener;
+        QuickManager.shareInstance().quickBehaviour = this;
+    }
+
+    public void initPayListener(PayListener listener)
+    {
+        payListener = listener;
+    }
+
+    public void Login()
+    {
+        QuickManager.shareInstance().login();
+    }
+
+    public void Pay(int type, string serverId, string productId, string roleId)
+    {
+        GameObject.Find("Launch").GetComponent<PaySystem>().PurchasGoods(productId);
+    }
+
+    public void setPropDeliveredComplete(string orderId)
+    {
+        MonoSingleton<NativeControl>.GetInstance().sendMessage(Martian.EventType.PropDelivered, orderId);
+    }
+
+    public void loginSuccess(string userName)
+    {
+        loginListener.LoginSuccess();
+    }
+
+    public void loginFailed(string msg)
+    {
+        loginListener.LoginFail();
+    }
+
+    public void logoutSuccess()
+    {
+        isLogin = false;
+    }
+}

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Linq;
+using Martian;
+using quicksdk;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The China release's Android bridge, payments, sign-in and ads, through the persistent objects scene 0 creates,
+// once the game has gone on to the loading scene.
+public class NativeBridgeTests : GameTest
+{
+    readonly AndroidJavaObject android = new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");
+    readonly QuickSDK quick = QuickSDK.getInstance();
+
+    public NativeBridgeTests()
+    {
+        AndroidJavaClass.currentActivity = android;
+        quick.requests.Clear();
+        quick.orders.Clear();
+        SceneManager.LoadScene(0);
+        Engine.Run(1.2f);
+        Assert.Equal("IntroGame", Scene);
+    }
+
+    // What the game sent to Android with this event type.
+    string[] Sent(int type) => android.calls.Where(c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == type)
+        .Select(c => (string)c.args[1]).ToArray();
+
+    // Android's answer, sent to the object it addresses.
+    static void FromAndroid(int type, string content) => GameObject.Find("NativeCtrl").GetComponent<NativeControl>()
+        .recieveMessageFromAndroid("{\"type\":" + type + ",\"content\":" + System.Text.Json.JsonSerializer.Serialize(content) + "}");
+
+    [Fact]
+    public void PayResultFromAndroidHandsOutTheGoodsOnlyWhenPaid()
+    {
+        FromAndroid(EventType.Pay, "{\"payResult\":1,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}");
+        Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
+        FromAndroid(EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A2\"}");
+        Assert.Equal(600, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(new[] { "A1", "A2" }, Sent(EventType.PropDelivered));
+    }
+
+    [Fact]
+    public void ChinaIAPSendsAKnownIdToQuickSDKAndAndroidAndAnUnknownOneNowhere()
+    {
+        ChinaIAP store = null;
+        Engine.Build(() =>
+        {
+            store = new GameObject("Store").AddComponent<ChinaIAP>();
+            store.mIAPList = new List<ChinaIAPItem> { new ChinaIAPItem { id = "bundle_2", name = "Small Bundle", price = 18f, description = "300 coins", reward = new UnityEvent() } };
+        });
+        store.requestPay("coins_9");
+        Assert.Empty(quick.orders);
+        Assert.Empty(Sent(EventType.Pay));
+        store.requestPay("bundle_2");
+        var order = Assert.Single(quick.orders);
+        Assert.Equal(("bundle_2", 18.0, "CP000001"), (order.goodsID, order.amount, order.cpOrderID));
+        Assert.Contains("\"cpOrderId\":\"CP000001\"", Assert.Single(Sent(EventType.Pay)));
+    }
+
+    [Fact]
+    public void GiftCodeResultDeliversItsPropsOnlyOnSuccess()
+    {
+        NativeManager.shareInstance().giftPackageRedemption("WOOLY123");
+        Assert.Equal("WOOLY123", Assert.Single(Sent(EventType.Gift)));
+        FromAndroid(EventType.Gift, "{\"propNumber\":2,\"propType\":\"bundle_1\",\"msg\":\"code used\"}");
+        Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
+        FromAndroid(EventType.Gift, "{\"propNumber\":2,\"propType\":\"bundle_1\",\"msg\":\"success\"}");
+        Assert.Equal(200, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(2, PlayerPrefs.GetInt("NumberBombsPowers"));
+    }
+
+    [Fact]
+    public void QuickSDKLoginSuccessSendsTheUserInfoToAndroid()
+    {
+        QuickManager.shareInstance().login();
+        Engine.Run(1f);
+        Assert.Equal(new[] { "login" }, quick.requests);
+        Assert.Empty(Sent(EventType.UserInfo));
+        QuickManager.shareInstance().onLoginSuccess(new UserInfo { uid = "u1", userName = "wooly", token = "t1" });
+        Assert.Equal("{\"userName\":\"wooly\",\"userId\":\"u1\",\"token\":\"t1\"}", Assert.Single(Sent(EventType.UserInfo)));
+        Assert.Equal(new[] { "login", "enterGame" }, quick.requests);
+    }
+
+    [Fact]
+    public void VideoAndInterstitialGoToAndroidOnlyWhenItHasOneReady()
+    {
+        ADResult? result = null;
+        NativeManager.shareInstance().showVideo(r => result = r);
+        NativeManager.shareInstance().showInterstitial();
+        Assert.Equal(ADResult.Fail, result);
+        Assert.Empty(Sent(EventType.RewardedVideo));
+        Assert.Empty(Sent(EventType.Interstitial));
+        android.videoReady = android.intersReady = true;
+        NativeManager.shareInstance().showVideo(r => result = r);
+        NativeManager.shareInstance().showInterstitial();
+        Assert.Equal(ADResult.Success, result);
+        Assert.Single(Sent(EventType.RewardedVideo));
+        Assert.Single(Sent(EventType.Interstitial));
+    }
+}
