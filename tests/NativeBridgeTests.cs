@@ -61,6 +61,15 @@ public class NativeBridgeTests : GameTest
     }
 
     [Fact]
+    public void PaySystemSendsATableProductToQuickSDKAndAndroid()
+    {
+        GameObject.Find("Launch").GetComponent<PaySystem>().PurchasGoods("coins_4");
+        var order = Assert.Single(quick.orders);
+        Assert.Equal(("coins_4", 68.0, "CP000001"), (order.goodsID, order.amount, order.cpOrderID));
+        Assert.Contains("\"goodsId\":\"coins_4\"", Assert.Single(Sent(EventType.Pay)));
+    }
+
+    [Fact]
     public void GiftCodeResultDeliversItsPropsOnlyOnSuccess()
     {
         NativeManager.shareInstance().giftPackageRedemption("WOOLY123");
