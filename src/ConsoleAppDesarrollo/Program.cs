@@ -63,6 +63,9 @@ namespace ConsoleAppDesarrollo
             SceneManager.Register("Splash", () =>
             {
                 new GameObject("SplashScreen").AddComponent<SplashScreen>();
+                var version = UI<Text>("Version", new GameObject("Canvas"));
+                version.text = Application.version;
+                new GameObject("VersionDB").AddComponent<VersionDB>().version = version;
             });
             SceneManager.Register("IntroGame", () =>
             {

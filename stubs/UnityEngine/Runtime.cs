@@ -43,8 +43,8 @@ namespace UnityEngine
         static string persistent;
         public static string persistentDataPath
         {
-            get => persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "TowerTroopers");
-            set { persistent = value; PlayerPrefs.Reload(); }
+            get => persistent ??= Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "TowerTroopers")).FullName;
+            set { persistent = value; Directory.CreateDirectory(value); PlayerPrefs.Reload(); }
         }
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
