@@ -63,6 +63,9 @@ namespace ConsoleAppDesarrollo
             SceneManager.Register("Splash", () =>
             {
                 new GameObject("SplashScreen").AddComponent<SplashScreen>();
+                var version = UI<Text>("Version", new GameObject("Canvas"));
+                version.text = Application.version;
+                new GameObject("VersionDB").AddComponent<VersionDB>().version = version;
                 // The China release's persistent objects: "Launch" with what hands out purchases and the pay
                 // bridges (NativeManager keeps it across scenes; PaySystem, started last, answers Android),
                 // the Android bridge and QuickSDK's listener.
