@@ -109,4 +109,28 @@ public class NativeBridgeTests : GameTest
         Assert.Single(Sent(EventType.RewardedVideo));
         Assert.Single(Sent(EventType.Interstitial));
     }
+
+    [Fact]
+    public void SellItemSpendsBoughtCoinsOnAPowerUpOnlyWhileThereAreEnough()
+    {
+        FromAndroid(EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_1\",\"orderId\":\"A1\"}");
+        SellItem shop = null;
+        Engine.Build(() =>
+        {
+            shop = new GameObject("FreezeShop").AddComponent<SellItem>();
+            shop.price = 60;
+            shop.powerName = "Freeze";
+            shop.mensaje = new GameObject("Bought");
+            shop.mensaje.SetActive(false);
+        });
+        Engine.Step();
+        shop.buyItem();
+        Assert.Equal(("40", "Congelar: 1", true), (shop.coins.text, shop.counterItem.text, shop.mensaje.activeSelf));
+        Assert.Equal(1, SQLiteQueriesClass.getPower("Freeze"));
+        shop.mensaje.SetActive(false);
+        shop.buyItem();
+        Assert.Equal(40, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(1, SQLiteQueriesClass.getPower("Freeze"));
+        Assert.False(shop.mensaje.activeSelf);
+    }
 }
