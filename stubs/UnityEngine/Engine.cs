@@ -38,6 +38,7 @@ namespace UnityEngine
                 Time.Advance(frameTime);
                 foreach (var b in Behaviours()) if (!b.started && b.awoken && b.isActiveAndEnabled) { b.started = true; Messages.Call(b, "Start"); }
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "Update");
+                Ticked?.Invoke();
                 RunInvokes();
                 RunCoroutines(false);
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "LateUpdate");
@@ -70,6 +71,7 @@ namespace UnityEngine
             Time.Reset(); Input.Reset();
             SceneManagement.SceneManager.Reset();
             PlayerPrefs.Reload();
+            Resetting?.Invoke();
         }
 
         static List<MonoBehaviour> Behaviours()
