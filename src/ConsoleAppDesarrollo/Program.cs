@@ -7,8 +7,9 @@ using UnityEngine.UI;
 namespace ConsoleAppDesarrollo
 {
     // The game's start: does Unity's part. It registers the scenes in build order, loads scene 0 and then
-    // reads typed commands from standard input (run S, click NAME, show, quit), running frames only when told.
-    class Program
+    // reads typed commands from standard input (run S, click NAME, tap NAME, drag DX DY, show, quit), running frames
+    // only when told.
+    partial class Program
     {
 
         public Program()
@@ -44,11 +45,15 @@ namespace ConsoleAppDesarrollo
                     if (!button.IsInteractable()) return arg + " is not interactable";
                     button.onClick.Invoke();
                     return "clicked " + arg;
+                case "tap":
+                    return Tap(arg);
+                case "drag":
+                    return Drag(arg);
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)));
                 default:
-                    return "commands: run S, click NAME, show, quit";
+                    return "commands: run S, click NAME, tap NAME, drag DX DY, show, quit";
             }
         }
 
