@@ -201,9 +201,8 @@ public class GameControll : MonoBehaviour
         winSecuenceFire = false;
         stars = 0;
         runTime = 0;
-        lastActualPoints = 0;
-        facebookActualPoints = 0;
         winChars = 0;
+        resetPowerUps();
         dataBase.findTowerTemplate = false;
         dataBase.resetConditions();
         dataBase.resetLooseConditions();
