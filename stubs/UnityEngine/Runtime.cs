@@ -37,7 +37,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Unknown }
+    public enum SystemLanguage { English, Spanish, Chinese, ChineseSimplified, ChineseTraditional, French, German, Italian, Japanese, Korean, Portuguese, Russian, Thai, Catalan, Unknown }
 
     public static partial class Application
     {
@@ -190,6 +190,7 @@ namespace UnityEngine
             var file = TextFile(path);
             if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 return new TextAsset(System.IO.File.ReadAllText(file)) { name = Path.GetFileName(path) };
+            if (type == typeof(TextAsset)) return null; // a missing text file is missing data, not missing art
             return Placeholders.Blank(type, Path.GetFileName(path));
         }
         public static T[] LoadAll<T>(string path) where T : Object
