@@ -1162,6 +1162,7 @@ public class SwipeMap_SpecialLeveles : MonoBehaviour
         if (levelCalc <= levelMaxPlayed + 1 && levelCalc <= maxLevel) // evitar desbloqueo de niveles que no se puede
         {
             tittleLevelReq.text = GameControll.instance.dataBase.getGUI_Text ("nivel") + " " + levelCalc;
+            GameControll.instance._selectLevel = levelCalc;
 
             if (closeTab != null && closeTab.GetComponent<OpenTab>().open)// Cierra las pestañas de Me gusta the juego y configuración si están abiertas
                 closeTab.GetComponent<OpenTab>().clickOpenTab(); //like the game tab and exit
