@@ -70,6 +70,7 @@ namespace UnityEngine
             building = null; pendingLoad = null; inFrame = false;
             Time.Reset(); Input.Reset();
             SceneManagement.SceneManager.Reset();
+            Resources.Reset();
             PlayerPrefs.Reload();
             Resetting?.Invoke();
         }
@@ -92,9 +93,19 @@ namespace UnityEngine
             foreach (var c in made) if (c is Behaviour b && !b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
         }
 
+        // Runs a prefab's builder: what it creates stays an asset, outside the scene, until it is instantiated.
+        static bool buildingAsset;
+        internal static GameObject BuildAsset(Func<GameObject> build)
+        {
+            buildingAsset = true;
+            try { return build(); }
+            finally { buildingAsset = false; }
+        }
+
         // Registers a new GameObject (and its hierarchy) with the running scene.
         internal static void Adopt(GameObject root)
         {
+            if (buildingAsset) return;
             foreach (var g in root.Tree())
             {
                 if (g.live) continue;

@@ -191,8 +191,20 @@ namespace UnityEngine
             if (file != null && (type == typeof(Object) || type == typeof(TextAsset)))
                 return new TextAsset(System.IO.File.ReadAllText(file)) { name = Path.GetFileName(path) };
             if (type == typeof(TextAsset)) return null; // a missing text file is missing data, not missing art
+            if (prefabs.TryGetValue(path, out var prefab))
+            {
+                var go = prefab.asset ??= Engine.BuildAsset(prefab.build);
+                prefabs[path] = prefab;
+                return type == typeof(GameObject) || type == typeof(Object) ? go : go.GetComponent(type);
+            }
             return Placeholders.Blank(type, Path.GetFileName(path));
         }
+
+        // Prefabs the start builds in code, with the game's components on them, found here by their path; any
+        // other prefab is a blank placeholder.
+        static readonly Dictionary<string, (Func<GameObject> build, GameObject asset)> prefabs = new Dictionary<string, (Func<GameObject>, GameObject)>();
+        public static void RegisterPrefab(string path, Func<GameObject> build) => prefabs[path] = (build, null);
+        internal static void Reset() => prefabs.Clear();
         public static T[] LoadAll<T>(string path) where T : Object
         {
             var dir = Path.Combine(Root, path);
