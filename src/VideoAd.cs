@@ -104,6 +104,7 @@ public class VideoAd : NativeInterface
 
     public void ShowAd()
     {
+        NativeManager.shareInstance().showVideo(result => U8ShowAd(result == ADResult.Success));
     }
 	public void U8ShowAd(bool result){
 		if (result) {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Martian;
 
 public class VideoCatAd : MonoBehaviour 
 {
@@ -12,6 +13,10 @@ public class VideoCatAd : MonoBehaviour
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
             noConnectionWin.ShowWindow();
+        }
+        else
+        {
+            NativeManager.shareInstance().showVideo(result => { if (result == ADResult.Success) sawVideoSucessfully(); });
         }
 	}
 
