@@ -33,6 +33,7 @@ public class SoundOnOff : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("MusicOff") == 1)
 		{
+			desactiveMusica = true;
 			nomusic.SetActive(true);
 		}
 		else
