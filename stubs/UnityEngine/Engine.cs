@@ -38,6 +38,7 @@ namespace UnityEngine
                 Time.Advance(frameTime);
                 foreach (var b in Behaviours()) if (!b.started && b.awoken && b.isActiveAndEnabled) { b.started = true; Messages.Call(b, "Start"); }
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "Update");
+                Ticked?.Invoke();
                 RunInvokes();
                 RunCoroutines(false);
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "LateUpdate");
@@ -69,7 +70,9 @@ namespace UnityEngine
             building = null; pendingLoad = null; inFrame = false;
             Time.Reset(); Input.Reset();
             SceneManagement.SceneManager.Reset();
+            Resources.Reset();
             PlayerPrefs.Reload();
+            Resetting?.Invoke();
         }
 
         static List<MonoBehaviour> Behaviours()
@@ -90,9 +93,19 @@ namespace UnityEngine
             foreach (var c in made) if (c is Behaviour b && !b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
         }
 
+        // Runs a prefab's builder: what it creates stays an asset, outside the scene, until it is instantiated.
+        static bool buildingAsset;
+        internal static GameObject BuildAsset(Func<GameObject> build)
+        {
+            buildingAsset = true;
+            try { return build(); }
+            finally { buildingAsset = false; }
+        }
+
         // Registers a new GameObject (and its hierarchy) with the running scene.
         internal static void Adopt(GameObject root)
         {
+            if (buildingAsset) return;
             foreach (var g in root.Tree())
             {
                 if (g.live) continue;
@@ -315,7 +328,7 @@ namespace UnityEngine
         static object Make(Type t, string name, bool hidden)
         {
             if (t == typeof(string)) return "";
-            if (t.IsArray) return t.GetArrayRank() == 1 ? Array.CreateInstance(t.GetElementType(), 0) : null;
+            if (t.IsArray) return t.GetArrayRank() == 1 ? Array.CreateInstance(t.GetElementType(), 0) : null; // Unity leaves int[,] alone
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (!typeof(Object).IsAssignableFrom(t))
                 return t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) ? Activator.CreateInstance(t) : null;
