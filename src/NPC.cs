@@ -102,8 +102,12 @@ public class NPC : MonoBehaviour {
 		}
 	}
 
+	// El personaje cae de la torre: cuenta para el objetivo de personajes
 	public void killNPC () {
 		StopAllCoroutines();
+		if (GameControll.instance.dataBase.winConditions.ContainsKey("chars")) {
+			GameControll.instance.dataBase.updateWinCondition("chars", 1);
+		}
 		GameControll.instance.leftChars--;
 		GameControll.instance.towerControll.aNpcDie(gameObject);
 		Instantiate(GameControll.instance.vfxControll.particleOnDestroy, npcModel.position, Quaternion.identity);

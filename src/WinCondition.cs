@@ -68,9 +68,11 @@ public class WinCondition : MonoBehaviour {
 		}
 	}
 
-	// La condicion se cumple: cuenta el objetivo, suelta lo que guarda y vuela a la posicion dada antes de desaparecer
+	// La condicion se cumple: cuenta el objetivo (si el nivel lo tiene), suelta lo que guarda y vuela a la posicion dada antes de desaparecer
 	public void destroyCondition (Vector3 positionToPuff) {
-		GameControll.instance.dataBase.updateWinCondition(typeCondition + "s", 1);
+		if (GameControll.instance.dataBase.winConditions.ContainsKey(typeCondition + "s")) {
+			GameControll.instance.dataBase.updateWinCondition(typeCondition + "s", 1);
+		}
 		GameControll.instance.challengeCounter(typeCondition);
 		if (typeCondition == conditionType.randObject || typeCondition == conditionType.randBObject) {
 			GameControll.instance.towerControll.spawnRandObject(ren, col, spawnObject);
