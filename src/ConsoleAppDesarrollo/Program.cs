@@ -82,6 +82,16 @@ namespace ConsoleAppDesarrollo
                     launch.AddComponent<Martian.NativeManager>();
                     launch.AddComponent<Martian.PaySystem>();
                 }
+                // The game's persistent controllers: GameControll with its data, sounds and the lives director.
+                if (GameControll.instance == null)
+                {
+                    var game = new GameObject("GameControll");
+                    game.AddComponent<DataBase>();
+                    game.AddComponent<AudioSource>();
+                    game.AddComponent<SoundControll>();
+                    game.AddComponent<GameControll>();
+                    new GameObject("LifesDirector").AddComponent<TakeTime>();
+                }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();
             });
@@ -94,9 +104,16 @@ namespace ConsoleAppDesarrollo
                 play.onClick.AddListener(loading.click);
                 UI<Text>("Text", play.gameObject).text = "Play";
                 UI<Loader>("Loader", canvas);
+                IntroExtras(canvas);
             });
-            SceneManager.Register("Map", () => { });
+            SceneManager.Register("Map", BuildMap);
+            SceneManager.Register("Level", BuildLevel);
+            SceneManager.Register("MapSpecialEvent", BuildMapSpecialEvent);
+            SceneManager.Register("s", BuildEasterEgg);
         }
+
+        // What the map's windows and the around-the-levels parts add to the scenes (Program.Windows.cs, Program.Daily.cs).
+        static partial void IntroExtras(GameObject canvas);
 
         // A UI element under `parent` carrying the component T.
         static T UI<T>(string name, GameObject parent) where T : Component
