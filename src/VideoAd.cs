@@ -125,7 +125,9 @@ public class VideoAd : NativeInterface
 		ShowAd();
     }
 	public override void onPayResult( int result,  string goodsId,  string orderId ){
+		GameObject.Find("Launch").GetComponent<PaySystem>().onPayResult(result, goodsId, orderId);
 	}
 	public override void onGiftResult( int result,  string propType,  string msg ){
+		GameObject.Find("Launch").GetComponent<PaySystem>().onGiftResult(result, propType, msg);
 	}
 }
