@@ -7,8 +7,8 @@ using UnityEngine.UI;
 namespace ConsoleAppDesarrollo
 {
     // The game's start: does Unity's part. It registers the scenes in build order, loads scene 0 and then
-    // reads typed commands from standard input (run S, click NAME, tap NAME, drag DX DY, show, quit), running frames
-    // only when told.
+    // reads typed commands from standard input (run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show,
+    // quit), running frames only when told.
     partial class Program
     {
 
@@ -41,6 +41,7 @@ namespace ConsoleAppDesarrollo
                     return "time " + Time.time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 case "click":
                     var button = Active(arg)?.GetComponent<Button>();
+                    if (button == null && GUI.labels.Contains(arg)) { GUI.Press(arg); return "pressed " + arg; }
                     if (button == null) return "no active button " + arg;
                     if (!button.IsInteractable()) return arg + " is not interactable";
                     button.onClick.Invoke();
@@ -49,12 +50,14 @@ namespace ConsoleAppDesarrollo
                     return Tap(arg);
                 case "drag":
                     return Drag(arg);
+                case "turn":
+                    return Turn(arg);
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
                         UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)));
                 default:
-                    return "commands: run S, click NAME, tap NAME, drag DX DY, show, quit";
+                    return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, quit";
             }
         }
 
@@ -89,7 +92,7 @@ namespace ConsoleAppDesarrollo
                     game.AddComponent<DataBase>();
                     game.AddComponent<AudioSource>();
                     game.AddComponent<SoundControll>();
-                    game.AddComponent<GameControll>();
+                    game.AddComponent<GameControll>().allowDataCollection = true;
                     new GameObject("LifesDirector").AddComponent<TakeTime>();
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();

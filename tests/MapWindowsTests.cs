@@ -1,0 +1,200 @@
+using System.Linq;
+using Martian;
+using quicksdk;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// The map's windows and the parts around the levels, from the start: scene 0 goes on to the loading screen, whose
+// phrases load the map.
+public class MapWindowsTests : GameTest
+{
+    readonly AndroidJavaObject android = new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");
+
+    public MapWindowsTests()
+    {
+        AndroidJavaClass.currentActivity = android;
+        QuickSDK.getInstance().orders.Clear();
+    }
+
+    // The start up to the map, with `level` the last level won.
+    void EnterMap(int level)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Run(1.2f);
+        SqlQuery.insertLevel(level, 3, 1, 1, 100);
+        Engine.Run(1.2f);
+        Assert.Equal("Map", Scene);
+    }
+
+    static float Scale(string name) => GameObject.Find(name).transform.localScale.x;
+
+    [Fact]
+    public void QueuedWindowsShowOneAtATimeByPriorityAndClosingOneShowsTheNext()
+    {
+        PlayerPrefs.SetInt("backflvl", 1); // back from winning level 7, a promotion level of the store
+        EnterMap(7);
+        StackSQL.YesAvailable("SeasonSale"); // a season sale is on
+        Engine.Run(4f);
+        Assert.Equal(1f, Scale("NewStore"));
+        Assert.Equal(new[] { true, false, false, false }, GameObject.Find("NewStore").GetComponent<SetPromos>().promos.Select(p => p.activeSelf));
+        Assert.Equal(0f, Scale("SeasonSaleWindow"));
+        Assert.Equal(0f, Scale("GiftWindow"));
+        Command("click NewStore/Close");
+        Engine.Run(1f);
+        Assert.Equal(0f, Scale("NewStore"));
+        Assert.Equal(1f, Scale("SeasonSaleWindow"));
+        Command("click SeasonSaleWindow/Close");
+        Engine.Run(1f);
+        Assert.Equal(0f, Scale("SeasonSaleWindow"));
+        Assert.Equal(0f, Scale("GiftWindow"));
+    }
+
+    [Fact]
+    public void StorePurchaseIsRequestedAndHandsOutNothingUntilPaid()
+    {
+        EnterMap(1);
+        Command("click ShopButton");
+        Engine.Run(1f);
+        Assert.Equal(1f, Scale("NewStore"));
+        Assert.Equal("clicked NewStore/Coins3", Command("click NewStore/Coins3"));
+        var order = Assert.Single(QuickSDK.getInstance().orders);
+        Assert.Equal(("coins_3", 30.0), (order.goodsID, order.amount));
+        Assert.Contains(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.Pay);
+        Engine.Run(5f);
+        Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
+        // Android's answer once paid reaches the pay bridge, though the video button took the answers on the map.
+        GameObject.Find("NativeCtrl").GetComponent<NativeControl>().recieveMessageFromAndroid("{\"type\":" + Martian.EventType.Pay
+            + ",\"content\":" + System.Text.Json.JsonSerializer.Serialize("{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}") + "}");
+        Assert.Equal(600, PlayerPrefs.GetInt("totalcoins"));
+    }
+
+    [Fact]
+    public void VideoForALifePlaysOnlyWhenTheAdSideHasOneReady()
+    {
+        EnterMap(1);
+        PlayerPrefs.SetInt("Lifes", 2);
+        Command("click VideoLifeButton");
+        Assert.DoesNotContain(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.RewardedVideo);
+        Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
+        android.videoReady = true;
+        Command("click VideoLifeButton");
+        Assert.Contains(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.RewardedVideo);
+        Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
+    }
+
+    [Fact]
+    public void FlyingVideoCatComesFromLevelNineForTwentySecondsAndNotAgainWithinFiveMinutes()
+    {
+        EnterMap(8);
+        Assert.Null(GameObject.Find("VideoCat"));
+        SqlQuery.insertLevel(9, 3, 1, 1, 100);
+        SceneManager.LoadScene("Map");
+        Engine.Step();
+        Assert.NotNull(GameObject.Find("VideoCat"));
+        Engine.Run(20f);
+        Assert.Null(GameObject.Find("VideoCat"));
+        SceneManager.LoadScene("Map");
+        Engine.Step();
+        Assert.Null(GameObject.Find("VideoCat"));
+    }
+
+    [Fact]
+    public void AlbumShowsACatsFileAndPhotoAndEquipsIt()
+    {
+        EnterMap(1);
+        Command("click AlbumButton");
+        Command("click AlbumCat1");
+        Engine.Run(1f);
+        Assert.Equal(1f, Scale("CatInfoWindow"));
+        Assert.Equal("Pixel", GameObject.Find("CatName").GetComponent<Text>().text);
+        Assert.Equal("• Sleeps all day", GameObject.Find("Data1").GetComponent<Text>().text);
+        Command("click Photo");
+        Engine.Run(1f);
+        Assert.Equal(1f, Scale("ZoomWindow"));
+        Assert.Equal("Portraits_Bio_1", GameObject.Find("ZoomPhoto").GetComponent<Image>().sprite.name);
+        Assert.Null(GameObject.Find("CatCrown"));
+        Assert.Equal("clicked Equip", Command("click Equip"));
+        Assert.Equal(1, PlayerPrefs.GetInt("SelectedCat"));
+        Assert.NotNull(GameObject.Find("CatCrown"));
+        Assert.Null(GameObject.Find("Equip"));
+    }
+
+    [Fact]
+    public void SoundAndMusicSwitchOffAndOnAndStaySoAcrossARestart()
+    {
+        EnterMap(1);
+        Command("click SoundButton");
+        Command("click MusicButton");
+        Assert.True(AudioListener.pause);
+        Assert.False(GameControll.instance.gameSound);
+        Assert.Equal(1, PlayerPrefs.GetInt("MusicOff"));
+        Engine.Step();
+        Engine.Reset(); // the game is closed and started again
+        AudioListener.pause = false; // as a new process starts
+        Application.persistentDataPath = dataPath;
+        ConsoleAppDesarrollo.Program.RegisterScenes();
+        EnterMap(1);
+        Assert.True(AudioListener.pause);
+        Assert.NotNull(GameObject.Find("NoSound"));
+        Assert.NotNull(GameObject.Find("NoMusic"));
+        Command("click SoundButton");
+        Command("click MusicButton");
+        Assert.False(AudioListener.pause);
+        Assert.Equal(0, PlayerPrefs.GetInt("MusicOff"));
+        Assert.Null(GameObject.Find("NoSound"));
+        Assert.Null(GameObject.Find("NoMusic"));
+    }
+
+    [Fact]
+    public void LoadingScreenShowsItsPhrasesUntilTheMapIsThere()
+    {
+        SceneManager.LoadScene(0);
+        Engine.Run(1.1f);
+        Assert.Equal("IntroGame", Scene);
+        var phrases = GameObject.Find("TapToContinue").GetComponent<DataBase>().options;
+        Assert.Contains(GameObject.Find("IntroText").GetComponent<Text>().text, phrases);
+        Engine.Run(1.1f);
+        Assert.Equal("Map", Scene);
+    }
+
+    [Fact]
+    public void DebugPickerStartsTheLevelPressed()
+    {
+        EnterMap(1);
+        SceneManager.LoadScene("s");
+        Engine.Run(0.1f);
+        Assert.Contains("L18", GUI.labels);
+        Assert.Equal("pressed L3", Command("click L3"));
+        Engine.Run(0.1f);
+        Assert.Equal("Level", Scene);
+        Assert.Equal(3, GameControll.instance.level);
+    }
+
+    [Fact]
+    public void TurningTheScreenLaysTheMapOutForLandscapeAndBackForPortrait()
+    {
+        (Screen.width, Screen.height) = (1125, 2436); // a phone twice as tall as wide
+        try
+        {
+            EnterMap(1);
+            var layout = Object.FindObjectOfType<CameraSelection>();
+            Vector3 shop = GameObject.Find("ShopButton").transform.localPosition;
+            float background = layout.bg1back.rectTransform.sizeDelta.y;
+            Assert.Equal("turned LandscapeLeft", Command("turn LandscapeLeft"));
+            Assert.Equal(shop.y + 30f, GameObject.Find("ShopButton").transform.localPosition.y);
+            Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
+            Assert.True(layout.camH.enabled && !layout.camV.enabled);
+            Assert.Contains("OrientationText: LandscapeLeft LANDSCAPE", Command("show"));
+            Command("turn Portrait");
+            Assert.Equal(background, layout.bg1back.rectTransform.sizeDelta.y);
+            Assert.True(layout.camV.enabled && !layout.camH.enabled);
+        }
+        finally
+        {
+            Screen.orientation = ScreenOrientation.Portrait;
+            (Screen.width, Screen.height) = (1080, 1920);
+        }
+    }
+}
