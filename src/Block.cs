@@ -462,10 +462,14 @@ public class Block : MonoBehaviour {
 		moveRows(-rowsToGetDown);
 	}
 
+	// El bloque que cae golpea al personaje que esta en su nuevo lugar
 	void moveRows (int rows) {
 		isBussyFalling = true;
 		ren += rows;
 		GameControll.instance.towerControll.updateBlockPosition(ren, col, gameObject);
+		if (rows < 0) {
+			GameControll.instance.towerControll.killNPC(ren, col);
+		}
 		float time = Mathf.Abs(rows) * GameControll.instance.timeForBlockFall;
 		transform.DOMoveY(ren * GameControll.instance.towerControll.colHeight, time).OnComplete(() => {
 			isBussyFalling = false;

@@ -109,6 +109,14 @@ public partial class DataBase : MonoBehaviour
         return towerTemplateGrid[System.Array.IndexOf(templateMetaDataKeys, key), 1];
     }
 
+    // Color del bloque (ren, col) de la torre en el template, de abajo hacia arriba tras las filas reservadas; -1 fuera del template
+    public int getTemplateBlock(int ren, int col)
+    {
+        if (!findTowerTemplate || ren + reservedRows >= rowCountTmp || col >= towerTemplateGrid.GetLength(0))
+            return -1;
+        return towerTemplateGrid[col, ren + reservedRows];
+    }
+
     public void loadSpawners()
     {
         charSpawners = new int[(int)getTemplateData("spawners")];

@@ -247,7 +247,7 @@ public partial class DataBase : MonoBehaviour
         conquerLevel1.Add("minimunNumBlockSelection", 2);
         conquerLevel1.Add("ornamentFrecuency", 0);
         conquerLevel1.Add("ren", 8);
-        conquerLevel1.Add("col", 16);
+        conquerLevel1.Add("col", 30);
         conquerLevel1.Add("c1", 10);
         conquerLevel1.Add("c2", 10);
         conquerLevel1.Add("c3", -1);
@@ -266,7 +266,7 @@ public partial class DataBase : MonoBehaviour
         defendLevel1.Add("minimunNumBlockSelection", 2);
         defendLevel1.Add("ornamentFrecuency", 0);
         defendLevel1.Add("ren", 8);
-        defendLevel1.Add("col", 16);
+        defendLevel1.Add("col", 30);
         defendLevel1.Add("towerHealt", 3);
         defendLevel1.Add("moves", 20);
         defendLevel1.Add("rotationSpeed", 10);

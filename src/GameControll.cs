@@ -150,6 +150,9 @@ public class GameControll : MonoBehaviour
         soundControll = FindObjectOfType<SoundControll>();
         lifesDirector = TakeTime.instance;
 
+        if (gameTutorial != null)
+            dataBase.updateLang();
+
         if (towerControll != null)
             dataBase.readTowerTemplate();
     }

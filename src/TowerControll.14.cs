@@ -60,13 +60,14 @@ public partial class TowerControll : MonoBehaviour {
 		EasyTouch.On_TouchUp -= On_TouchUp;
 	}
 
-	// Crea el cilindro: reserva el grid y pone los bloques del pool alrededor de la torre; la fila de arriba queda oculta para reponer
+	// Crea el cilindro: reserva el grid y pone los bloques del pool alrededor de la torre (con los colores del template del nivel si lo hay); la fila de arriba queda oculta para reponer
 	void CreateCilinder(){
 		blockGrid = new GameObject[ren, col];
 		selectedBlocks = new ArrayList();
 		for(int c=0;c<col;c++){
 			for(int r=0;r<ren;r++){
-				spawnBlock(r, c);
+				int templateColor = GameControll.instance.dataBase.getTemplateBlock(r, c);
+				if(templateColor < 0) spawnBlock(r, c); else spawnBlock(r, c, templateColor);
 			}
 			blockGrid[ren-1, c].SetActive(false);
 		}

@@ -1,12 +1,288 @@
+using System;
+using System.Linq;
+using System.Text;
 using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.ProceduralImage;
 
 namespace ConsoleAppDesarrollo
 {
-    // The level scene that GameControll.loadLevel / loadLevelAsync load.
+    // The level scene that GameControll.loadLevel / loadLevelAsync load: the camera rig with CameraControll and the
+    // HUD, the tower with its pool of blocks, the crown with the win box, the characters' and power ups' prefabs.
     partial class Program
     {
+        // The tower the shipped levels use: 8 rows of 30 columns, 4 colours (7 materials, one a goal colour each).
+        const int towerRen = 8, towerCol = 30, towerColors = 4;
+        const float rowHeight = 0.21f, towerRadius = 0.55f;
+
         static void BuildLevel()
         {
+            var canvas = new GameObject("HUD").AddComponent<Canvas>();
+            var rig = new GameObject("CameraControll");
+            var cam = UI<Camera>("Main Camera", rig);
+            cam.tag = "MainCamera";
+            cam.transform.localPosition = new Vector3(0f, 0.8f, -3f);
+            cam.gameObject.AddComponent<FrostEffect>().enabled = false;
+            cam.gameObject.AddComponent<ShieldBehaviour>().enabled = false;
+            rig.AddComponent<BoxCollider>().enabled = false;
+            rig.AddComponent<DeviceChange>();
+            var huds = rig.AddComponent<GameHuds>();
+            var cameraControll = rig.AddComponent<CameraControll>();
+            cameraControll.mainCam = cam;
+            cameraControll.gameHuds = huds;
+            cameraControll.navControll = UI<Navigator>("Compass", canvas.gameObject);
+            cameraControll.toleranceLimit = UI<Transform>("ToleranceLimit", rig);
+            cameraControll.killBox = Trigger<KillBox>("KillBox", rig, -rowHeight).transform;
+
+            // The tower: its pool of blocks (twice the grid), the crown on top and the prefabs it places.
+            var tower = new GameObject("Tower").AddComponent<TowerControll>();
+            SetField(tower, "ren", towerRen);
+            SetField(tower, "col", towerCol);
+            tower.materials = Enumerable.Range(1, 7).Select(i => new Material { name = "Color" + i }).ToArray();
+            Engine.Build(() =>
+            {
+                for (int i = 0; i < 2 * towerRen * towerCol; i++) NewBlock(tower.transform, i % towerColors);
+            });
+            foreach (var block in tower.GetComponentsInChildren<Block>()) block.ornamentInstance = null;
+            var crown = UI<CrownControll>("Crown", tower.gameObject);
+            crown.transform.localPosition = new Vector3(0f, towerRen * rowHeight, 0f);
+            crown.winBox = Trigger<WinBox>("WinBox", crown.gameObject, -rowHeight).transform;
+            crown.winBox.gameObject.AddComponent<AudioSource>();
+            crown.winCameraPosition = UI<Transform>("WinCameraPosition", crown.gameObject);
+            tower.crownInstance = crown.transform;
+            tower.blockPowerUps = Enumerable.Range(1, 4).Select(type => Prefab("BlockPowerUp" + type, go => go.AddComponent<blockPowerUp>())).ToArray();
+            tower.NpcCharsPrefabs = new[] { Prefab("Soldier", go => NewNPC(go, NPC.npcType.soldier)), Prefab("Voodie", go => NewNPC(go, NPC.npcType.normal)) };
+
+            var vfx = new GameObject("VFXControll").AddComponent<VFXControll>();
+            vfx.plane = Prefab("Plane", go => go.AddComponent<lookAtTower>());
+            SetField(vfx, "hUD", canvas.transform);
+
+            // The HUD: score, moves, goals, power ups, windows, tutorial and tiger.
+            huds.actualPoints = Label("Points", canvas.gameObject, "0");
+            huds.movesText = Label("MovesLabel", canvas.gameObject, "Moves");
+            huds.timeText = Label("Moves", canvas.gameObject);
+            huds.messageText = Label("Message", canvas.gameObject);
+            huds.healthSlider = UI<Slider>("Health", canvas.gameObject);
+            huds.starSliderBar = UI<Slider>("StarBar", canvas.gameObject);
+            huds.mainContionManager = Goals("Goals", canvas.gameObject);
+            huds.conditionWindow = UI<Transform>("GoalsWindow", canvas.gameObject).gameObject;
+            huds.initialContionManager = Goals("IntroGoals", huds.conditionWindow);
+            huds.conditionWindow.SetActive(false);
+            huds.textTap = UI<Transform>("TextTap", canvas.gameObject);
+            huds.shield = Window("Shield", canvas.gameObject).transform;
+            var buttons = new[] { "Wand", "Plane", "Hammer", "TNT", "Unicorn" }.Select(n => PowerUpButton(n, canvas.gameObject)).ToArray();
+            (huds.blockPUButton, huds.rowPUButton, huds.colPUButton, huds.areaPUButton, huds.colorPUButton) = (buttons[0], buttons[1], buttons[2], buttons[3], buttons[4]);
+            huds.locks = buttons.Select(b => b.Find(b.name + "Lock")).ToArray();
+            huds.freeText = buttons.Select(b => b.Find(b.name + "Free").GetComponent<Text>()).ToArray();
+            huds.freeTimer = buttons.Select(b => b.Find(b.name + "FreeTimer").GetComponent<Text>()).ToArray();
+            (huds.blockPUText, huds.rowPUText, huds.colPUText, huds.areaPUText, huds.colorPUText) = Each(buttons, b => b.Find(b.name + "Count").GetComponent<Text>());
+            (huds.blockPUImage, huds.rowPUImage, huds.colPUImage, huds.areaPUImage, huds.colorPUImage) = Each(buttons, b => b.Find(b.name + "Icon").GetComponent<Image>());
+            (huds.blockPUSeection, huds.rowPUSeection, huds.colPUSeection, huds.areaPUSeection, huds.colorPUSeection) = Each(buttons, b => b.Find(b.name + "Selection"));
+            (huds.blockPUSeectionFB, huds.rowPUSeectionFB, huds.colPUSeectionFB, huds.areaPUSeectionFB, huds.colorPUSeectionFB) = Each(buttons, b => b.Find(b.name + "SelectionFB").GetComponent<Image>());
+            Wire(buttons[0], cameraControll.onBlockPU);
+            Wire(buttons[1], cameraControll.onRowPU);
+            Wire(buttons[2], cameraControll.onColPU);
+            Wire(buttons[3], cameraControll.onAreaPU);
+            Wire(buttons[4], cameraControll.onColorPU);
+
+            var pause = Window("PauseWindow", canvas.gameObject);
+            huds.pauseButton = Button("Pause", canvas.gameObject, () => { cameraControll.onPause(); pause.SetActive(true); }, "II");
+            huds.charsText = Label("Chars", pause);
+            huds.winersText = Label("Winners", pause);
+            huds.wavesText = Label("Waves", pause);
+            Button("Resume", pause, () => pause.SetActive(false), "Resume");
+            Button("Repeat", pause, cameraControll.onRepeat, "Repeat");
+            Button("Quit", pause, cameraControll.onQuit, "Quit");
+            huds.winWindow = Window("WinWindow", canvas.gameObject);
+            huds.starsText = Label("Stars", huds.winWindow);
+            Button("Next", huds.winWindow, cameraControll.onNext, "Next");
+            Button("Quit", huds.winWindow, cameraControll.onQuit, "Quit");
+            huds.looseWindow = Window("LooseWindow", canvas.gameObject);
+            Button("Repeat", huds.looseWindow, cameraControll.onRepeat, "Repeat");
+            Button("Quit", huds.looseWindow, cameraControll.onQuit, "Quit");
+            (huds.bbomb, huds.pool8, huds.voodieBallon, huds.brokenHart, huds.voodies) = Each(new[] { "BBomb", "Pool8", "VoodieBallon", "BrokenHart", "Voodies" }, n => Window(n, huds.looseWindow));
+            huds.extraMovesWindow = Window("ExtraMovesWindow", canvas.gameObject);
+            Button("ExtraMoves", huds.extraMovesWindow, () => { huds.extraMovesWindow.SetActive(false); tower.addExtraMoves(); }, "+5");
+            Button("NoThanks", huds.extraMovesWindow, () => { huds.extraMovesWindow.SetActive(false); tower.cancelExtraMoves(); }, "No, thanks");
+
+            var tutorial = UI<GameTutorial>("Tutorial", canvas.gameObject);
+            huds.gameTutorial = tutorial;
+            tutorial.dialogWindow = Window("DialogWindow", tutorial.gameObject).transform;
+            tutorial.dialogText = Label("DialogText", tutorial.dialogWindow.gameObject);
+            tutorial.dialogOkButton = Button("DialogOk", tutorial.dialogWindow.gameObject, tutorial.onDialogWindowOk, "OK").transform;
+
+            var tiger = UI<TigerControl>("Tiger", canvas.gameObject);
+            tiger.tigerDialog = UI<TigerDialogs>("TigerDialog", tiger.gameObject);
+            tiger.tigerDialog.gameObject.AddComponent<Text>();
+            tiger.tigerDialog.gameObject.AddComponent<Image>();
+            huds.tigerControl = tiger;
+            cameraControll.tigerControl = tiger;
         }
+
+        // `level N [Defend|Conquer|SpecialEvent|DLC]`: starts level N the way the map does (GameControll.loadLevel).
+        static string StartLevel(string arg)
+        {
+            var parts = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || !int.TryParse(parts[0], out int level) || GameControll.instance == null) return "level N [Defend|Conquer|SpecialEvent|DLC]";
+            string mode = parts.Length > 1 ? parts[1] : "Defend";
+            GameControll.instance.specialEvent = mode == "SpecialEvent";
+            GameControll.instance.dlcMap = mode == "DLC";
+            GameControll.instance.loadLevel(level, mode == "Conquer" ? "Conquer" : "Defend");
+            Engine.Step();
+            return "level " + level + " " + mode;
+        }
+
+        // `tower`: the grid from the top row down, a colour digit a block: `.` popped, `#` fixed, h v b f a power up
+        // (arrow across, arrow up, bomb, fireworks), `@` where a character stands.
+        static string Tower()
+        {
+            var tower = GameControll.instance == null ? null : GameControll.instance.towerControll;
+            if (tower == null || tower.blockGrid == null) return "no tower";
+            var text = new StringBuilder();
+            for (int r = tower.getRen() - 2; r >= 0; r--)
+            {
+                text.Append(r.ToString().PadLeft(2)).Append(':');
+                for (int c = 0; c < tower.getCol(); c++)
+                {
+                    var block = tower.blockGrid[r, c].GetComponent<Block>();
+                    char cell = block.open || block.isDetached ? '.' : block.staticBlock ? '#' : (char)('0' + block.color);
+                    if (block.powerUpInstance != null) cell = "hvbf"[block.powerUpInstance.GetComponent<blockPowerUp>().powerUpType - 1];
+                    if (tower.NpcChars != null && tower.NpcChars.Any(n => n != null && n.GetComponent<NPC>().ren == r && n.GetComponent<NPC>().col == c)) cell = '@';
+                    text.Append(' ').Append(cell);
+                }
+                text.AppendLine();
+            }
+            return text.ToString().TrimEnd();
+        }
+
+        // The block at `R,C` of the level's tower grid (for `tap`).
+        static GameObject GridBlock(string name)
+        {
+            var rc = name.Split(',');
+            var tower = GameControll.instance == null ? null : GameControll.instance.towerControll;
+            if (rc.Length != 2 || !int.TryParse(rc[0], out int r) || !int.TryParse(rc[1], out int c) || tower == null || tower.blockGrid == null
+                || r < 0 || c < 0 || r >= tower.getRen() || c >= tower.getCol()) return null;
+            return tower.blockGrid[r, c];
+        }
+
+        // A block of the pool: the mesh and the points the characters, particles and marks use, on the outer face.
+        static void NewBlock(Transform tower, int color)
+        {
+            var go = new GameObject("Block") { tag = "Block" };
+            go.transform.SetParent(tower, false);
+            go.SetActive(false);
+            var block = go.AddComponent<Block>();
+            block.color = block.originalColor = color;
+            Transform Point(string name, float x, float y, float z)
+            {
+                var t = new GameObject(name).transform;
+                t.SetParent(go.transform, false);
+                t.localPosition = new Vector3(x, y, -towerRadius - z);
+                return t;
+            }
+            block.blockMesh = Point("Mesh", 0f, rowHeight / 2, 0f);
+            block.blockMesh.gameObject.AddComponent<MeshRenderer>();
+            block.walkPoint = Point("WalkPoint", 0f, 0f, 0.05f);
+            block.climbPointC = Point("ClimbPointC", 0f, rowHeight / 2, 0.05f);
+            block.climbPointL = Point("ClimbPointL", -0.1f, rowHeight / 2, 0.05f);
+            block.climbPointR = Point("ClimbPointR", 0.1f, rowHeight / 2, 0.05f);
+            block.jumpPoint = Point("JumpPoint", 0f, rowHeight / 2, 0.1f);
+            block.jumpPointC = Point("JumpPointC", 0f, rowHeight, 0.05f);
+            block.winPoint = Point("WinPoint", 0f, rowHeight, 0f);
+            block.spawnPoint = Point("SpawnPoint", 0f, 0f, 0.1f);
+            block.decalPoint = Point("Decal", 0f, rowHeight / 2, 0.01f);
+            block.particleSpawnPoint = Point("ParticleSpawnPoint", 0f, rowHeight / 2, 0.1f);
+        }
+
+        // A climbing character: the model carries the collider the win and kill boxes catch.
+        static void NewNPC(GameObject go, NPC.npcType type)
+        {
+            var npc = go.AddComponent<NPC>();
+            npc.typeNpc = type;
+            npc.speed = 0.05f;
+            npc.npcModel = UI<Transform>("Model", go);
+            npc.npcModel.tag = "NPC";
+            var collider = npc.npcModel.gameObject.AddComponent<BoxCollider>();
+            collider.size = Vector3.one * 0.1f;
+            npc.npcModel.gameObject.AddComponent<Animator>();
+            npc.npcModel.gameObject.AddComponent<SWS.splineMove>();
+            npc.actualPosition = UI<Transform>("ActualPosition", go);
+        }
+
+        // A trigger box around the tower at height y under `parent`.
+        static T Trigger<T>(string name, GameObject parent, float y) where T : Component
+        {
+            var box = UI<BoxCollider>(name, parent);
+            box.isTrigger = true;
+            box.size = new Vector3(3f, rowHeight, 3f);
+            box.transform.localPosition = new Vector3(0f, y, 0f);
+            return box.gameObject.AddComponent<T>();
+        }
+
+        static Transform Prefab(string name, Action<GameObject> build)
+        {
+            Resources.RegisterPrefab("Level/" + name, () => { var go = new GameObject(name); build(go); return go; });
+            return ((GameObject)Resources.Load("Level/" + name, typeof(GameObject))).transform;
+        }
+
+        // Four goal slots, each an icon and the count left.
+        static Transform Goals(string name, GameObject parent)
+        {
+            var goals = UI<HintsManager>(name, parent);
+            goals.m_hintsArray = Enumerable.Range(1, 4).Select(i =>
+            {
+                var hint = UI<Hint>(name + i, goals.gameObject);
+                hint.icon = UI<Image>(name + i + "Icon", hint.gameObject);
+                hint.counter = Label(name + i + "Count", hint.gameObject);
+                return hint;
+            }).ToArray();
+            return goals.transform;
+        }
+
+        // A power up's button: its count, icon, lock, free-time texts and selection marks.
+        static Transform PowerUpButton(string name, GameObject parent)
+        {
+            var button = UI<Button>(name, parent);
+            button.gameObject.AddComponent<ProceduralImage>();
+            button.gameObject.AddComponent<Outline>().enabled = false;
+            Label(name + "Count", button.gameObject);
+            UI<Image>(name + "Icon", button.gameObject);
+            Window(name + "Lock", button.gameObject);
+            Label(name + "Free", button.gameObject);
+            Label(name + "FreeTimer", button.gameObject);
+            Window(name + "Selection", button.gameObject);
+            UI<Image>(name + "SelectionFB", button.gameObject);
+            return button.transform;
+        }
+
+        static Text Label(string name, GameObject parent, string text = "")
+        {
+            var label = UI<Text>(name, parent);
+            label.text = text;
+            return label;
+        }
+
+        // A button with its label under it.
+        static Button Button(string name, GameObject parent, UnityEngine.Events.UnityAction action, string label)
+        {
+            var button = UI<Button>(name, parent);
+            button.onClick.AddListener(action);
+            Label(name + "Label", button.gameObject, label);
+            return button;
+        }
+
+        static void Wire(Transform button, UnityEngine.Events.UnityAction action) => button.GetComponent<Button>().onClick.AddListener(action);
+
+        static GameObject Window(string name, GameObject parent)
+        {
+            var window = UI<Transform>(name, parent).gameObject;
+            window.SetActive(false);
+            return window;
+        }
+
+        static (T, T, T, T, T) Each<S, T>(S[] items, Func<S, T> pick) => (pick(items[0]), pick(items[1]), pick(items[2]), pick(items[3]), pick(items[4]));
+
+        static void SetField(object target, string field, object value)
+            => target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
     }
 }

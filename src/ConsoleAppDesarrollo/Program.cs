@@ -49,12 +49,16 @@ namespace ConsoleAppDesarrollo
                     return Tap(arg);
                 case "drag":
                     return Drag(arg);
+                case "level":
+                    return StartLevel(arg);
+                case "tower":
+                    return Tower();
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
                         UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)));
                 default:
-                    return "commands: run S, click NAME, tap NAME, drag DX DY, show, quit";
+                    return "commands: run S, click NAME, tap NAME, drag DX DY, show, level N [MODE], tower, quit";
             }
         }
 

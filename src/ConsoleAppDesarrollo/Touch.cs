@@ -10,11 +10,11 @@ namespace ConsoleAppDesarrollo
     {
         const int dragFrames = 8;
 
-        // `tap NAME`: touches the active object NAME at its screen point (its position on a canvas or without a
+        // `tap NAME`: touches the active object NAME (or the tower's block R,C) at its screen point (its position on a canvas or without a
         // main camera, else where the main camera sees it), lifts the finger, then runs one frame.
         static string Tap(string name)
         {
-            var touched = Active(name);
+            var touched = Active(name) ?? GridBlock(name);
             if (touched == null) return "no active object " + name;
             Vector2 point = Camera.main == null || touched.GetComponentInParent<Canvas>() != null
                 ? (Vector2)touched.transform.position : (Vector2)Camera.main.WorldToScreenPoint(touched.transform.position);
