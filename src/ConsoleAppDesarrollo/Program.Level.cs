@@ -39,11 +39,12 @@ namespace ConsoleAppDesarrollo
             SetField(tower, "ren", towerRen);
             SetField(tower, "col", towerCol);
             tower.materials = Enumerable.Range(1, 7).Select(i => new Material { name = "Color" + i }).ToArray();
+            // Built apart so that, as in the block prefab, a block carries no ornament until the tower gives it one.
             Engine.Build(() =>
             {
                 for (int i = 0; i < 2 * towerRen * towerCol; i++) NewBlock(tower.transform, i % towerColors);
             });
-            foreach (var block in tower.GetComponentsInChildren<Block>()) block.ornamentInstance = null;
+            foreach (var block in tower.GetComponentsInChildren<Block>(true)) block.ornamentInstance = null;
             var crown = UI<CrownControll>("Crown", tower.gameObject);
             crown.transform.localPosition = new Vector3(0f, towerRen * rowHeight, 0f);
             crown.winBox = Trigger<WinBox>("WinBox", crown.gameObject, -rowHeight).transform;
@@ -112,6 +113,7 @@ namespace ConsoleAppDesarrollo
             tutorial.dialogOkButton = Button("DialogOk", tutorial.dialogWindow.gameObject, tutorial.onDialogWindowOk, "OK").transform;
 
             var tiger = UI<TigerControl>("Tiger", canvas.gameObject);
+            tiger.spineTiger = UI<Spine.Unity.SkeletonGraphic>("TigerSpine", tiger.gameObject);
             tiger.tigerDialog = UI<TigerDialogs>("TigerDialog", tiger.gameObject);
             tiger.tigerDialog.gameObject.AddComponent<Text>();
             tiger.tigerDialog.gameObject.AddComponent<Image>();

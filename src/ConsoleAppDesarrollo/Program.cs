@@ -94,7 +94,10 @@ namespace ConsoleAppDesarrollo
                     game.AddComponent<AudioSource>();
                     game.AddComponent<SoundControll>();
                     game.AddComponent<GameControll>();
-                    new GameObject("LifesDirector").AddComponent<TakeTime>();
+                    // The lives' buttons are the map's, found by their tags when it loads: none until then.
+                    TakeTime lives = null;
+                    Engine.Build(() => lives = new GameObject("LifesDirector").AddComponent<TakeTime>());
+                    lives.btnBuyLives = lives.btnWatchVideo = null;
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();

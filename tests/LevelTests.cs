@@ -1,0 +1,269 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ConsoleAppDesarrollo;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// The level scene through the start: `level N MODE` from scene 0, then taps on the tower's blocks and clicks.
+public class LevelTests : GameTest
+{
+    static TowerControll Tower => GameControll.instance.towerControll;
+    static Block At(int r, int c) => Tower.blockGrid[r, c].GetComponent<Block>();
+    static string Text(string name) => Program.Active(name).GetComponent<Text>().text;
+    static bool Shown(string name) => Program.Active(name) != null && Program.Active(name).activeInHierarchy;
+    static int Points => GameControll.instance.actualPoints;
+
+    static void Play(string level)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        Command("level " + level);
+        Engine.Run(4f);
+    }
+
+    static void Tap(int r, int c) => Command("tap " + r + "," + c);
+
+    // The biggest group of two or more blocks of one of `colors` on the visible grid, by its first block.
+    static (int, int)? Biggest(string colors)
+    {
+        var seen = new HashSet<(int, int)>();
+        (int, int)? best = null;
+        int bestSize = 1;
+        for (int r = 0; r < Tower.getRen() - 1; r++)
+            for (int c = 0; c < Tower.getCol(); c++)
+            {
+                if (seen.Contains((r, c)) || At(r, c).open || !colors.Contains((char)('0' + At(r, c).color))) continue;
+                var stack = new Stack<(int, int)>(new[] { (r, c) });
+                int size = 0;
+                seen.Add((r, c));
+                while (stack.Count > 0)
+                {
+                    var (a, b) = stack.Pop();
+                    size++;
+                    foreach (var (x, y) in new[] { (a + 1, b), (a - 1, b), (a, (b + 1) % Tower.getCol()), (a, (b + Tower.getCol() - 1) % Tower.getCol()) })
+                        if (x >= 0 && x < Tower.getRen() - 1 && !seen.Contains((x, y)) && !At(x, y).open && At(x, y).color == At(a, b).color && (At(x, y).powerUpInstance == null) == (At(a, b).powerUpInstance == null))
+                        { seen.Add((x, y)); stack.Push((x, y)); }
+                }
+                if (size > bestSize) { bestSize = size; best = (r, c); }
+            }
+        return best;
+    }
+
+    [Fact]
+    public void LevelOneIsLaidOutFromItsTemplateWithItsGoalsAndMoves()
+    {
+        Play("1 Defend");
+        var template = File.ReadAllLines(Path.Combine(Application.dataPath, "Resources", "TowerTemplates", "td1 - 1.csv"));
+        for (int r = 0; r < 8; r++)
+            Assert.Equal(template[2 + r], string.Join(",", Enumerable.Range(0, 30).Select(c => At(r, c).color)));
+        Assert.False(Tower.blockGrid[7, 0].activeSelf);
+        Assert.Equal(("20", "10", "10", ""), (Text("Moves"), Text("Goals1Count"), Text("Goals2Count"), Text("Goals3Count")));
+    }
+
+    [Fact]
+    public void TappingAGroupPopsItSpendsAMoveCountsItsGoalAndRefills()
+    {
+        Play("1 Defend");
+        Tap(3, 5);
+        Engine.Run(2f);
+        Assert.Equal(("44", "19", "6", "10"), (Text("Points"), Text("Moves"), Text("Goals1Count"), Text("Goals2Count")));
+        Assert.DoesNotContain(Enumerable.Range(0, 7).SelectMany(r => Enumerable.Range(0, 30).Select(c => At(r, c))), b => b.open || !b.gameObject.activeSelf);
+        Tap(0, 0);
+        Engine.Run(2f);
+        Assert.Equal("19", Text("Moves"));
+    }
+
+    [Fact]
+    public void ALargeGroupLeavesAPowerUpThatFiresItsColumn()
+    {
+        Play("1 Defend");
+        Tap(1, 14);
+        Engine.Run(2f);
+        Assert.Equal(2, At(1, 14).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
+        Assert.Equal((44, "6"), (Points, Text("Goals2Count")));
+        Tap(1, 14);
+        Engine.Run(3f);
+        Assert.Equal(44 + 7 * 11, Points);
+        Assert.Null(At(1, 14).powerUpInstance);
+    }
+
+    [Theory]
+    [InlineData("Wand", "BlockPowerUp", 1)]
+    [InlineData("Plane", "RowPowerUp", 30)]
+    [InlineData("Hammer", "ColPowerUp", 7)]
+    [InlineData("TNT", "AreaPowerUp", 39)]
+    [InlineData("Unicorn", "ColorPowerUp", 66)]
+    public void EachPowerUpPopsItsAreaAndSpendsOne(string button, string counter, int popped)
+    {
+        PlayerPrefs.SetInt(counter, 2);
+        Play("1 SpecialEvent");
+        Assert.Equal("clicked " + button, Command("click " + button));
+        Tap(3, 3);
+        Engine.Run(4.5f);
+        Assert.Equal((popped * 11, 1), (Points, PlayerPrefs.GetInt(counter)));
+        Assert.False(GameControll.instance.powerUps());
+    }
+
+    [Fact]
+    public void CharactersClimbInDefendAndAFallingBlockKnocksOneOff()
+    {
+        Play("6 Defend");
+        var npc = Tower.NpcChars[0].GetComponent<NPC>();
+        Assert.Equal((0, 4, 3), (npc.ren, npc.col, GameControll.instance.leftChars));
+        Tap(0, 7);
+        Engine.Run(6f);
+        Assert.Equal(1, npc.ren);
+        Tap(0, 3);
+        Engine.Run(1f);
+        Assert.True(npc == null);
+        Assert.Equal(2, GameControll.instance.leftChars);
+    }
+
+    [Fact]
+    public void MeetingTheGoalsWinsStarsSavesTheLevelAndNextPlaysTheNextOne()
+    {
+        Play("1 Defend");
+        for (int i = 0; i < 20 && !Shown("WinWindow"); i++)
+        {
+            var (r, c) = Biggest("01").Value;
+            Tap(r, c);
+            Engine.Run(2.5f);
+        }
+        Engine.Run(12f);
+        Assert.True(Shown("WinWindow"));
+        Assert.Equal(("Level complete!", "3 / 3"), (Text("Message"), Text("Stars")));
+        Assert.Equal((1, 3), (SqlQuery.getMaxLevel(), SqlQuery.getStars(1)));
+        Command("click WinWindow/Next");
+        Engine.Run(0.2f);
+        Assert.Equal((2, "Level", "20"), (GameControll.instance.level, Scene, Text("Moves")));
+    }
+
+    [Fact]
+    public void RunningOutOfMovesOffersExtraMovesThenLosesAndTheTigerIsSad()
+    {
+        Play("1 Defend");
+        while (!Shown("ExtraMovesWindow"))
+        {
+            var (r, c) = Biggest("23").Value;
+            Tap(r, c);
+            Engine.Run(2.5f);
+        }
+        Assert.Equal("0", Text("Moves"));
+        Assert.Equal("Triste (derrota)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        Command("click ExtraMoves");
+        Engine.Step();
+        Assert.Equal("5", Text("Moves"));
+        while (!Shown("ExtraMovesWindow"))
+        {
+            var (r, c) = Biggest("23").Value;
+            Tap(r, c);
+            Engine.Run(2.5f);
+        }
+        Command("click NoThanks");
+        Engine.Run(1f);
+        Assert.True(Shown("LooseWindow"));
+        Assert.Equal("No moves left", Text("Message"));
+        Command("click LooseWindow/Repeat");
+        Engine.Run(0.2f);
+        Assert.Equal(("Level", "20"), (Scene, Text("Moves")));
+    }
+
+    [Fact]
+    public void RepeatingDuringTheLevelUsesALifeAndQuitGoesBackToTheLoadingScene()
+    {
+        Play("1 Defend");
+        int lives = PlayerPrefs.GetInt("Lifes");
+        Command("click Pause");
+        Command("click PauseWindow/Repeat");
+        Engine.Run(0.2f);
+        Assert.Equal(lives - 1, PlayerPrefs.GetInt("Lifes"));
+        Engine.Run(4f);
+        Command("click Pause");
+        Command("click PauseWindow/Quit");
+        Engine.Run(0.2f);
+        Assert.Equal("IntroGame", Scene);
+    }
+
+    [Fact]
+    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlay()
+    {
+        Play("1 Defend");
+        Assert.StartsWith("<color=#2c9aa9>Tap your paws", Text("DialogText"));
+        Assert.Equal(Vector3.one * 1.15f, At(5, 0).blockMesh.localScale);
+        Tap(5, 0);
+        Engine.Run(2f);
+        Assert.StartsWith("<color=#2c9aa9>Spin", Text("DialogText"));
+        Command("drag 100 0");
+        Assert.False(Shown("DialogWindow"));
+    }
+
+    [Fact]
+    public void WithoutATutorialTheTigerGreetsThePlayer()
+    {
+        Play("1 DLC");
+        Engine.Run(1f);
+        Assert.Equal("Hi! Let's play!", Text("TigerDialog"));
+        Assert.Equal("Saludo (inicio)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+    }
+
+    // Rules the jobs rest on.
+
+    [Fact]
+    public void ATouchSelectsTheConnectedSameColouredBlocksAcrossTheSeamButNotInTheHiddenRow()
+    {
+        Play("1 Defend");
+        (int, int)[] Selected() => Enumerable.Range(0, 8).SelectMany(r => Enumerable.Range(0, 30).Where(c => At(r, c).alreadySelected).Select(c => (r, c))).ToArray();
+        EasyTouch.TouchDown(new Gesture { pickedObject = Tower.blockGrid[5, 0] });
+        Assert.Equal(new[] { (4, 0), (5, 0), (6, 0), (6, 1) }, Selected());
+        Tower.resetSelection();
+        EasyTouch.TouchDown(new Gesture { pickedObject = Tower.blockGrid[2, 0] });
+        Assert.Equal(new[] { (2, 0), (2, 28), (2, 29), (3, 28), (3, 29), (4, 28) }, Selected());
+    }
+
+    [Fact]
+    public void PoppedBlocksLetTheBlocksAboveFallAndTheColumnRefillsFromThePool()
+    {
+        Play("1 Defend");
+        GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
+        Tap(5, 0);
+        Engine.Run(2f);
+        Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
+        Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
+        Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
+        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
+    }
+
+    [Fact]
+    public void TheLevelIsWonWhenEveryGoalIsMetAndLostWhenTheMovesRunOut()
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        var db = GameControll.instance.dataBase;
+        db.setWinCondition("color1", 2);
+        db.setWinCondition("color2", 1);
+        Assert.False(db.updateWinCondition("color3", 1));
+        Assert.True(db.updateWinCondition("color1", 5));
+        Assert.False(db.winConditionsAchived() || GameControll.instance.stop);
+        db.updateWinCondition("color2", 1);
+        Assert.True(db.winConditionsAchived() && GameControll.instance.stop);
+        GameControll.instance.stop = false;
+        db.setLooseCondition("moves", 1);
+        db.updateLooseCondition("moves", 1);
+        Assert.True(db.looseConditionsAchived() && db.canGetExtraMoves() && GameControll.instance.stop);
+        db.setLooseCondition("bbombs", 0);
+        Assert.False(db.canGetExtraMoves());
+    }
+
+    [Fact]
+    public void AGroupsSizeAndShapeChooseItsPowerUp()
+    {
+        var tower = new GameObject("Tower").AddComponent<TowerControll>();
+        (tower.hSelectSize, tower.vSelectSize) = (4, 2);
+        Assert.Equal((0, 1, 3, 4), (tower.translatePowerUpType(4), tower.translatePowerUpType(5), tower.translatePowerUpType(9), tower.translatePowerUpType(11)));
+        (tower.hSelectSize, tower.vSelectSize) = (2, 4);
+        Assert.Equal(2, tower.translatePowerUpType(5));
+    }
+}
