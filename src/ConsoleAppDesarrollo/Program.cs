@@ -52,12 +52,16 @@ namespace ConsoleAppDesarrollo
                     return Drag(arg);
                 case "turn":
                     return Turn(arg);
+                case "level":
+                    return StartLevel(arg);
+                case "tower":
+                    return Tower();
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
                         UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)));
                 default:
-                    return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, quit";
+                    return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, level N [MODE], tower, quit";
             }
         }
 
@@ -93,7 +97,10 @@ namespace ConsoleAppDesarrollo
                     game.AddComponent<AudioSource>();
                     game.AddComponent<SoundControll>();
                     game.AddComponent<GameControll>().allowDataCollection = true;
-                    new GameObject("LifesDirector").AddComponent<TakeTime>();
+                    // The lives' buttons are the map's, found by their tags when it loads: none until then.
+                    TakeTime lives = null;
+                    Engine.Build(() => lives = new GameObject("LifesDirector").AddComponent<TakeTime>());
+                    lives.btnBuyLives = lives.btnWatchVideo = null;
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();
