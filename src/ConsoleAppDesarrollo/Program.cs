@@ -27,7 +27,9 @@ namespace ConsoleAppDesarrollo
                 var parts = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
                 if (parts.Length == 0) continue;
                 if (parts[0] == "quit") break;
-                Console.WriteLine(Command(parts[0], parts.Length > 1 ? parts[1] : ""));
+                // What a touch or click sets off may throw: Unity logs it and the game goes on.
+                try { Console.WriteLine(Command(parts[0], parts.Length > 1 ? parts[1] : "")); }
+                catch (Exception e) { Debug.LogException(e); }
             }
             PlayerPrefs.Save();
         }
