@@ -128,6 +128,7 @@ public class SwipeMap_v4 : MonoBehaviour
     private List<int> stars = new List<int>();
     void Start()
     {
+        GameControll.instance.dlcMap = false;
         speed = 1;
         storePos = world.transform.eulerAngles;
         alreadySelectedAHardLevel = false;

@@ -1,25 +1,212 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 namespace ConsoleAppDesarrollo
 {
-    // The level map ("Map") and the special event's map ("MapSpecialEvent").
+    // The level map ("Map") and the special event's map ("MapSpecialEvent"), which is the DLC map: a drum of level
+    // buttons that the camera sees from the front, turned by a scrollbar that the touch panel drags; a tap on the
+    // panel lets the map find the button under the finger, which opens the level window.
     partial class Program
     {
         static void BuildMap()
         {
+            // The map pieces that come round on the drum: items unlocked level by level and two cats each.
+            for (int n = 1; n <= 32; n++)
+            {
+                int quad = n - 1;
+                Resources.RegisterPrefab("World" + n.ToString("00"), () => MapPiece(quad));
+            }
+            Resources.RegisterPrefab("MapGiftCat/CatBuyMap", () =>
+            {
+                var gift = new GameObject("CatBuyMap");
+                gift.AddComponent<BoxCollider>();
+                gift.AddComponent<MapCatGiftController>();
+                return gift;
+            });
+
+            var swiper = new GameObject("SwipeMap").AddComponent<SwipeMap_v4>();
+            var map = MapScene(35, 10.28f, 25.4f, 560);
+            swiper.world = map.world;
+            swiper.pos1 = map.pos1;
+            swiper.botones = map.botones;
+            swiper.cam = Camera.main;
+            swiper.scrollVert = map.scroll;
+            map.scroll.onValueChanged.AddListener(v => swiper.movingY());
+            MapTouch(map.touch, EventTriggerType.PointerDown, swiper.ClickDown2);
+            MapTouch(map.touch, EventTriggerType.PointerDown, swiper.OneClickDown);
+            MapTouch(map.touch, EventTriggerType.PointerUp, swiper.ClickDown);
+            swiper.portrait = map.portrait;
+            map.portrait.AddComponent<MoveOnPath>().swiper = swiper;
+            swiper.lvlReqWin = map.window;
+            swiper.tittleLevelReq = map.title;
+            swiper.btnLvlReq = map.play;
+            swiper.SoundManager = map.sound;
+            swiper.GiftMarker = MapChild("GiftMarker", map.world);
+            swiper.GiftMarker.AddComponent<GiftBoxController>();
+            swiper.SecondGiftMarker = MapChild("SecondGiftMarker", map.world);
+            swiper.SecondGiftMarker.AddComponent<GiftBoxController>();
+            swiper.TutorialController = new GameObject("TutorialController").AddComponent<ShowButtonUI>();
+            for (int i = 1; i <= 16; i++)
+                swiper.WorldParticules.Add(MapChild("WorldParticles" + i.ToString("00"), swiper.gameObject, false));
+
             MapWindows();
             MapDaily();
         }
 
         static void BuildMapSpecialEvent()
         {
+            var swiper = new GameObject("SwipeMap").AddComponent<SwipeMap_SpecialLeveles>();
+            var map = MapScene(25, 14.4f, 50.4f, 25);
+            swiper.world = map.world;
+            swiper.pos1 = map.pos1;
+            swiper.botones = map.botones;
+            swiper.cam = Camera.main;
+            swiper.scrollVert = map.scroll;
+            map.scroll.onValueChanged.AddListener(v => swiper.movingY());
+            MapTouch(map.touch, EventTriggerType.PointerDown, swiper.ClickDown2);
+            MapTouch(map.touch, EventTriggerType.PointerDown, swiper.OneClickDown);
+            MapTouch(map.touch, EventTriggerType.PointerUp, swiper.ClickDown);
+            swiper.portrait = map.portrait;
+            map.portrait.AddComponent<MoveOnPathDLC>();
+            swiper.lvlReqWin = map.window;
+            swiper.tittleLevelReq = map.title;
+            swiper.btnLvlReq = map.play;
+            swiper.SoundManager = map.sound;
+            swiper.GiftMarker = MapChild("GiftMarker", map.world);
+            swiper.GiftMarker.AddComponent<GiftBoxController>();
+            swiper.closeTab = MapChild("SettingsTab", map.canvas);
+            swiper.closeTab.AddComponent<OpenTab>();
+            UI<Button>("BackButton", map.canvas).onClick.AddListener(map.canvas.AddComponent<TestBack>().clickBack);
+
             SpecialEventExtras();
         }
 
-        // The map's window queue and windows (Program.Windows.cs), then the daily reward, jar, lives and
-        // boosters (Program.Daily.cs), and the special event's progress (Program.Daily.cs).
+        // The map's hooks: its windows (Program.Windows.cs), then the daily reward, jar, lives and boosters
+        // (Program.Daily.cs), and the special event's progress (Program.Daily.cs).
         static partial void MapWindows();
         static partial void MapDaily();
         static partial void SpecialEventExtras();
+
+        // What a map's swiper is wired to.
+        internal class MapParts
+        {
+            public GameObject world, pos1, botones, portrait, canvas, window, play, sound;
+            public Text title;
+            public Scrollbar scroll;
+            public EventTrigger touch;
+        }
+
+        // The camera, the drum with its `buttons` level buttons `degrees` apart (the first `offset` degrees ahead,
+        // so that the drum turned to a level brings its button to the front), the portrait, the touch panel that
+        // drags the scrollbar over `levels` levels of 100 pixels each, the level window and the map's sounds.
+        internal static MapParts MapScene(int buttons, float degrees, float offset, int levels)
+        {
+            var map = new MapParts();
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+            camera.AddComponent<Camera>();
+            camera.transform.position = new Vector3(0f, 0f, 15f);
+            camera.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+
+            map.world = new GameObject("World");
+            map.pos1 = MapChild("Pos1", map.world);
+            map.botones = MapChild("Botones", map.world);
+            for (int i = 0; i < buttons; i++)
+            {
+                string id = (i + 1).ToString("00");
+                var button = MapChild("WoolyBlast_Button" + id, map.botones);
+                button.transform.localRotation = Quaternion.Euler(offset - (i + 1) * degrees, 0f, 0f);
+                button.transform.localPosition = button.transform.localRotation * new Vector3(0f, 0f, 5f);
+                button.AddComponent<MeshFilter>();
+                button.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
+                MapChild("Number" + id, button).AddComponent<TextMesh>();
+                var slots = MapChild("Stars", button);
+                for (int s = 1; s <= 3; s++)
+                {
+                    var slot = MapChild("StarSlot" + s, slots);
+                    slot.AddComponent<SpriteRenderer>();
+                    MapChild("Star", slot, false);
+                }
+            }
+            map.portrait = MapChild("MapPortrait", map.world);
+            map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
+
+            map.canvas = new GameObject("MapCanvas");
+            map.canvas.AddComponent<Canvas>();
+            var panel = UI<ScrollRect>("TouchPanel", map.canvas);
+            var screen = (RectTransform)panel.transform;
+            screen.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            screen.sizeDelta = new Vector2(Screen.width, Screen.height);
+            panel.content = (RectTransform)MapChild("Content", panel.gameObject).transform;
+            panel.content.sizeDelta = new Vector2(Screen.width, Screen.height + levels * 100f);
+            map.touch = panel.gameObject.AddComponent<EventTrigger>();
+            map.scroll = panel.verticalScrollbar = UI<Scrollbar>("Scrollbar", map.canvas);
+
+            // The level window, hidden at scale zero: title, goals, stars, the chain on the next level, the
+            // boosters (child 4), and its play and close buttons.
+            var window = MapChild("LevelWindow", map.canvas);
+            window.transform.localScale = Vector3.zero;
+            var animation = window.AddComponent<WindowAnimation>();
+            var conditions = window.AddComponent<SetConditions>();
+            map.window = window;
+            map.title = UI<Text>("Title", window);
+            conditions.conditions = UI<HintsManager>("Goals", window);
+            conditions.conditions.m_hintsArray = new Hint[4];
+            for (int i = 0; i < 4; i++)
+            {
+                var hint = conditions.conditions.m_hintsArray[i] = UI<Hint>("Goal" + (i + 1), conditions.conditions.gameObject);
+                hint.counter = hint.gameObject.AddComponent<Text>();
+                hint.icon = UI<Image>("Icon", hint.gameObject);
+            }
+            var stars = MapChild("Stars", window);
+            conditions.stars = new GameObject[3];
+            for (int i = 0; i < 3; i++)
+                conditions.stars[i] = UI<Image>("Star" + (i + 1), stars).gameObject;
+            conditions.chain = MapChild("Chain", window, false).AddComponent<ChainController>();
+            UI<Button>("UnlockButton", conditions.chain.gameObject).onClick.AddListener(conditions.chain.UnlockLevel);
+            UI<PowerUpActivation>("Boosters", window);
+            var play = UI<Button>("PlayLevel", window);
+            play.onClick.AddListener(play.gameObject.AddComponent<LoadLevel>().click);
+            map.play = play.gameObject;
+            UI<Button>("CloseLevel", window).onClick.AddListener(animation.HideWindow);
+            conditions.dificultySign = MapChild("HardLevel", window, false);
+
+            map.sound = new GameObject("SoundManager");
+            map.sound.AddComponent<AudioSource>();
+            map.sound.AddComponent<MapSoundManager>();
+            return map;
+        }
+
+        // A map piece (WorldNN): its 18 items, shown as the levels they stand for are won, and two cat pivots.
+        static GameObject MapPiece(int quad)
+        {
+            var piece = new GameObject("World" + (quad + 1).ToString("00"));
+            var unlock = piece.AddComponent<UnlockObjectsInTheMap>();
+            unlock.QuaIndex = quad;
+            for (int i = 0; i < unlock.MapItems.Length; i++)
+            {
+                unlock.MapItems[i] = MapChild("Item" + (i + 1).ToString("00"), piece, false);
+                MapChild("Pivot", unlock.MapItems[i]);
+            }
+            for (int i = 0; i < unlock.CatPivots.Length; i++)
+                unlock.CatPivots[i] = MapChild("CatPivot" + (i + 1), piece).transform;
+            piece.AddComponent<LookAtCameraMapObject>().objectsToLook = unlock.CatPivots;
+            return piece;
+        }
+
+        static GameObject MapChild(string name, GameObject parent, bool active = true)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        static void MapTouch(EventTrigger trigger, EventTriggerType id, UnityEngine.Events.UnityAction action)
+        {
+            var entry = new EventTrigger.Entry { eventID = id };
+            entry.callback.AddListener(e => action());
+            trigger.triggers.Add(entry);
+        }
     }
 }

@@ -1,0 +1,222 @@
+using System.Linq;
+using ConsoleAppDesarrollo;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MapTests : GameTest
+{
+    static Vector3 Centre => new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+
+    // The start's splash (the persistent GameControll), then the levels won with their stars as a win saves them.
+    static void Won(params int[] stars)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        for (int i = 0; i < stars.Length; i++)
+            SqlQuery.insertLevel(i + 1, stars[i], 1, 1, 100 * stars[i]);
+    }
+
+    static void Open(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        Engine.Run(0.1f);
+    }
+
+    static Transform Slot(int n) => GameObject.Find("WoolyBlast_Button" + n.ToString("00")).transform;
+
+    // A level button: the level it shows, its mesh (locked, open or next) and its stars.
+    static (string, string, int) Button(int n) => (Slot(n).GetChild(0).GetComponent<TextMesh>().text,
+        Slot(n).GetComponent<MeshFilter>().mesh.name, Slot(n).GetChild(1).Cast<Transform>().Count(s => s.GetChild(0).gameObject.activeSelf));
+
+    static float WindowScale => GameObject.Find("LevelWindow").transform.localScale.x;
+    static string Text(string name) => GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+    static int WindowStars => Enumerable.Range(1, 3).Count(i => GameObject.Find("Star" + i) != null);
+
+    [Fact]
+    public void MapOpensOnTheLastLevelPlayedWithLockedOpenAndNextLevelsAndTheirStars()
+    {
+        Won(3, 2, 1, 3);
+        PlayerPrefs.SetInt("levelPlayed", 2);
+        Open("Map");
+        Assert.Equal(0f, Slot(2).position.y, 1);
+        Assert.True(Slot(2).position.z > 4.9f);
+        Assert.Equal(("1", "desbloqueado", 3), Button(1));
+        Assert.Equal(("2", "desbloqueado", 2), Button(2));
+        Assert.Equal(("3", "desbloqueado", 1), Button(3));
+        Assert.Equal(("4", "desbloqueado", 3), Button(4));
+        Assert.Equal(("5", "siguiente", 0), Button(5));
+        Assert.Equal(("6", "bloqueado", 0), Button(6));
+        Assert.Equal(Slot(5).position, GameObject.Find("MapPortrait").transform.position);
+    }
+
+    [Fact]
+    public void AfterWinningLevel1ItsWindowShowsItsStarsAndLevel2sPlayButtonPlaysIt()
+    {
+        Won();
+        // Level 1 played from its window and won with three stars, as CameraControll saves the win.
+        PlayerPrefs.SetInt("levelPlayed", 1);
+        SqlQuery.insertLevel(1, 3, 1, 1, 900);
+        PlayerPrefs.SetInt("backflvl", 1);
+        SceneManager.LoadScene("IntroGame");
+        Command("click PlayButton");
+        Engine.Run(4.5f);
+        Assert.Equal("Map", Scene);
+        Assert.Equal(("1", "desbloqueado", 3), Button(1));
+        Assert.Equal(("2", "siguiente", 0), Button(2));
+        Assert.True(Vector3.Distance(Slot(2).position, GameObject.Find("MapPortrait").transform.position) < 0.01f);
+
+        Command("tap Number01");
+        Engine.Run(1f);
+        Assert.Equal((1f, "Level 1", 3), (WindowScale, Text("Title"), WindowStars));
+        Assert.Equal("clicked CloseLevel", Command("click CloseLevel"));
+        Engine.Run(1f);
+        Assert.Equal(0f, WindowScale);
+
+        Command("tap Number02");
+        Engine.Run(1f);
+        Assert.Equal((1f, "Level 2", 0), (WindowScale, Text("Title"), WindowStars));
+        Assert.NotEqual("", Text("Goal1"));
+        Assert.NotNull(GameObject.Find("Chain"));
+        Assert.Equal("clicked PlayLevel", Command("click PlayLevel"));
+        Engine.Run(0.5f);
+        Assert.Equal("Level", Scene);
+        Assert.Equal((2, GameControll.gamplayType.Defend, 2), (GameControll.instance.level, GameControll.instance.typeGameplay, PlayerPrefs.GetInt("levelPlayed")));
+    }
+
+    [Fact]
+    public void TappingALockedLevelOpensNoWindow()
+    {
+        Won(2);
+        Open("Map");
+        Command("tap Number03");
+        Engine.Run(1f);
+        Assert.Equal((0f, 0), (WindowScale, GameControll.instance._selectLevel));
+        Command("tap Number02");
+        Engine.Run(1f);
+        Assert.Equal((1f, 2), (WindowScale, GameControll.instance._selectLevel));
+    }
+
+    [Fact]
+    public void DraggingTurnsTheDrumAndRenumbersItsButtonsWithoutOpeningALevel()
+    {
+        Won(1);
+        Open("Map");
+        float start = GameObject.Find("World").transform.eulerAngles.x;
+        for (int i = 0; i < 2; i++)
+        {
+            Input.SetMouse(Centre, false);
+            Command("drag 0 -1500");
+        }
+        Assert.NotEqual(start, GameObject.Find("World").transform.eulerAngles.x);
+        Assert.Equal(("36", "bloqueado", 0), Button(1));
+        Assert.Equal(0f, WindowScale);
+        for (int i = 0; i < 2; i++)
+        {
+            Input.SetMouse(Centre, false);
+            Command("drag 0 1500");
+        }
+        Assert.Equal(("1", "desbloqueado", 1), Button(1));
+        Assert.Equal(0f, WindowScale);
+    }
+
+    [Fact]
+    public void MapPiecesShowTheItemsOfTheLevelsWonAndTheirCats()
+    {
+        Won(3, 3, 3, 3, 3, 3, 3, 3, 3, 3);
+        PlayerPrefs.SetInt("SpawnLevelParticule", 11);
+        GameControll.instance.Cats[0].Status = 2;
+        Open("Map");
+        var first = GameObject.Find("World01(Clone)").transform;
+        Assert.Equal(10, Enumerable.Range(0, 18).Count(i => first.GetChild(i).gameObject.activeSelf));
+        Assert.True(first.Find("Item10").gameObject.activeSelf);
+        Assert.False(first.Find("Item11").gameObject.activeSelf);
+        Assert.Equal(0, Enumerable.Range(0, 18).Count(i => GameObject.Find("World02(Clone)").transform.GetChild(i).gameObject.activeSelf));
+        Assert.Equal("SpineMap_0(Clone)", first.Find("CatPivot1").GetChild(0).name);
+        Assert.Equal(1, first.Find("CatPivot2").GetComponentInChildren<MapCatGiftController>().index);
+    }
+
+    [Fact]
+    public void DlcMapShowsAndPlaysItsOwnLevelsAndTheMapAfterItIsTheMapsAgain()
+    {
+        Won(3);
+        SqlQuery.insertLevelDLC(1, 2, 1, 1, 200);
+        Open("MapSpecialEvent");
+        Assert.True(GameControll.instance.dlcMap);
+        Assert.Equal(("1", "desbloqueado", 2), Button(1));
+        Assert.Equal(("2", "siguiente", 0), Button(2));
+        Assert.Equal(("3", "bloqueado", 0), Button(3));
+        Command("tap Number03");
+        Engine.Run(1f);
+        Assert.Equal(0f, WindowScale);
+        Command("tap Number01");
+        Engine.Run(1f);
+        Assert.Equal((1f, "Level 1", 2), (WindowScale, Text("Title"), WindowStars));
+        Command("click PlayLevel");
+        Engine.Run(0.5f);
+        Assert.Equal(("Level", 1, 1), (Scene, GameControll.instance.level, PlayerPrefs.GetInt("levelPlayedDLC")));
+
+        // Back on the map, its level plays as the map's.
+        Open("Map");
+        Command("tap Number02");
+        Engine.Run(1f);
+        Command("click PlayLevel");
+        Engine.Run(0.5f);
+        Assert.Equal((2, 1), (PlayerPrefs.GetInt("levelPlayed"), PlayerPrefs.GetInt("levelPlayedDLC")));
+    }
+
+    [Fact]
+    public void OlderScrollMapTurnsItsDrumAsTheFingerDrags()
+    {
+        SwipeMap_v3 map = null;
+        Engine.Build(() =>
+        {
+            var parts = Program.MapScene(25, 14.4f, 50.4f, 25);
+            map = new GameObject("SwipeMap_v3").AddComponent<SwipeMap_v3>();
+            (map.world, map.pos1, map.botones, map.portrait, map.lvlReqWin, map.btnLvlReq, map.tittleLevelReq) =
+                (parts.world, parts.pos1, parts.botones, parts.portrait, parts.window, parts.play, parts.title);
+            foreach (var (id, action) in new (EventTriggerType, UnityEngine.Events.UnityAction)[] {
+                (EventTriggerType.PointerDown, map.OneClickDown), (EventTriggerType.Drag, map.movingY), (EventTriggerType.PointerUp, map.ClickDown) })
+            {
+                var entry = new EventTrigger.Entry { eventID = id };
+                entry.callback.AddListener(e => action());
+                parts.touch.triggers.Add(entry);
+            }
+        });
+        Engine.Step();
+        Assert.Equal(324f, map.world.transform.eulerAngles.x, 1);
+        Input.SetMouse(Centre, false);
+        Command("drag 0 -200");
+        Assert.Equal(344f, map.world.transform.eulerAngles.x, 1);
+        Assert.True(map.currentLevel > 1);
+    }
+
+    [Fact]
+    public void FirstSwipeMapTurnsItsDrumWithEasyTouchsDrag()
+    {
+        Swipe_v1 map = null;
+        for (int n = 1; n <= 2; n++)
+        {
+            string name = "World_0" + n;
+            Resources.RegisterPrefab(name, () =>
+            {
+                var piece = new GameObject(name);
+                for (int i = 0; i < 3; i++) new GameObject("Part" + i).transform.SetParent(piece.transform);
+                return piece;
+            });
+        }
+        Engine.Build(() =>
+        {
+            map = new GameObject("Swipe_v1").AddComponent<Swipe_v1>();
+            map.world = new GameObject("World");
+            map.pos1 = new GameObject("Pos1");
+            map.pos1.transform.SetParent(map.world.transform);
+        });
+        Engine.Step();
+        Assert.Equal(24f, map.world.transform.eulerAngles.x, 1);
+        Command("drag 0 -400");
+        Assert.Equal(346.5f, map.world.transform.eulerAngles.x, 1);
+        Assert.Equal(5, map.currentLevel);
+    }
+}
