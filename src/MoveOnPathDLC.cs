@@ -1,35 +1,5 @@
-using DG.Tweening;
-using UnityEngine;
-
-// El retrato del jugador en el tambor del mapa DLC: se pone sobre el botón del siguiente nivel (child) y camina
-// hasta él desde el botón anterior al volver de ganar un nivel.
-public class MoveOnPathDLC : MonoBehaviour
+// El retrato del jugador en el tambor del mapa DLC: el mismo que el del mapa (MoveOnPath), se pone sobre el botón
+// del siguiente nivel (child) y camina hasta él desde el botón anterior al volver de ganar un nivel.
+public class MoveOnPathDLC : MoveOnPath
 {
-    public Transform child;
-    public float duration = 1f;
-
-    private string level;
-    private int current;
-
-    public void setLevel(string lvl)
-    {
-        level = lvl;
-    }
-
-    public void setCurrent(int index)
-    {
-        current = index;
-        transform.SetParent(child.parent);
-        transform.localPosition = child.localPosition;
-        transform.localRotation = child.localRotation;
-    }
-
-    public void movePortrait()
-    {
-        if (current > 0)
-        {
-            transform.position = child.parent.GetChild(current - 1).position;
-            transform.DOMove(child.position, duration);
-        }
-    }
 }

@@ -11,7 +11,7 @@ public class SqlQuery
 {
 	private static string conn_db;
 
-	private static IDbConnection openConnection()
+	internal static IDbConnection openConnection()
 	{
 		SQLiteQueriesClass.cleanDB();
 		conn_db = "URI=file:" + Application.persistentDataPath + "/" + ("towertroopers_db.sqlite").ToString();

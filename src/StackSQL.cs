@@ -9,7 +9,6 @@ using Mono.Data.Sqlite;
 ///</summary>
 public class StackSQL
 {
-	private static string conn_db;
 
 	// The rows of the stack's version 19 (PlayerPrefs "VersionDBStack"): tag, priority, available, checkLvl, checkDate, levels, dates
 	private static readonly string[] windows =
@@ -28,18 +27,9 @@ public class StackSQL
 		"('WindowOffer',12,0,0,0,'0','0')"
 	};
 
-	private static IDbConnection openConnection()
-	{
-		SQLiteQueriesClass.cleanDB();
-		conn_db = "URI=file:" + Application.persistentDataPath + "/" + ("towertroopers_db.sqlite").ToString();
-		IDbConnection dbconn = (IDbConnection)new SqliteConnection(conn_db);
-		dbconn.Open();
-		return dbconn;
-	}
-
 	private static void execute(string sqlQuery, string tag)
 	{
-		IDbConnection dbconn = openConnection();
+		IDbConnection dbconn = SqlQuery.openConnection();
 		IDbCommand dbcmd = dbconn.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
 		IDbDataParameter parameter = dbcmd.CreateParameter();
@@ -57,7 +47,7 @@ public class StackSQL
 	private static List<List<string>> select(string sqlQuery, string tag)
 	{
 		List<List<string>> rows = new List<List<string>>();
-		IDbConnection dbconn = openConnection();
+		IDbConnection dbconn = SqlQuery.openConnection();
 		IDbCommand dbcmd = dbconn.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
 		IDbDataParameter parameter = dbcmd.CreateParameter();
