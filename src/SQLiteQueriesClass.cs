@@ -8,7 +8,7 @@ public class SQLiteQueriesClass
 {
 	private static string conn_db;
 
-	private static void addParameter(IDbCommand command, string name, string value)
+	internal static void addParameter(IDbCommand command, string name, string value)
 	{
 		IDbDataParameter parameter = command.CreateParameter();
 		parameter.ParameterName = name;

@@ -32,10 +32,7 @@ public class StackSQL
 		IDbConnection dbconn = SqlQuery.openConnection();
 		IDbCommand dbcmd = dbconn.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
-		IDbDataParameter parameter = dbcmd.CreateParameter();
-		parameter.ParameterName = "@tag";
-		parameter.Value = tag ?? "";
-		dbcmd.Parameters.Add(parameter);
+		SQLiteQueriesClass.addParameter(dbcmd, "@tag", tag);
 		dbcmd.ExecuteNonQuery();
 		dbcmd.Dispose();
 		dbconn.Close();
@@ -50,10 +47,7 @@ public class StackSQL
 		IDbConnection dbconn = SqlQuery.openConnection();
 		IDbCommand dbcmd = dbconn.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
-		IDbDataParameter parameter = dbcmd.CreateParameter();
-		parameter.ParameterName = "@tag";
-		parameter.Value = tag ?? "";
-		dbcmd.Parameters.Add(parameter);
+		SQLiteQueriesClass.addParameter(dbcmd, "@tag", tag);
 		IDataReader reader = dbcmd.ExecuteReader();
 		while (reader.Read())
 		{
