@@ -8,6 +8,11 @@ public class ReadLifes : MonoBehaviour
 	public GameObject UnlimitedImage;
 	public Text lifes;
 
+	void Start()
+	{
+		setLifes();
+	}
+
 	public void setLifes()
 	{
 		lifes.text = "" + PlayerPrefs.GetInt("Lifes");

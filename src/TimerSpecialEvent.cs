@@ -24,7 +24,7 @@ public class TimerSpecialEvent : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		BeginningDirector ();
     }
 
 	public void BeginningDirector(){

@@ -1,0 +1,281 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class AroundLevelsTests : GameTest
+{
+    // The start's first scene, then the map with `levels` levels won; the map's camera and window queue, which the
+    // map's other builders add, are made here while they are not there yet.
+    void Map(int levels)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        for (int i = 1; i <= levels; i++) SqlQuery.insertLevel(i, 3, 1, 1, 100);
+        Visit();
+    }
+
+    static void Visit()
+    {
+        SceneManager.LoadScene("Map");
+        Engine.Build(() =>
+        {
+            if (Camera.main == null) new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            if (Object.FindObjectOfType<ManagerWindow_v2>() != null) return;
+            var windows = new GameObject("ManagerWindow").AddComponent<ManagerWindow_v2>();
+            Object.FindObjectOfType<DailyRewardController>().WindowMan = windows;
+            Object.FindObjectOfType<GiftsManager>().WindowMan = windows;
+        });
+    }
+
+    static GameObject Find(string name) => ConsoleAppDesarrollo.Program.Active(name);
+    static float Scale(string name) => Find(name).transform.localScale.x;
+    static int Pref(string key) => PlayerPrefs.GetInt(key);
+    static string Label(string name) => Find(name).GetComponent<Text>().text;
+
+    // The level window with its chain lock and boosters: the map's, or one made here as the map's builder makes
+    // it (SetConditions, and PowerUpActivation on child 4) while the map is not there yet.
+    static GameObject LevelWindow()
+    {
+        var window = Object.FindObjectOfType<SwipeMap_v4>()?.lvlReqWin;
+        if (window != null) return window;
+        Engine.Build(() =>
+        {
+            window = new GameObject("LevelWindow");
+            window.AddComponent<SetConditions>();
+            for (int i = 0; i < 5; i++) new GameObject("Part" + i).transform.SetParent(window.transform, false);
+            window.transform.GetChild(4).gameObject.AddComponent<PowerUpActivation>();
+            ConsoleAppDesarrollo.Program.DailyLevelWindow(window, GameObject.Find("AroundLevels"), GameObject.Find("AddLifes"));
+        });
+        return window;
+    }
+
+    [Fact]
+    public void DailyRewardIsOfferedOnceADayFromLevelEightItsStreakGrowsAndAMissedDayResetsIt()
+    {
+        Map(7);
+        Engine.Run(5);
+        Assert.Equal(0f, Scale("DailyReward"));
+
+        SqlQuery.insertLevel(8, 3, 1, 1, 100);
+        Visit();
+        Engine.Run(4.5f);
+        Assert.Equal(1f, Scale("DailyReward"));
+        Assert.Equal("clicked ClaimButton", Command("click ClaimButton"));
+        Engine.Run(4);
+        Assert.Equal(5, Pref("totalcoins"));
+        Assert.Equal(1, Pref("DailyLevelProgress"));
+        Assert.Equal(0f, Scale("DailyReward"));
+        Command("click PickUpButton");
+        Assert.Null(Find("RewardWindow"));
+
+        Visit();
+        Engine.Run(5);
+        Assert.Equal(0f, Scale("DailyReward"));
+
+        PlayerPrefs.SetInt("OldDay", DateTime.Now.DayOfYear - 1);
+        Visit();
+        Engine.Run(4.5f);
+        Command("click ClaimButton");
+        Engine.Run(4);
+        Assert.Equal(2, Pref("DailyLevelProgress"));
+        Assert.InRange(ItemsByTime.getRamainingTimeForItem("NumberBombsPowers"), 28700, 28800);
+
+        PlayerPrefs.SetInt("OldDay", DateTime.Now.DayOfYear - 2);
+        Visit();
+        Engine.Run(4.5f);
+        Assert.Equal(0, Pref("DailyLevelProgress"));
+        Assert.Equal("ClaimButton is not interactable", Command("click ClaimButton"));
+        Engine.Run(3);
+        Command("click ClaimButton");
+        Engine.Run(4);
+        Assert.Equal(10, Pref("totalcoins"));
+        Assert.Equal(1, Pref("DailyLevelProgress"));
+    }
+
+    [Fact]
+    public void RouletteSpinsUntilStoppedThenStopsOnItsPrizeAndTheDaysGiftIsShown()
+    {
+        Map(8);
+        Engine.Run(4.5f);
+        var disc = Find("WheelDisc").transform;
+        float spinning = disc.localEulerAngles.z;
+        Engine.Step();
+        Assert.NotEqual(spinning, disc.localEulerAngles.z);
+        Command("click ClaimButton");
+        Engine.Run(4);
+        float stopped = disc.localEulerAngles.z;
+        Engine.Run(1);
+        Assert.Equal(stopped, disc.localEulerAngles.z);
+        Assert.Equal(180f, Mathf.Repeat(-stopped, 360f), 1);
+        Assert.True(Find("SmallGift").activeSelf);
+        Assert.StartsWith("5 ", Label("GiftQuantity"));
+    }
+
+    [Fact]
+    public void StarsFillTheJarAndTheFullJarGivesItsPrizes()
+    {
+        Map(9);
+        Engine.Run(1);
+        Assert.Equal(0f, Scale("StarBottle"));
+        SqlQuery.insertLevel(10, 3, 1, 1, 100);
+        Visit();
+        Engine.Run(1.5f);
+        Assert.Equal("27/30", Label("JarCount"));
+        Engine.Run(2);
+        Assert.Equal(1f, Scale("StarBottle"));
+        Assert.Equal("30/30", Label("JarCount"));
+        Assert.True(Find("JarStar5").activeSelf);
+        Assert.Equal("clicked JarReward", Command("click JarReward"));
+        Assert.Equal(10, Pref("totalcoins"));
+        Assert.Equal(1, Pref("NumberArrowPowers"));
+        Assert.Equal(1, Pref("BlockPowerUp"));
+        Assert.Equal("0/30", Label("JarCount"));
+        Assert.True(Find("BigGift").activeSelf);
+        Engine.Run(1);
+        Assert.Equal(0f, Scale("StarBottle"));
+    }
+
+    [Fact]
+    public void ALostLifeComesBackAfterHalfAnHourAndUnlimitedLivesRunOut()
+    {
+        Map(0);
+        var director = GameControll.instance.lifesDirector;
+        // What the level's retry takes (CameraControll.onRepeat).
+        director.kill();
+        director.startTime();
+        Assert.Equal("4", Label("LifesText"));
+        Engine.Run(1.1f);
+        Assert.Equal("29:58", Label("LifesTimerText"));
+        Engine.Run(1797);
+        Assert.Equal("4", Label("LifesText"));
+        Engine.Run(1);
+        Assert.Equal("5", Label("LifesText"));
+        Assert.Equal("Full", Label("LifesTimerText"));
+
+        GiftsManager.Instance.GiveUnlimitedPower(GiftsManager.TypeOfPresent.VidasInfinitas, 60);
+        Assert.Equal(1, Pref("Unlimited"));
+        Assert.NotNull(Find("LifesUnlimited"));
+        Engine.Run(61);
+        Assert.Equal(0, Pref("Unlimited"));
+        Assert.Null(Find("LifesUnlimited"));
+        Assert.Equal("5", Label("LifesText"));
+    }
+
+    [Fact]
+    public void TheNextLevelsLockOpensWithALifeAndWithoutOneOffersTheLivesStore()
+    {
+        Map(3);
+        var conditions = LevelWindow().GetComponent<SetConditions>();
+        GameControll.instance._selectLevel = 4;
+        conditions.setChain(4, SqlQuery.getMaxLevel() + 1);
+        Assert.Equal("clicked UnlockButton", Command("click UnlockButton"));
+        Assert.Equal(4, Pref("Lifes"));
+        Assert.Equal("4", Label("LifesText"));
+        Assert.Equal(1, Pref("Unlock-4"));
+        Engine.Run(1.1f);
+        Assert.False(conditions.chain.gameObject.activeSelf);
+        conditions.setChain(4, 4);
+        Assert.False(conditions.chain.gameObject.activeSelf);
+
+        PlayerPrefs.SetInt("Lifes", 0);
+        GameControll.instance._selectLevel = 5;
+        conditions.setChain(5, 5);
+        Command("click UnlockButton");
+        Assert.Equal(0, Pref("Unlock-5"));
+        Engine.Run(1);
+        Assert.Equal(1f, Scale("LifesStore"));
+        Assert.True(Object.FindObjectOfType<LifeShowGet>().videoButton.activeSelf);
+    }
+
+    [Fact]
+    public void BoostersAreBoughtWithCoinsOrFreeForATimeSelectedAndTakenIntoTheLevel()
+    {
+        Map(3);
+        LevelWindow();
+        PlayerPrefs.SetInt("totalcoins", 100);
+        Engine.Step();
+        Command("click ArrowBooster");
+        Engine.Run(1);
+        Assert.Equal(1f, Scale("BoosterStore"));
+        Assert.Equal("30", Label("BoosterCost1"));
+        Command("click Buy1");
+        Assert.Equal(70, Pref("totalcoins"));
+        Assert.Equal("1", Label("ArrowCount"));
+        Command("click ArrowBooster");
+        Assert.Equal(1, Pref("ArrowPowerActive"));
+        Assert.Equal("0", Label("ArrowCount"));
+        Assert.NotNull(Find("ArrowSelected"));
+
+        // Bombs free for a minute since ten seconds ago (a daily gift), as the level window finds them when it opens.
+        PlayerPrefsX.SetLong("NumberBombsPowersByTimeStart", DateTime.Now.AddSeconds(-10).Ticks);
+        PlayerPrefs.SetInt("NumberBombsPowersByTimeDuration", 60);
+        Find("ArrowBooster").transform.parent.GetComponent<PowerUpActivation>().checkActivations();
+        Assert.Null(Find("BuyBomb"));
+        Command("click BombBooster");
+        Assert.Equal(1, Pref("BombPowerActive"));
+        Engine.Run(51);
+        Assert.Null(Find("BombTimer"));
+        Assert.NotNull(Find("BuyBomb"));
+
+        var tower = new GameObject("Tower");
+        tower.SetActive(false);
+        tower.AddComponent<TowerControll>().loadInitialPowerUps();
+        Assert.Equal(1, GameControll.instance.initialPU1);
+        Assert.Equal(1, GameControll.instance.initialPU2);
+        Assert.Equal(0, Pref("ArrowPowerActive"));
+    }
+
+    [Fact]
+    public void SpecialEventCountsDownOnBothMapsAndItsBarShowsItsStars()
+    {
+        PlayerPrefs.SetInt("EventoActivo", 1);
+        Map(0);
+        for (int i = 1; i <= 4; i++) SqlQuery.insertLevelSE(i, 3, 1, 1, 100);
+        Engine.Run(1.1f);
+        Assert.Equal("59:58", Label("TimerSEText"));
+        Assert.Null(Find("SpecialEventDays"));
+        Command("click SpecialEventButton");
+        Assert.Equal("MapSpecialEvent", Scene);
+        Engine.Build(() => { if (Camera.main == null) new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>(); });
+        Engine.Run(60);
+        Assert.Equal("58:58", Label("TimerSEText"));
+        Assert.Equal(0.8f, Find("SEProgressBar").GetComponent<Image>().fillAmount, 3);
+        Assert.NotNull(Find("SEGift1"));
+        Assert.NotNull(Find("SEBlockPanel"));
+    }
+
+    [Fact]
+    public void EndlessModeStartsWithALifeAndWithoutOneOpensTheLivesStore()
+    {
+        Map(0);
+        var endless = Object.FindObjectOfType<LoadEndlessMode>();
+        Engine.Build(() =>
+        {
+            if (endless.soundManager.GetComponent<MapSoundManager>() == null)
+            {
+                endless.soundManager = new GameObject("SoundManager");
+                endless.soundManager.AddComponent<AudioSource>();
+                endless.soundManager.AddComponent<MapSoundManager>();
+            }
+            if (endless.tabBtn.GetComponent<OpenTab>() == null)
+                endless.tabBtn = new GameObject("Tab").AddComponent<OpenTab>().gameObject;
+        });
+        Engine.Run(1);
+        PlayerPrefs.SetInt("Lifes", 0);
+        Command("click EndlessButton");
+        Command("click EndlessPlay");
+        Engine.Run(1);
+        Assert.Equal("Map", Scene);
+        Assert.Equal(1f, Scale("LifesStore"));
+        Assert.True(Object.FindObjectOfType<LifeShowGet>().videoButton.activeSelf);
+
+        PlayerPrefs.SetInt("Lifes", 1);
+        Command("click EndlessPlay");
+        Engine.Run(0.2f);
+        Assert.Equal("Level", Scene);
+        Assert.Equal(10000, GameControll.instance.level);
+    }
+}
