@@ -260,8 +260,6 @@ public class AroundLevelsTests : GameTest
                 endless.soundManager.AddComponent<AudioSource>();
                 endless.soundManager.AddComponent<MapSoundManager>();
             }
-            if (endless.tabBtn.GetComponent<OpenTab>() == null)
-                endless.tabBtn = new GameObject("Tab").AddComponent<OpenTab>().gameObject;
         });
         Engine.Run(1);
         PlayerPrefs.SetInt("Lifes", 0);
@@ -271,6 +269,7 @@ public class AroundLevelsTests : GameTest
         Assert.Equal("Map", Scene);
         Assert.Equal(1f, Scale("LifesStore"));
         Assert.True(Object.FindObjectOfType<LifeShowGet>().videoButton.activeSelf);
+        Assert.NotNull(Find("LifesTabPanel"));
 
         PlayerPrefs.SetInt("Lifes", 1);
         Command("click EndlessPlay");

@@ -142,11 +142,8 @@ namespace ConsoleAppDesarrollo
             lifeShow.videoButton = video.gameObject;
             addLifes.onClick.AddListener(lifeShow.ShowWindow);
             addLifes.gameObject.AddComponent<BtnSocialActivation>().socialButton = DailyObject("AskFriends", store.gameObject, false);
-            // This scene's LifesDirector hands the counters to the persistent one and goes; the persistent one,
-            // started before these buttons were there, is given them as its search by tag would.
+            // This scene's LifesDirector hands the counters to the persistent one and goes.
             new GameObject("LifesDirector").AddComponent<TakeTime>();
-            TakeTime.instance.btnBuyLives = recharge;
-            TakeTime.instance.btnWatchVideo = video;
 
             // The level window's chain lock and boosters.
             var map = Object.FindObjectOfType<SwipeMap_v4>();
@@ -176,7 +173,9 @@ namespace ConsoleAppDesarrollo
             tabs.windowStoreLifes = store.transform;
             endless.tabMenu = tabs.gameObject;
             endless.soundManager = Object.FindObjectOfType<MapSoundManager>()?.gameObject;
-            endless.tabBtn = Object.FindObjectOfType<OpenTab>()?.gameObject;
+            var lifesTab = DailyObject("LifesTab", store.gameObject).AddComponent<OpenTab>();
+            lifesTab.tab = DailyObject("LifesTabPanel", store.gameObject, false);
+            endless.tabBtn = lifesTab.gameObject;
         }
 
         static partial void SpecialEventExtras()

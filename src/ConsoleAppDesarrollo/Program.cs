@@ -90,7 +90,12 @@ namespace ConsoleAppDesarrollo
                     game.AddComponent<AudioSource>();
                     game.AddComponent<SoundControll>();
                     game.AddComponent<GameControll>();
-                    new GameObject("LifesDirector").AddComponent<TakeTime>();
+                    // The lives director finds its buy and video buttons by tag in the scenes that have them; it has
+                    // none of its own (a destroyed button compares equal to null, as Unity's unassigned None does).
+                    var lifes = new GameObject("LifesDirector").AddComponent<TakeTime>();
+                    var none = new GameObject("None").AddComponent<Button>();
+                    UnityEngine.Object.DestroyImmediate(none.gameObject);
+                    lifes.btnBuyLives = lifes.btnWatchVideo = none;
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();
