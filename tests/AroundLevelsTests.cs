@@ -96,6 +96,32 @@ public class AroundLevelsTests : GameTest
     }
 
     [Fact]
+    public void TheWeeksLastDayGivesItsThreeGiftsAndPromotesTheDailyLevel()
+    {
+        Map(8);
+        PlayerPrefs.SetInt("OldDay", DateTime.Now.DayOfYear - 1);
+        PlayerPrefs.SetInt("DailyLevel", 1);
+        PlayerPrefs.SetInt("DailyLevelProgress", 6);
+        Visit();
+        Engine.Run(4.5f);
+        Command("click ClaimButton");
+        Engine.Run(4);
+        Assert.Equal(10, Pref("totalcoins"));
+        Assert.Equal(1, Pref("ColorPowerUp"));
+        Assert.Equal(1, Pref("NumberArrowPowers"));
+        Assert.True(Find("BigGift").activeSelf);
+        Assert.Equal(2, Pref("DailyLevel"));
+        Assert.Equal(0, Pref("DailyLevelProgress"));
+        Command("click PickUpButton");
+        Engine.Step();
+        Assert.NotNull(Find("Promoted"));
+        Assert.Equal(Color.white, Find("Medal2").GetComponent<Image>().color);
+        Assert.NotEqual(Color.white, Find("Medal3").GetComponent<Image>().color);
+        Engine.Run(3.6f);
+        Assert.Null(Find("Promoted"));
+    }
+
+    [Fact]
     public void RouletteSpinsUntilStoppedThenStopsOnItsPrizeAndTheDaysGiftIsShown()
     {
         Map(8);
@@ -149,7 +175,10 @@ public class AroundLevelsTests : GameTest
         Assert.Equal("4", Label("LifesText"));
         Engine.Run(1.1f);
         Assert.Equal("29:58", Label("LifesTimerText"));
+        SceneManager.LoadScene("MapSpecialEvent");
         Engine.Run(1797);
+        Visit();
+        Engine.Step();
         Assert.Equal("4", Label("LifesText"));
         Engine.Run(1);
         Assert.Equal("5", Label("LifesText"));

@@ -178,6 +178,7 @@ namespace ConsoleAppDesarrollo
             endless.tabBtn = lifesTab.gameObject;
         }
 
+        // The special event's map: its progress bar and gift boxes, its countdown, and the scene's LifesDirector.
         static partial void SpecialEventExtras()
         {
             var ui = new GameObject("SpecialEventProgress");
@@ -188,6 +189,7 @@ namespace ConsoleAppDesarrollo
             progress.anim1 = DailyObject("SEGift1", ui, false);
             progress.anim2 = DailyObject("SEGift2", ui, false);
             DailyTimerSE(ui, out _);
+            new GameObject("LifesDirector").AddComponent<TakeTime>();
         }
 
         // The chain lock that a life opens (SetConditions.chain) and the boosters on child 4 (PowerUpActivation),
