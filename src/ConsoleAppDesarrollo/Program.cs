@@ -90,12 +90,10 @@ namespace ConsoleAppDesarrollo
                     game.AddComponent<AudioSource>();
                     game.AddComponent<SoundControll>();
                     game.AddComponent<GameControll>();
-                    // The lives director finds its buy and video buttons by tag in the scenes that have them; it has
-                    // none of its own (a destroyed button compares equal to null, as Unity's unassigned None does).
-                    var lifes = new GameObject("LifesDirector").AddComponent<TakeTime>();
-                    var none = new GameObject("None").AddComponent<Button>();
-                    UnityEngine.Object.DestroyImmediate(none.gameObject);
-                    lifes.btnBuyLives = lifes.btnWatchVideo = none;
+                    // The lives' buttons are the map's, found by their tags when it loads: none until then.
+                    TakeTime lives = null;
+                    Engine.Build(() => lives = new GameObject("LifesDirector").AddComponent<TakeTime>());
+                    lives.btnBuyLives = lives.btnWatchVideo = null;
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();
