@@ -18,6 +18,17 @@ public class LoadLevel : MonoBehaviour
         else
             PlayerPrefs.SetInt("levelPlayed", level);
 
+        // Los boosters elegidos en la ventana se gastan al jugar, como en LoadEndlessMode.clickEndless
+        spendBooster("NumberArrowPowers", "ArrowPowerActive");
+        spendBooster("NumberBombsPowers", "BombPowerActive");
+        spendBooster("NumberBoxesPowers", "BoxPowerActive");
+
         GameControll.instance.loadLevelAsync(level, "Defend");
+    }
+
+    void spendBooster(string power, string active)
+    {
+        if (!ItemsByTime.isItemAvailable(power) && PlayerPrefs.GetInt(active) == 1)
+            PlayerPrefs.SetInt(power, PlayerPrefs.GetInt(power) - 1);
     }
 }

@@ -220,7 +220,7 @@ public class AroundLevelsTests : GameTest
     }
 
     [Fact]
-    public void BoostersAreBoughtWithCoinsOrFreeForATimeSelectedAndTakenIntoTheLevel()
+    public void BoostersAreBoughtWithCoinsOrFreeForATimeSelectedAndSpentOnTheLevel()
     {
         Map(3);
         LevelWindow();
@@ -249,6 +249,10 @@ public class AroundLevelsTests : GameTest
         Assert.Null(Find("BombTimer"));
         Assert.NotNull(Find("BuyBomb"));
 
+        var play = Object.FindObjectOfType<LoadLevel>() ?? new GameObject("PlayLevel").AddComponent<LoadLevel>();
+        play.click();
+        Assert.Equal(0, Pref("NumberArrowPowers"));
+        Assert.Equal(0, Pref("NumberBombsPowers"));
         var tower = new GameObject("Tower");
         tower.SetActive(false);
         tower.AddComponent<TowerControll>().loadInitialPowerUps();
