@@ -17,6 +17,8 @@ namespace ConsoleAppDesarrollo
 
         static void BuildLevel()
         {
+            // This scene's LifesDirector hands its counters to the persistent one and goes, as in every scene.
+            new GameObject("LifesDirector").AddComponent<TakeTime>();
             var canvas = new GameObject("HUD").AddComponent<Canvas>();
             var rig = new GameObject("CameraControll");
             var cam = UI<Camera>("Main Camera", rig);

@@ -210,6 +210,7 @@ namespace ConsoleAppDesarrollo
         // The easter-egg scene: LevelControl's level picker (OnGUI toggles L1..L18, Quit) and the way back to the map.
         static void BuildEasterEgg()
         {
+            new GameObject("LifesDirector").AddComponent<TakeTime>();
             new GameObject("LevelControl").AddComponent<LevelControl>();
             var back = UI<Button>("BackButton", new GameObject("Canvas"));
             back.onClick.AddListener(back.gameObject.AddComponent<TestBack>().clickBack);

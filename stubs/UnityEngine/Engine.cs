@@ -91,6 +91,7 @@ namespace UnityEngine
             finally { building = outer; }
             foreach (var c in made) Placeholders.Fill(c);
             foreach (var c in made) if (c is Behaviour b && !b.destroyed && b.gameObject.activeInHierarchy) Wake(b);
+            ProcessDestroys(); // what Awake destroyed is gone before the first frame, so it never starts
         }
 
         // Runs a prefab's builder: what it creates stays an asset, outside the scene, until it is instantiated.
