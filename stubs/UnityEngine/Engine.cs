@@ -332,7 +332,7 @@ namespace UnityEngine
             if (t.IsArray) return t.GetArrayRank() == 1 ? Array.CreateInstance(t.GetElementType(), 0) : null; // Unity leaves int[,] alone
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (!typeof(Object).IsAssignableFrom(t))
-                return t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) ? Activator.CreateInstance(t) : null;
+                return t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t) ? Activator.CreateInstance(t) : null;
             if (hidden) return null;
             return Blank(t, name);
         }
