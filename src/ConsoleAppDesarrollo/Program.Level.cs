@@ -68,12 +68,14 @@ namespace ConsoleAppDesarrollo
             huds.healthSlider = UI<Slider>("Health", canvas.gameObject);
             huds.starSliderBar = UI<Slider>("StarBar", canvas.gameObject);
             huds.mainContionManager = Goals("Goals", canvas.gameObject);
-            huds.conditionWindow = UI<Transform>("GoalsWindow", canvas.gameObject).gameObject;
+            huds.conditionWindow = UI("GoalsWindow", canvas.gameObject);
             huds.initialContionManager = Goals("IntroGoals", huds.conditionWindow);
             huds.conditionWindow.SetActive(false);
             huds.textTap = UI<Transform>("TextTap", canvas.gameObject);
-            huds.shield = Window("Shield", canvas.gameObject).transform;
-            var buttons = new[] { "Wand", "Plane", "Hammer", "TNT", "Unicorn" }.Select(n => PowerUpButton(n, canvas.gameObject)).ToArray();
+            huds.shield = UI("Shield", canvas.gameObject, false).transform;
+            var buttons = new (string, UnityEngine.Events.UnityAction)[] { ("Wand", cameraControll.onBlockPU), ("Plane", cameraControll.onRowPU),
+                ("Hammer", cameraControll.onColPU), ("TNT", cameraControll.onAreaPU), ("Unicorn", cameraControll.onColorPU) }
+                .Select(b => PowerUpButton(b.Item1, canvas.gameObject, b.Item2)).ToArray();
             (huds.blockPUButton, huds.rowPUButton, huds.colPUButton, huds.areaPUButton, huds.colorPUButton) = (buttons[0], buttons[1], buttons[2], buttons[3], buttons[4]);
             huds.locks = buttons.Select(b => b.Find(b.name + "Lock")).ToArray();
             huds.freeText = buttons.Select(b => b.Find(b.name + "Free").GetComponent<Text>()).ToArray();
@@ -82,13 +84,8 @@ namespace ConsoleAppDesarrollo
             (huds.blockPUImage, huds.rowPUImage, huds.colPUImage, huds.areaPUImage, huds.colorPUImage) = Each(buttons, b => b.Find(b.name + "Icon").GetComponent<Image>());
             (huds.blockPUSeection, huds.rowPUSeection, huds.colPUSeection, huds.areaPUSeection, huds.colorPUSeection) = Each(buttons, b => b.Find(b.name + "Selection"));
             (huds.blockPUSeectionFB, huds.rowPUSeectionFB, huds.colPUSeectionFB, huds.areaPUSeectionFB, huds.colorPUSeectionFB) = Each(buttons, b => b.Find(b.name + "SelectionFB").GetComponent<Image>());
-            Wire(buttons[0], cameraControll.onBlockPU);
-            Wire(buttons[1], cameraControll.onRowPU);
-            Wire(buttons[2], cameraControll.onColPU);
-            Wire(buttons[3], cameraControll.onAreaPU);
-            Wire(buttons[4], cameraControll.onColorPU);
 
-            var pause = Window("PauseWindow", canvas.gameObject);
+            var pause = UI("PauseWindow", canvas.gameObject, false);
             huds.pauseButton = Button("Pause", canvas.gameObject, () => { cameraControll.onPause(); pause.SetActive(true); }, "II");
             huds.charsText = Label("Chars", pause);
             huds.winersText = Label("Winners", pause);
@@ -96,21 +93,21 @@ namespace ConsoleAppDesarrollo
             Button("Resume", pause, () => pause.SetActive(false), "Resume");
             Button("Repeat", pause, cameraControll.onRepeat, "Repeat");
             Button("Quit", pause, cameraControll.onQuit, "Quit");
-            huds.winWindow = Window("WinWindow", canvas.gameObject);
+            huds.winWindow = UI("WinWindow", canvas.gameObject, false);
             huds.starsText = Label("Stars", huds.winWindow);
             Button("Next", huds.winWindow, cameraControll.onNext, "Next");
             Button("Quit", huds.winWindow, cameraControll.onQuit, "Quit");
-            huds.looseWindow = Window("LooseWindow", canvas.gameObject);
+            huds.looseWindow = UI("LooseWindow", canvas.gameObject, false);
             Button("Repeat", huds.looseWindow, cameraControll.onRepeat, "Repeat");
             Button("Quit", huds.looseWindow, cameraControll.onQuit, "Quit");
-            (huds.bbomb, huds.pool8, huds.voodieBallon, huds.brokenHart, huds.voodies) = Each(new[] { "BBomb", "Pool8", "VoodieBallon", "BrokenHart", "Voodies" }, n => Window(n, huds.looseWindow));
-            huds.extraMovesWindow = Window("ExtraMovesWindow", canvas.gameObject);
+            (huds.bbomb, huds.pool8, huds.voodieBallon, huds.brokenHart, huds.voodies) = Each(new[] { "BBomb", "Pool8", "VoodieBallon", "BrokenHart", "Voodies" }, n => UI(n, huds.looseWindow, false));
+            huds.extraMovesWindow = UI("ExtraMovesWindow", canvas.gameObject, false);
             Button("ExtraMoves", huds.extraMovesWindow, () => { huds.extraMovesWindow.SetActive(false); tower.addExtraMoves(); }, "+5");
             Button("NoThanks", huds.extraMovesWindow, () => { huds.extraMovesWindow.SetActive(false); tower.cancelExtraMoves(); }, "No, thanks");
 
             var tutorial = UI<GameTutorial>("Tutorial", canvas.gameObject);
             huds.gameTutorial = tutorial;
-            tutorial.dialogWindow = Window("DialogWindow", tutorial.gameObject).transform;
+            tutorial.dialogWindow = UI("DialogWindow", tutorial.gameObject, false).transform;
             tutorial.dialogText = Label("DialogText", tutorial.dialogWindow.gameObject);
             tutorial.dialogOkButton = Button("DialogOk", tutorial.dialogWindow.gameObject, tutorial.onDialogWindowOk, "OK").transform;
 
@@ -172,15 +169,13 @@ namespace ConsoleAppDesarrollo
         // A block of the pool: the mesh and the points the characters, particles and marks use, on the outer face.
         static void NewBlock(Transform tower, int color)
         {
-            var go = new GameObject("Block") { tag = "Block" };
-            go.transform.SetParent(tower, false);
-            go.SetActive(false);
+            var go = UI("Block", tower.gameObject, false);
+            go.tag = "Block";
             var block = go.AddComponent<Block>();
             block.color = block.originalColor = color;
             Transform Point(string name, float x, float y, float z)
             {
-                var t = new GameObject(name).transform;
-                t.SetParent(go.transform, false);
+                var t = UI(name, go).transform;
                 t.localPosition = new Vector3(x, y, -towerRadius - z);
                 return t;
             }
@@ -244,17 +239,17 @@ namespace ConsoleAppDesarrollo
         }
 
         // A power up's button: its count, icon, lock, free-time texts and selection marks.
-        static Transform PowerUpButton(string name, GameObject parent)
+        static Transform PowerUpButton(string name, GameObject parent, UnityEngine.Events.UnityAction action)
         {
-            var button = UI<Button>(name, parent);
+            var button = Button(name, parent, action);
             button.gameObject.AddComponent<ProceduralImage>();
             button.gameObject.AddComponent<Outline>().enabled = false;
             Label(name + "Count", button.gameObject);
             UI<Image>(name + "Icon", button.gameObject);
-            Window(name + "Lock", button.gameObject);
+            UI(name + "Lock", button.gameObject, false);
             Label(name + "Free", button.gameObject);
             Label(name + "FreeTimer", button.gameObject);
-            Window(name + "Selection", button.gameObject);
+            UI(name + "Selection", button.gameObject, false);
             UI<Image>(name + "SelectionFB", button.gameObject);
             return button.transform;
         }
@@ -266,27 +261,6 @@ namespace ConsoleAppDesarrollo
             return label;
         }
 
-        // A button with its label under it.
-        static Button Button(string name, GameObject parent, UnityEngine.Events.UnityAction action, string label)
-        {
-            var button = UI<Button>(name, parent);
-            button.onClick.AddListener(action);
-            Label(name + "Label", button.gameObject, label);
-            return button;
-        }
-
-        static void Wire(Transform button, UnityEngine.Events.UnityAction action) => button.GetComponent<Button>().onClick.AddListener(action);
-
-        static GameObject Window(string name, GameObject parent)
-        {
-            var window = UI<Transform>(name, parent).gameObject;
-            window.SetActive(false);
-            return window;
-        }
-
         static (T, T, T, T, T) Each<S, T>(S[] items, Func<S, T> pick) => (pick(items[0]), pick(items[1]), pick(items[2]), pick(items[3]), pick(items[4]));
-
-        static void SetField(object target, string field, object value)
-            => target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
     }
 }

@@ -42,13 +42,11 @@ namespace ConsoleAppDesarrollo
             swiper.tittleLevelReq = map.title;
             swiper.btnLvlReq = map.play;
             swiper.SoundManager = map.sound;
-            swiper.GiftMarker = MapChild("GiftMarker", map.world);
-            swiper.GiftMarker.AddComponent<GiftBoxController>();
-            swiper.SecondGiftMarker = MapChild("SecondGiftMarker", map.world);
-            swiper.SecondGiftMarker.AddComponent<GiftBoxController>();
+            swiper.GiftMarker = UI<GiftBoxController>("GiftMarker", map.world).gameObject;
+            swiper.SecondGiftMarker = UI<GiftBoxController>("SecondGiftMarker", map.world).gameObject;
             swiper.TutorialController = new GameObject("TutorialController").AddComponent<ShowButtonUI>();
             for (int i = 1; i <= 16; i++)
-                swiper.WorldParticules.Add(MapChild("WorldParticles" + i.ToString("00"), swiper.gameObject, false));
+                swiper.WorldParticules.Add(UI("WorldParticles" + i.ToString("00"), swiper.gameObject, false));
 
             MapWindows();
             MapDaily();
@@ -73,10 +71,8 @@ namespace ConsoleAppDesarrollo
             swiper.tittleLevelReq = map.title;
             swiper.btnLvlReq = map.play;
             swiper.SoundManager = map.sound;
-            swiper.GiftMarker = MapChild("GiftMarker", map.world);
-            swiper.GiftMarker.AddComponent<GiftBoxController>();
-            swiper.closeTab = MapChild("SettingsTab", map.canvas);
-            swiper.closeTab.AddComponent<OpenTab>();
+            swiper.GiftMarker = UI<GiftBoxController>("GiftMarker", map.world).gameObject;
+            swiper.closeTab = UI<OpenTab>("SettingsTab", map.canvas).gameObject;
             UI<Button>("BackButton", map.canvas).onClick.AddListener(map.canvas.AddComponent<TestBack>().clickBack);
 
             SpecialEventExtras();
@@ -109,26 +105,26 @@ namespace ConsoleAppDesarrollo
             camera.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 
             map.world = new GameObject("World");
-            map.pos1 = MapChild("Pos1", map.world);
-            map.botones = MapChild("Botones", map.world);
+            map.pos1 = UI("Pos1", map.world);
+            map.botones = UI("Botones", map.world);
             for (int i = 0; i < buttons; i++)
             {
                 string id = (i + 1).ToString("00");
-                var button = MapChild("WoolyBlast_Button" + id, map.botones);
+                var button = UI("WoolyBlast_Button" + id, map.botones);
                 button.transform.localRotation = Quaternion.Euler(offset - (i + 1) * degrees, 0f, 0f);
                 button.transform.localPosition = button.transform.localRotation * new Vector3(0f, 0f, 5f);
                 button.AddComponent<MeshFilter>();
                 button.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
-                MapChild("Number" + id, button).AddComponent<TextMesh>();
-                var slots = MapChild("Stars", button);
+                UI<TextMesh>("Number" + id, button);
+                var slots = UI("Stars", button);
                 for (int s = 1; s <= 3; s++)
                 {
-                    var slot = MapChild("StarSlot" + s, slots);
+                    var slot = UI("StarSlot" + s, slots);
                     slot.AddComponent<SpriteRenderer>();
-                    MapChild("Star", slot, false);
+                    UI("Star", slot, false);
                 }
             }
-            map.portrait = MapChild("MapPortrait", map.world);
+            map.portrait = UI("MapPortrait", map.world);
             map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
 
             map.canvas = new GameObject("MapCanvas");
@@ -137,14 +133,14 @@ namespace ConsoleAppDesarrollo
             var screen = (RectTransform)panel.transform;
             screen.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
             screen.sizeDelta = new Vector2(Screen.width, Screen.height);
-            panel.content = (RectTransform)MapChild("Content", panel.gameObject).transform;
+            panel.content = (RectTransform)UI("Content", panel.gameObject).transform;
             panel.content.sizeDelta = new Vector2(Screen.width, Screen.height + levels * 100f);
             map.touch = panel.gameObject.AddComponent<EventTrigger>();
             map.scroll = panel.verticalScrollbar = UI<Scrollbar>("Scrollbar", map.canvas);
 
             // The level window, hidden at scale zero: title, goals, stars, the chain on the next level, the
             // boosters (child 4), and its play and close buttons.
-            var window = MapChild("LevelWindow", map.canvas);
+            var window = UI("LevelWindow", map.canvas);
             window.transform.localScale = Vector3.zero;
             var animation = window.AddComponent<WindowAnimation>();
             var conditions = window.AddComponent<SetConditions>();
@@ -158,18 +154,18 @@ namespace ConsoleAppDesarrollo
                 hint.counter = hint.gameObject.AddComponent<Text>();
                 hint.icon = UI<Image>("Icon", hint.gameObject);
             }
-            var stars = MapChild("Stars", window);
+            var stars = UI("Stars", window);
             conditions.stars = new GameObject[3];
             for (int i = 0; i < 3; i++)
                 conditions.stars[i] = UI<Image>("Star" + (i + 1), stars).gameObject;
-            conditions.chain = MapChild("Chain", window, false).AddComponent<ChainController>();
+            conditions.chain = UI("Chain", window, false).AddComponent<ChainController>();
             UI<Button>("UnlockButton", conditions.chain.gameObject).onClick.AddListener(conditions.chain.UnlockLevel);
             UI<PowerUpActivation>("Boosters", window);
             var play = UI<Button>("PlayLevel", window);
             play.onClick.AddListener(play.gameObject.AddComponent<LoadLevel>().click);
             map.play = play.gameObject;
             UI<Button>("CloseLevel", window).onClick.AddListener(animation.HideWindow);
-            conditions.dificultySign = MapChild("HardLevel", window, false);
+            conditions.dificultySign = UI("HardLevel", window, false);
 
             map.sound = new GameObject("SoundManager");
             map.sound.AddComponent<AudioSource>();
@@ -185,24 +181,16 @@ namespace ConsoleAppDesarrollo
             unlock.QuaIndex = quad;
             for (int i = 0; i < unlock.MapItems.Length; i++)
             {
-                unlock.MapItems[i] = MapChild("Item" + (i + 1).ToString("00"), piece, false);
-                MapChild("Pivot", unlock.MapItems[i]);
+                unlock.MapItems[i] = UI("Item" + (i + 1).ToString("00"), piece, false);
+                UI("Pivot", unlock.MapItems[i]);
             }
             for (int i = 0; i < unlock.CatPivots.Length; i++)
-                unlock.CatPivots[i] = MapChild("CatPivot" + (i + 1), piece).transform;
+                unlock.CatPivots[i] = UI("CatPivot" + (i + 1), piece).transform;
             piece.AddComponent<LookAtCameraMapObject>().objectsToLook = unlock.CatPivots;
             return piece;
         }
 
-        static GameObject MapChild(string name, GameObject parent, bool active = true)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            go.SetActive(active);
-            return go;
-        }
-
-        static void MapTouch(EventTrigger trigger, EventTriggerType id, UnityEngine.Events.UnityAction action)
+        internal static void MapTouch(EventTrigger trigger, EventTriggerType id, UnityEngine.Events.UnityAction action)
         {
             var entry = new EventTrigger.Entry { eventID = id };
             entry.callback.AddListener(e => action());

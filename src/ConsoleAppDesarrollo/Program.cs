@@ -112,9 +112,7 @@ namespace ConsoleAppDesarrollo
                 new GameObject("FriendsManager").AddComponent<FriendsManager>();
                 var canvas = new GameObject("Canvas");
                 var loading = UI<Loading>("Loading", canvas);
-                var play = UI<Button>("PlayButton", canvas);
-                play.onClick.AddListener(loading.click);
-                UI<Text>("Text", play.gameObject).text = "Play";
+                UI<Text>("Text", Button("PlayButton", canvas, loading.click).gameObject).text = "Play";
                 UI<Loader>("Loader", canvas);
                 IntroExtras(canvas);
             });
@@ -127,13 +125,38 @@ namespace ConsoleAppDesarrollo
         // What the map's windows and the around-the-levels parts add to the scenes (Program.Windows.cs, Program.Daily.cs).
         static partial void IntroExtras(GameObject canvas);
 
-        // A UI element under `parent` carrying the component T.
-        static T UI<T>(string name, GameObject parent) where T : Component
+        // The builders' pieces: a child of `parent` (inactive when told), a UI element carrying the component T, a
+        // button that calls `action` (with its label under it when given), a window hidden at scale zero that its
+        // WindowAnimation shows (the window queue finds it by its tag), a private [SerializeField] field set as
+        // Unity's serializer would.
+        static GameObject UI(string name, GameObject parent, bool active = true)
         {
             var go = new GameObject(name);
             go.transform.SetParent(parent.transform, false);
-            return go.AddComponent<T>();
+            go.SetActive(active);
+            return go;
         }
+
+        static T UI<T>(string name, GameObject parent) where T : Component => UI(name, parent).AddComponent<T>();
+
+        static Button Button(string name, GameObject parent, UnityEngine.Events.UnityAction action, string label = null)
+        {
+            var button = UI<Button>(name, parent);
+            button.onClick.AddListener(action);
+            if (label != null) UI<Text>(name + "Label", button.gameObject).text = label;
+            return button;
+        }
+
+        static WindowAnimation Window(string name, GameObject parent, string tag = "Untagged")
+        {
+            var window = UI<WindowAnimation>(name, parent);
+            window.tag = tag;
+            window.transform.localScale = Vector3.zero;
+            return window;
+        }
+
+        static void SetField(object target, string field, object value)
+            => target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
 
     }
 }
