@@ -7,8 +7,7 @@ using Object = UnityEngine.Object;
 
 public class AroundLevelsTests : GameTest
 {
-    // The start's first scene, then the map with `levels` levels won; the map's camera and window queue, which the
-    // map's other builders add, are made here while they are not there yet.
+    // The start's first scene, then the map with `levels` levels won.
     void Map(int levels)
     {
         SceneManager.LoadScene(0);
@@ -17,40 +16,12 @@ public class AroundLevelsTests : GameTest
         Visit();
     }
 
-    static void Visit()
-    {
-        SceneManager.LoadScene("Map");
-        Engine.Build(() =>
-        {
-            if (Camera.main == null) new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-            if (Object.FindObjectOfType<ManagerWindow_v2>() != null) return;
-            var windows = new GameObject("ManagerWindow").AddComponent<ManagerWindow_v2>();
-            Object.FindObjectOfType<DailyRewardController>().WindowMan = windows;
-            Object.FindObjectOfType<GiftsManager>().WindowMan = windows;
-        });
-    }
+    static void Visit() => SceneManager.LoadScene("Map");
 
     static GameObject Find(string name) => ConsoleAppDesarrollo.Program.Active(name);
     static float Scale(string name) => Find(name).transform.localScale.x;
     static int Pref(string key) => PlayerPrefs.GetInt(key);
     static string Label(string name) => Find(name).GetComponent<Text>().text;
-
-    // The level window with its chain lock and boosters: the map's, or one made here as the map's builder makes
-    // it (SetConditions, and PowerUpActivation on child 4) while the map is not there yet.
-    static GameObject LevelWindow()
-    {
-        var window = Object.FindObjectOfType<SwipeMap_v4>()?.lvlReqWin;
-        if (window != null) return window;
-        Engine.Build(() =>
-        {
-            window = new GameObject("LevelWindow");
-            window.AddComponent<SetConditions>();
-            for (int i = 0; i < 5; i++) new GameObject("Part" + i).transform.SetParent(window.transform, false);
-            window.transform.GetChild(4).gameObject.AddComponent<PowerUpActivation>();
-            ConsoleAppDesarrollo.Program.DailyLevelWindow(window, GameObject.Find("AroundLevels"), GameObject.Find("AddLifes"));
-        });
-        return window;
-    }
 
     [Fact]
     public void DailyRewardIsOfferedOnceADayFromLevelEightItsStreakGrowsAndAMissedDayResetsIt()
@@ -197,7 +168,7 @@ public class AroundLevelsTests : GameTest
     public void TheNextLevelsLockOpensWithALifeAndWithoutOneOffersTheLivesStore()
     {
         Map(3);
-        var conditions = LevelWindow().GetComponent<SetConditions>();
+        var conditions = Object.FindObjectOfType<SetConditions>();
         GameControll.instance._selectLevel = 4;
         conditions.setChain(4, SqlQuery.getMaxLevel() + 1);
         Assert.Equal("clicked UnlockButton", Command("click UnlockButton"));
@@ -223,7 +194,6 @@ public class AroundLevelsTests : GameTest
     public void BoostersAreBoughtWithCoinsOrFreeForATimeSelectedAndSpentOnTheLevel()
     {
         Map(3);
-        LevelWindow();
         PlayerPrefs.SetInt("totalcoins", 100);
         Engine.Step();
         Command("click ArrowBooster");
@@ -249,8 +219,7 @@ public class AroundLevelsTests : GameTest
         Assert.Null(Find("BombTimer"));
         Assert.NotNull(Find("BuyBomb"));
 
-        var play = Object.FindObjectOfType<LoadLevel>() ?? new GameObject("PlayLevel").AddComponent<LoadLevel>();
-        play.click();
+        Object.FindObjectOfType<LoadLevel>().click();
         Assert.Equal(0, Pref("NumberArrowPowers"));
         Assert.Equal(0, Pref("NumberBombsPowers"));
         var tower = new GameObject("Tower");
@@ -272,7 +241,6 @@ public class AroundLevelsTests : GameTest
         Assert.Null(Find("SpecialEventDays"));
         Command("click SpecialEventButton");
         Assert.Equal("MapSpecialEvent", Scene);
-        Engine.Build(() => { if (Camera.main == null) new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>(); });
         Engine.Run(60);
         Assert.Equal("58:58", Label("TimerSEText"));
         Assert.Equal(0.8f, Find("SEProgressBar").GetComponent<Image>().fillAmount, 3);
@@ -284,16 +252,6 @@ public class AroundLevelsTests : GameTest
     public void EndlessModeStartsWithALifeAndWithoutOneOpensTheLivesStore()
     {
         Map(0);
-        var endless = Object.FindObjectOfType<LoadEndlessMode>();
-        Engine.Build(() =>
-        {
-            if (endless.soundManager.GetComponent<MapSoundManager>() == null)
-            {
-                endless.soundManager = new GameObject("SoundManager");
-                endless.soundManager.AddComponent<AudioSource>();
-                endless.soundManager.AddComponent<MapSoundManager>();
-            }
-        });
         Engine.Run(1);
         PlayerPrefs.SetInt("Lifes", 0);
         Command("click EndlessButton");

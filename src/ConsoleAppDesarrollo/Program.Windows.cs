@@ -1,7 +1,5 @@
 using System;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace ConsoleAppDesarrollo
@@ -12,26 +10,6 @@ namespace ConsoleAppDesarrollo
     {
         static partial void MapWindows()
         {
-            // A private [SerializeField] field, set as Unity's serializer would.
-            void Serialized(object target, string field, object value) => target.GetType()
-                .GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-            Button Press(string name, GameObject parent, UnityAction action)
-            {
-                var button = UI<Button>(name, parent);
-                button.onClick.AddListener(action);
-                return button;
-            }
-            // A window stays active at scale zero while hidden: the queue finds it by its tag.
-            WindowAnimation Window(string name, string tag, GameObject parent)
-            {
-                var window = UI<WindowAnimation>(name, parent);
-                window.gameObject.tag = tag;
-                window.transform.localScale = Vector3.zero;
-                return window;
-            }
-
-            // The map's camera comes with its drum (Program.Map.cs); the windows' sounds play at it.
-            if (Camera.main == null) new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             var canvas = new GameObject("MapUI");
             var mainsCanvas = canvas.AddComponent<Canvas>();
             var manager = new GameObject("ManagerWindow").AddComponent<ManagerWindow_v2>();
@@ -39,29 +17,28 @@ namespace ConsoleAppDesarrollo
             // A queued window: its close button hides it and lets the queue show the next one.
             WindowAnimation Queued(string name, string tag)
             {
-                var window = Window(name, tag, canvas);
-                Press("Close", window.gameObject, () => { window.HideWindow(); manager.closeStack(); });
+                var window = Window(name, canvas, tag);
+                Button("Close", window.gameObject, () => { window.HideWindow(); manager.closeStack(); });
                 return window;
             }
 
             // The new store, shown by the queue at the promotion levels or by the map's shop button; its buy buttons
             // pay through the pay bridge (ProductData.U8Pay: type, server, product, role).
             var store = UI<ProductData>("NewStore", canvas);
-            var storePos = UI<RectTransform>("StorePos", canvas).gameObject;
-            var storeBlock = UI<Image>("StoreBlock", canvas).gameObject;
-            storeBlock.SetActive(false);
+            var storePos = UI("StorePos", canvas);
+            var storeBlock = UI("StoreBlock", canvas, false);
             var promos = store.gameObject.AddComponent<SetPromos>();
             promos.promos = new GameObject[4];
             for (int i = 0; i < promos.promos.Length; i++)
             {
                 string pay = "1 1 bundle_" + (i + 1) + " 000001";
                 promos.promos[i] = UI<Image>("Promo" + (i + 1), store.gameObject).gameObject;
-                Press("Buy", promos.promos[i], () => store.U8Pay(pay));
+                Button("Buy", promos.promos[i], () => store.U8Pay(pay));
             }
             for (int i = 1; i <= 7; i++)
             {
                 string pay = "1 1 coins_" + i + " 000001";
-                Press("Coins" + i, store.gameObject, () => store.U8Pay(pay));
+                Button("Coins" + i, store.gameObject, () => store.U8Pay(pay));
             }
             var offerTexts = store.gameObject.AddComponent<SellItemIAP_Promo>();
             offerTexts.priceText = UI<Text>("Price", promos.promos[0]);
@@ -71,7 +48,7 @@ namespace ConsoleAppDesarrollo
             closeStore.store = store.gameObject;
             closeStore.storePos = storePos;
             closeStore.panelBlock = storeBlock;
-            Press("Close", store.gameObject, () => { closeStore.click(); manager.closeStack(); });
+            Button("Close", store.gameObject, () => { closeStore.click(); manager.closeStack(); });
             store.gameObject.SetActive(false);
             var showStore = UI<ShowNewStore>("ShopButton", canvas);
             showStore.gameObject.tag = "Store";
@@ -90,52 +67,40 @@ namespace ConsoleAppDesarrollo
             }
             var rateUs = Queued("RateUsWindow", "RateUs");
             var rate = rateUs.gameObject.AddComponent<Rate>();
-            Press("Rate", rateUs.gameObject, () => { rate.RateUs(); rateUs.HideWindow(); manager.closeStack(); });
+            Button("Rate", rateUs.gameObject, () => { rate.RateUs(); rateUs.HideWindow(); manager.closeStack(); });
             Queued("SeasonSaleWindow", "SeasonSale").gameObject.AddComponent<CloseWindowSale>();
             Queued("GiftWindow", "Get_giftlvl").gameObject.AddComponent<MapGifts>();
             Queued("DeepLinkWindow", "DeepLink").gameObject.AddComponent<ClaimCoins>();
-            var offer = Window("SpecialOffer", "WindowOffer", canvas);
+            var offer = Window("SpecialOffer", canvas, "WindowOffer");
             offer.gameObject.AddComponent<ShowWinOffer>();
             var offerPay = offer.gameObject.AddComponent<ProductData>();
-            Press("Buy", offer.gameObject, () => offerPay.U8Pay("1 1 bundle_1 000001"));
-            Press("Close", offer.gameObject, () => { offerPay.onCloseFlashOffer(); offer.HideWindow(); manager.closeStack(); });
-            Serialized(manager, "newStore", store.gameObject);
-            Serialized(manager, "windowOffer", offer.gameObject);
-            Serialized(manager, "rateusWindow", rateUs.gameObject);
+            Button("Buy", offer.gameObject, () => offerPay.U8Pay("1 1 bundle_1 000001"));
+            Button("Close", offer.gameObject, () => { offerPay.onCloseFlashOffer(); offer.HideWindow(); manager.closeStack(); });
+            SetField(manager, "newStore", store.gameObject);
+            SetField(manager, "windowOffer", offer.gameObject);
+            SetField(manager, "rateusWindow", rateUs.gameObject);
 
             // Rewarded videos: the button that gives a life and the flying cat that gives coins (tapped on the map).
-            var noConnection = Window("NoConnection", "Untagged", canvas);
-            Press("Close", noConnection.gameObject, noConnection.HideWindow);
+            var noConnection = Window("NoConnection", canvas);
+            Button("Close", noConnection.gameObject, noConnection.HideWindow);
             var videoButton = UI<Button>("VideoLifeButton", canvas);
             var videoAd = videoButton.gameObject.AddComponent<VideoAd>();
             videoAd.noConnectionWin = noConnection;
             videoButton.onClick.AddListener(videoAd.ShowAd);
             var videoCat = new GameObject("VideoCat");
             videoCat.AddComponent<BoxCollider>();
-            Serialized(videoCat.AddComponent<VideoCatAd>(), "noConnectionWin", noConnection);
+            SetField(videoCat.AddComponent<VideoCatAd>(), "noConnectionWin", noConnection);
             videoCat.SetActive(false);
             new GameObject("VideoCatController").AddComponent<VideoCatControlller>().catVideo = videoCat;
 
-            // The album (the map's, if it has one) and the cat's file, with its photo and the button that equips the cat.
-            var album = UnityEngine.Object.FindObjectOfType<AlbumController>();
-            if (album == null)
-            {
-                var albumWindow = Window("AlbumWindow", "Untagged", canvas);
-                Press("Close", albumWindow.gameObject, albumWindow.HideWindow);
-                album = albumWindow.gameObject.AddComponent<AlbumController>();
-                album.catImages = new Image[GameControll.instance.numberOfCats];
-                album.crowns = new GameObject[album.catImages.Length];
-                for (int i = 0; i < album.catImages.Length; i++)
-                {
-                    album.catImages[i] = UI<Image>("AlbumCat" + i, albumWindow.gameObject);
-                    album.crowns[i] = UI<Image>("Crown", album.catImages[i].gameObject).gameObject;
-                }
-                Press("AlbumButton", canvas, () => album.SetUpCats(true));
-            }
-            var swipe = UnityEngine.Object.FindObjectOfType<SwipeMap_v4>();
-            if (swipe != null && swipe.albumWindow == null) swipe.albumWindow = album;
-            var catWindow = Window("CatInfoWindow", "Untagged", canvas);
-            Press("Close", catWindow.gameObject, catWindow.HideWindow);
+            // The album, whose cats open the cat's file, with its photo and the button that equips the cat.
+            var albumWindow = Window("AlbumWindow", canvas);
+            Button("Close", albumWindow.gameObject, albumWindow.HideWindow);
+            var album = albumWindow.gameObject.AddComponent<AlbumController>();
+            Button("AlbumButton", canvas, () => album.SetUpCats(true));
+            UnityEngine.Object.FindObjectOfType<SwipeMap_v4>().albumWindow = album;
+            var catWindow = Window("CatInfoWindow", canvas);
+            Button("Close", catWindow.gameObject, catWindow.HideWindow);
             var catInfo = catWindow.gameObject.AddComponent<CatInfoWindow>();
             catInfo.album = album;
             catInfo.catImage = UI<Image>("Photo", catWindow.gameObject);
@@ -154,35 +119,35 @@ namespace ConsoleAppDesarrollo
             catInfo.TopText = UI<Text>("TopText", catWindow.gameObject);
             catInfo.MiddleText = UI<Text>("MiddleText", catWindow.gameObject);
             catInfo.crown = UI<Image>("CatCrown", catWindow.gameObject).gameObject;
-            catInfo.equipBtn = Press("Equip", catWindow.gameObject, catInfo.SetUpWindowFromUI).gameObject;
+            catInfo.equipBtn = Button("Equip", catWindow.gameObject, catInfo.SetUpWindowFromUI).gameObject;
             catInfo.equipText = UI<Text>("EquipText", catInfo.equipBtn);
             catInfo.sharebutton = UI<Button>("ShareButton", catWindow.gameObject).gameObject;
             catInfo.shareText = UI<Text>("ShareText", catInfo.sharebutton);
-            var zoomWindow = Window("ZoomWindow", "Untagged", canvas);
-            Press("Close", zoomWindow.gameObject, zoomWindow.HideWindow);
+            var zoomWindow = Window("ZoomWindow", canvas);
+            Button("Close", zoomWindow.gameObject, zoomWindow.HideWindow);
             catInfo.zoomWindow = zoomWindow.gameObject.AddComponent<ZoomBioImage>();
             catInfo.zoomWindow.CatBioPhoto = UI<Image>("ZoomPhoto", zoomWindow.gameObject);
-            if (album.catImages != null)
-                for (int i = 0; i < album.catImages.Length; i++)
-                {
-                    int index = i;
-                    var cat = album.catImages[i].gameObject;
-                    var open = cat.GetComponent<Button>();
-                    if (open == null) open = cat.AddComponent<Button>();
-                    open.onClick.AddListener(() => { catInfo.SetUpWindow(index); catWindow.ShowWindow(); });
-                }
+            album.catImages = new Image[GameControll.instance.numberOfCats];
+            album.crowns = new GameObject[album.catImages.Length];
+            for (int i = 0; i < album.catImages.Length; i++)
+            {
+                int index = i;
+                album.catImages[i] = UI<Image>("AlbumCat" + i, albumWindow.gameObject);
+                album.crowns[i] = UI<Image>("Crown", album.catImages[i].gameObject).gameObject;
+                album.catImages[i].gameObject.AddComponent<Button>().onClick.AddListener(() => { catInfo.SetUpWindow(index); catWindow.ShowWindow(); });
+            }
 
             // The settings, with sound and music.
-            var settings = Window("SettingsMenu", "Untagged", canvas);
+            var settings = Window("SettingsMenu", canvas);
             var sound = settings.gameObject.AddComponent<SoundOnOff>();
             sound.nosound = UI<Image>("NoSound", settings.gameObject).gameObject;
             sound.nomusic = UI<Image>("NoMusic", settings.gameObject).gameObject;
-            Press("SoundButton", settings.gameObject, sound.onSound);
-            Press("MusicButton", settings.gameObject, sound.onMusic);
+            Button("SoundButton", settings.gameObject, sound.onSound);
+            Button("MusicButton", settings.gameObject, sound.onMusic);
             var closeSettings = UI<CloseSettings>("Close", settings.gameObject);
             closeSettings.menu = settings.gameObject;
             closeSettings.gameObject.AddComponent<Button>().onClick.AddListener(closeSettings.clickClose);
-            Press("SettingsButton", canvas, settings.ShowWindow);
+            Button("SettingsButton", canvas, settings.ShowWindow);
 
             // The layouts for portrait and landscape: the HUD (iPhoneXUI) and the windows' backgrounds and cameras
             // (CameraSelection), told by DeviceChange when the screen turns.
