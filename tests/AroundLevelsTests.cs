@@ -18,13 +18,10 @@ public class AroundLevelsTests : GameTest
 
     static void Visit() => SceneManager.LoadScene("Map");
 
-    static GameObject Find(string name) => ConsoleAppDesarrollo.Program.Active(name);
-    static float Scale(string name) => Find(name).transform.localScale.x;
     static int Pref(string key) => PlayerPrefs.GetInt(key);
-    static string Label(string name) => Find(name).GetComponent<Text>().text;
 
     [Fact]
-    public void DailyRewardIsOfferedOnceADayFromLevelEightItsStreakGrowsAndAMissedDayResetsIt()
+    public void DailyRewardIsOfferedOnceADayFromLevelEightItsWheelStopsOnThePrizeItsStreakGrowsAndAMissedDayResetsIt()
     {
         Map(7);
         Engine.Run(5);
@@ -34,11 +31,22 @@ public class AroundLevelsTests : GameTest
         Visit();
         Engine.Run(4.5f);
         Assert.Equal(1f, Scale("DailyReward"));
+        // The wheel spins until the claim stops it on the day's prize.
+        var disc = Find("WheelDisc").transform;
+        float spinning = disc.localEulerAngles.z;
+        Engine.Step();
+        Assert.NotEqual(spinning, disc.localEulerAngles.z);
         Assert.Equal("clicked ClaimButton", Command("click ClaimButton"));
         Engine.Run(4);
         Assert.Equal(5, Pref("totalcoins"));
         Assert.Equal(1, Pref("DailyLevelProgress"));
         Assert.Equal(0f, Scale("DailyReward"));
+        float stopped = disc.localEulerAngles.z;
+        Engine.Run(1);
+        Assert.Equal(stopped, disc.localEulerAngles.z);
+        Assert.Equal(180f, Mathf.Repeat(-stopped, 360f), 1);
+        Assert.True(Find("SmallGift").activeSelf);
+        Assert.StartsWith("5 ", Text("GiftQuantity"));
         Command("click PickUpButton");
         Assert.Null(Find("RewardWindow"));
 
@@ -93,25 +101,6 @@ public class AroundLevelsTests : GameTest
     }
 
     [Fact]
-    public void RouletteSpinsUntilStoppedThenStopsOnItsPrizeAndTheDaysGiftIsShown()
-    {
-        Map(8);
-        Engine.Run(4.5f);
-        var disc = Find("WheelDisc").transform;
-        float spinning = disc.localEulerAngles.z;
-        Engine.Step();
-        Assert.NotEqual(spinning, disc.localEulerAngles.z);
-        Command("click ClaimButton");
-        Engine.Run(4);
-        float stopped = disc.localEulerAngles.z;
-        Engine.Run(1);
-        Assert.Equal(stopped, disc.localEulerAngles.z);
-        Assert.Equal(180f, Mathf.Repeat(-stopped, 360f), 1);
-        Assert.True(Find("SmallGift").activeSelf);
-        Assert.StartsWith("5 ", Label("GiftQuantity"));
-    }
-
-    [Fact]
     public void StarsFillTheJarAndTheFullJarGivesItsPrizes()
     {
         Map(9);
@@ -120,16 +109,16 @@ public class AroundLevelsTests : GameTest
         SqlQuery.insertLevel(10, 3, 1, 1, 100);
         Visit();
         Engine.Run(1.5f);
-        Assert.Equal("27/30", Label("JarCount"));
+        Assert.Equal("27/30", Text("JarCount"));
         Engine.Run(2);
         Assert.Equal(1f, Scale("StarBottle"));
-        Assert.Equal("30/30", Label("JarCount"));
+        Assert.Equal("30/30", Text("JarCount"));
         Assert.True(Find("JarStar5").activeSelf);
         Assert.Equal("clicked JarReward", Command("click JarReward"));
         Assert.Equal(10, Pref("totalcoins"));
         Assert.Equal(1, Pref("NumberArrowPowers"));
         Assert.Equal(1, Pref("BlockPowerUp"));
-        Assert.Equal("0/30", Label("JarCount"));
+        Assert.Equal("0/30", Text("JarCount"));
         Assert.True(Find("BigGift").activeSelf);
         Engine.Run(1);
         Assert.Equal(0f, Scale("StarBottle"));
@@ -143,17 +132,17 @@ public class AroundLevelsTests : GameTest
         // What the level's retry takes (CameraControll.onRepeat).
         director.kill();
         director.startTime();
-        Assert.Equal("4", Label("LifesText"));
+        Assert.Equal("4", Text("LifesText"));
         Engine.Run(1.1f);
-        Assert.Equal("29:58", Label("LifesTimerText"));
+        Assert.Equal("29:58", Text("LifesTimerText"));
         SceneManager.LoadScene("MapSpecialEvent");
         Engine.Run(1797);
         Visit();
         Engine.Step();
-        Assert.Equal("4", Label("LifesText"));
+        Assert.Equal("4", Text("LifesText"));
         Engine.Run(1);
-        Assert.Equal("5", Label("LifesText"));
-        Assert.Equal("Full", Label("LifesTimerText"));
+        Assert.Equal("5", Text("LifesText"));
+        Assert.Equal("Full", Text("LifesTimerText"));
 
         GiftsManager.Instance.GiveUnlimitedPower(GiftsManager.TypeOfPresent.VidasInfinitas, 60);
         Assert.Equal(1, Pref("Unlimited"));
@@ -161,7 +150,7 @@ public class AroundLevelsTests : GameTest
         Engine.Run(61);
         Assert.Equal(0, Pref("Unlimited"));
         Assert.Null(Find("LifesUnlimited"));
-        Assert.Equal("5", Label("LifesText"));
+        Assert.Equal("5", Text("LifesText"));
     }
 
     [Fact]
@@ -173,7 +162,7 @@ public class AroundLevelsTests : GameTest
         conditions.setChain(4, SqlQuery.getMaxLevel() + 1);
         Assert.Equal("clicked UnlockButton", Command("click UnlockButton"));
         Assert.Equal(4, Pref("Lifes"));
-        Assert.Equal("4", Label("LifesText"));
+        Assert.Equal("4", Text("LifesText"));
         Assert.Equal(1, Pref("Unlock-4"));
         Engine.Run(1.1f);
         Assert.False(conditions.chain.gameObject.activeSelf);
@@ -199,13 +188,13 @@ public class AroundLevelsTests : GameTest
         Command("click ArrowBooster");
         Engine.Run(1);
         Assert.Equal(1f, Scale("BoosterStore"));
-        Assert.Equal("30", Label("BoosterCost1"));
+        Assert.Equal("30", Text("BoosterCost1"));
         Command("click Buy1");
         Assert.Equal(70, Pref("totalcoins"));
-        Assert.Equal("1", Label("ArrowCount"));
+        Assert.Equal("1", Text("ArrowCount"));
         Command("click ArrowBooster");
         Assert.Equal(1, Pref("ArrowPowerActive"));
-        Assert.Equal("0", Label("ArrowCount"));
+        Assert.Equal("0", Text("ArrowCount"));
         Assert.NotNull(Find("ArrowSelected"));
 
         // Bombs free for a minute since ten seconds ago (a daily gift), as the level window finds them when it opens.
@@ -237,12 +226,12 @@ public class AroundLevelsTests : GameTest
         Map(0);
         for (int i = 1; i <= 4; i++) SqlQuery.insertLevelSE(i, 3, 1, 1, 100);
         Engine.Run(1.1f);
-        Assert.Equal("59:58", Label("TimerSEText"));
+        Assert.Equal("59:58", Text("TimerSEText"));
         Assert.Null(Find("SpecialEventDays"));
         Command("click SpecialEventButton");
         Assert.Equal("MapSpecialEvent", Scene);
         Engine.Run(60);
-        Assert.Equal("58:58", Label("TimerSEText"));
+        Assert.Equal("58:58", Text("TimerSEText"));
         Assert.Equal(0.8f, Find("SEProgressBar").GetComponent<Image>().fillAmount, 3);
         Assert.NotNull(Find("SEGift1"));
         Assert.NotNull(Find("SEBlockPanel"));

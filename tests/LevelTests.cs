@@ -12,8 +12,7 @@ public class LevelTests : GameTest
 {
     static TowerControll Tower => GameControll.instance.towerControll;
     static Block At(int r, int c) => Tower.blockGrid[r, c].GetComponent<Block>();
-    static string Text(string name) => Program.Active(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Program.Active(name) != null && Program.Active(name).activeInHierarchy;
+    static bool Shown(string name) => Find(name) != null;
     static int Points => GameControll.instance.actualPoints;
 
     static void Play(string level)
@@ -152,7 +151,7 @@ public class LevelTests : GameTest
             Engine.Run(2.5f);
         }
         Assert.Equal("0", Text("Moves"));
-        Assert.Equal("Triste (derrota)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        Assert.Equal("Triste (derrota)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
         Command("click ExtraMoves");
         Engine.Step();
         Assert.Equal("5", Text("Moves"));
@@ -188,13 +187,18 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlay()
+    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlayAsTheBlocksAboveFallAndTheColumnRefills()
     {
         Play("1 Defend");
         Assert.StartsWith("<color=#2c9aa9>Tap your paws", Text("DialogText"));
         Assert.Equal(Vector3.one * 1.15f, At(5, 0).blockMesh.localScale);
+        GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
         Tap(5, 0);
         Engine.Run(2f);
+        Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
+        Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
+        Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
+        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
         Assert.StartsWith("<color=#2c9aa9>Spin", Text("DialogText"));
         Command("drag 100 0");
         Assert.False(Shown("DialogWindow"));
@@ -206,7 +210,7 @@ public class LevelTests : GameTest
         Play("1 DLC");
         Engine.Run(1f);
         Assert.Equal("Hi! Let's play!", Text("TigerDialog"));
-        Assert.Equal("Saludo (inicio)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        Assert.Equal("Saludo (inicio)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
     }
 
     // Rules the jobs rest on.
@@ -221,19 +225,6 @@ public class LevelTests : GameTest
         Tower.resetSelection();
         EasyTouch.TouchDown(new Gesture { pickedObject = Tower.blockGrid[2, 0] });
         Assert.Equal(new[] { (2, 0), (2, 28), (2, 29), (3, 28), (3, 29), (4, 28) }, Selected());
-    }
-
-    [Fact]
-    public void PoppedBlocksLetTheBlocksAboveFallAndTheColumnRefillsFromThePool()
-    {
-        Play("1 Defend");
-        GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
-        Tap(5, 0);
-        Engine.Run(2f);
-        Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
-        Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
-        Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
-        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
     }
 
     [Fact]

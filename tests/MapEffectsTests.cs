@@ -11,13 +11,6 @@ public class MapEffectsTests : GameTest
     static void Serialized(object target, string field, object value)
         => target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 
-    static GameObject Child(string name, GameObject parent)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
     [Fact]
     public void MarqueeLightsBlinkInTurn()
     {

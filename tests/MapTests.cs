@@ -31,7 +31,6 @@ public class MapTests : GameTest
         Slot(n).GetComponent<MeshFilter>().mesh.name, Slot(n).GetChild(1).Cast<Transform>().Count(s => s.GetChild(0).gameObject.activeSelf));
 
     static float WindowScale => GameObject.Find("LevelWindow").transform.localScale.x;
-    static string Text(string name) => GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
     static int WindowStars => Enumerable.Range(1, 3).Count(i => GameObject.Find("Star" + i) != null);
 
     [Fact]
@@ -52,7 +51,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void AfterWinningLevel1ItsWindowShowsItsStarsAndLevel2sPlayButtonPlaysIt()
+    public void AfterWinningLevel1ItsWindowShowsItsStarsLevel3IsLockedAndLevel2sPlayButtonPlaysIt()
     {
         Won();
         // Level 1 played from its window and won with three stars, as CameraControll saves the win.
@@ -67,6 +66,9 @@ public class MapTests : GameTest
         Assert.Equal(("2", "siguiente", 0), Button(2));
         Assert.True(Vector3.Distance(Slot(2).position, GameObject.Find("MapPortrait").transform.position) < 0.01f);
 
+        Command("tap Number03"); // locked
+        Engine.Run(1f);
+        Assert.Equal((0f, 0), (WindowScale, GameControll.instance._selectLevel));
         Command("tap Number01");
         Engine.Run(1f);
         Assert.Equal((1f, "Level 1", 3), (WindowScale, Text("Title"), WindowStars));
@@ -76,26 +78,13 @@ public class MapTests : GameTest
 
         Command("tap Number02");
         Engine.Run(1f);
-        Assert.Equal((1f, "Level 2", 0), (WindowScale, Text("Title"), WindowStars));
+        Assert.Equal((1f, "Level 2", 0, 2), (WindowScale, Text("Title"), WindowStars, GameControll.instance._selectLevel));
         Assert.NotEqual("", Text("Goal1"));
         Assert.NotNull(GameObject.Find("Chain"));
         Assert.Equal("clicked PlayLevel", Command("click PlayLevel"));
         Engine.Run(0.5f);
         Assert.Equal("Level", Scene);
         Assert.Equal((2, GameControll.gamplayType.Defend, 2), (GameControll.instance.level, GameControll.instance.typeGameplay, PlayerPrefs.GetInt("levelPlayed")));
-    }
-
-    [Fact]
-    public void TappingALockedLevelOpensNoWindow()
-    {
-        Won(2);
-        Open("Map");
-        Command("tap Number03");
-        Engine.Run(1f);
-        Assert.Equal((0f, 0), (WindowScale, GameControll.instance._selectLevel));
-        Command("tap Number02");
-        Engine.Run(1f);
-        Assert.Equal((1f, 2), (WindowScale, GameControll.instance._selectLevel));
     }
 
     [Fact]
@@ -176,13 +165,9 @@ public class MapTests : GameTest
             map = new GameObject("SwipeMap_v3").AddComponent<SwipeMap_v3>();
             (map.world, map.pos1, map.botones, map.portrait, map.lvlReqWin, map.btnLvlReq, map.tittleLevelReq) =
                 (parts.world, parts.pos1, parts.botones, parts.portrait, parts.window, parts.play, parts.title);
-            foreach (var (id, action) in new (EventTriggerType, UnityEngine.Events.UnityAction)[] {
-                (EventTriggerType.PointerDown, map.OneClickDown), (EventTriggerType.Drag, map.movingY), (EventTriggerType.PointerUp, map.ClickDown) })
-            {
-                var entry = new EventTrigger.Entry { eventID = id };
-                entry.callback.AddListener(e => action());
-                parts.touch.triggers.Add(entry);
-            }
+            Program.MapTouch(parts.touch, EventTriggerType.PointerDown, map.OneClickDown);
+            Program.MapTouch(parts.touch, EventTriggerType.Drag, map.movingY);
+            Program.MapTouch(parts.touch, EventTriggerType.PointerUp, map.ClickDown);
         });
         Engine.Step();
         Assert.Equal(324f, map.world.transform.eulerAngles.x, 1);

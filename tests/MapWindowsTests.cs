@@ -1,5 +1,4 @@
 using System.Linq;
-using Martian;
 using quicksdk;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -10,14 +9,6 @@ using Xunit;
 // phrases load the map.
 public class MapWindowsTests : GameTest
 {
-    readonly AndroidJavaObject android = new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");
-
-    public MapWindowsTests()
-    {
-        AndroidJavaClass.currentActivity = android;
-        QuickSDK.getInstance().orders.Clear();
-    }
-
     // The start up to the map, with `level` the last level won.
     void EnterMap(int level)
     {
@@ -27,8 +18,6 @@ public class MapWindowsTests : GameTest
         Engine.Run(1.2f);
         Assert.Equal("Map", Scene);
     }
-
-    static float Scale(string name) => GameObject.Find(name).transform.localScale.x;
 
     [Fact]
     public void QueuedWindowsShowOneAtATimeByPriorityAndClosingOneShowsTheNext()
@@ -61,12 +50,11 @@ public class MapWindowsTests : GameTest
         Assert.Equal("clicked NewStore/Coins3", Command("click NewStore/Coins3"));
         var order = Assert.Single(QuickSDK.getInstance().orders);
         Assert.Equal(("coins_3", 30.0), (order.goodsID, order.amount));
-        Assert.Contains(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.Pay);
+        Assert.NotEmpty(Sent(Martian.EventType.Pay));
         Engine.Run(5f);
         Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
         // Android's answer once paid reaches the pay bridge, though the video button took the answers on the map.
-        GameObject.Find("NativeCtrl").GetComponent<NativeControl>().recieveMessageFromAndroid("{\"type\":" + Martian.EventType.Pay
-            + ",\"content\":" + System.Text.Json.JsonSerializer.Serialize("{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}") + "}");
+        FromAndroid(Martian.EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}");
         Assert.Equal(600, PlayerPrefs.GetInt("totalcoins"));
     }
 
@@ -76,11 +64,11 @@ public class MapWindowsTests : GameTest
         EnterMap(1);
         PlayerPrefs.SetInt("Lifes", 2);
         Command("click VideoLifeButton");
-        Assert.DoesNotContain(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.RewardedVideo);
+        Assert.Empty(Sent(Martian.EventType.RewardedVideo));
         Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
         android.videoReady = true;
         Command("click VideoLifeButton");
-        Assert.Contains(android.calls, c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == Martian.EventType.RewardedVideo);
+        Assert.NotEmpty(Sent(Martian.EventType.RewardedVideo));
         Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
     }
 
@@ -108,8 +96,8 @@ public class MapWindowsTests : GameTest
         Command("click AlbumCat1");
         Engine.Run(1f);
         Assert.Equal(1f, Scale("CatInfoWindow"));
-        Assert.Equal("Pixel", GameObject.Find("CatName").GetComponent<Text>().text);
-        Assert.Equal("• Sleeps all day", GameObject.Find("Data1").GetComponent<Text>().text);
+        Assert.Equal("Pixel", Text("CatName"));
+        Assert.Equal("• Sleeps all day", Text("Data1"));
         Command("click Photo");
         Engine.Run(1f);
         Assert.Equal(1f, Scale("ZoomWindow"));
@@ -145,18 +133,6 @@ public class MapWindowsTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("MusicOff"));
         Assert.Null(GameObject.Find("NoSound"));
         Assert.Null(GameObject.Find("NoMusic"));
-    }
-
-    [Fact]
-    public void LoadingScreenShowsItsPhrasesUntilTheMapIsThere()
-    {
-        SceneManager.LoadScene(0);
-        Engine.Run(1.1f);
-        Assert.Equal("IntroGame", Scene);
-        var phrases = GameObject.Find("TapToContinue").GetComponent<DataBase>().options;
-        Assert.Contains(GameObject.Find("IntroText").GetComponent<Text>().text, phrases);
-        Engine.Run(1.1f);
-        Assert.Equal("Map", Scene);
     }
 
     [Fact]

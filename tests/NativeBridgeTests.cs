@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Martian;
 using quicksdk;
 using UnityEngine;
@@ -11,26 +10,14 @@ using Xunit;
 // once the game has gone on to the loading scene.
 public class NativeBridgeTests : GameTest
 {
-    readonly AndroidJavaObject android = new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");
     readonly QuickSDK quick = QuickSDK.getInstance();
 
     public NativeBridgeTests()
     {
-        AndroidJavaClass.currentActivity = android;
-        quick.requests.Clear();
-        quick.orders.Clear();
         SceneManager.LoadScene(0);
         Engine.Run(1.2f);
         Assert.Equal("IntroGame", Scene);
     }
-
-    // What the game sent to Android with this event type.
-    string[] Sent(int type) => android.calls.Where(c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == type)
-        .Select(c => (string)c.args[1]).ToArray();
-
-    // Android's answer, sent to the object it addresses.
-    static void FromAndroid(int type, string content) => GameObject.Find("NativeCtrl").GetComponent<NativeControl>()
-        .recieveMessageFromAndroid("{\"type\":" + type + ",\"content\":" + System.Text.Json.JsonSerializer.Serialize(content) + "}");
 
     [Fact]
     public void PayResultFromAndroidHandsOutTheGoodsOnlyWhenPaid()

@@ -3,13 +3,6 @@ using Xunit;
 
 public class WindowTests : GameTest
 {
-    static GameObject Child(string name, GameObject parent)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
     static void MainCamera() => new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 
     [Fact]
