@@ -135,8 +135,11 @@ public class AroundLevelsTests : GameTest
         Assert.Equal("4", Text("LifesText"));
         Engine.Run(1.1f);
         Assert.Equal("29:58", Text("LifesTimerText"));
+        // The timer runs on in the special event's map, and in the lightest scene, "s", for the rest of the half hour.
         SceneManager.LoadScene("MapSpecialEvent");
-        Engine.Run(1797);
+        Engine.Run(2);
+        SceneManager.LoadScene("s");
+        Engine.Run(1795);
         Visit();
         Engine.Step();
         Assert.Equal("4", Text("LifesText"));
@@ -197,14 +200,14 @@ public class AroundLevelsTests : GameTest
         Assert.Equal("0", Text("ArrowCount"));
         Assert.NotNull(Find("ArrowSelected"));
 
-        // Bombs free for a minute since ten seconds ago (a daily gift), as the level window finds them when it opens.
-        PlayerPrefsX.SetLong("NumberBombsPowersByTimeStart", DateTime.Now.AddSeconds(-10).Ticks);
+        // Bombs free for a minute since 55 seconds ago (a daily gift), as the level window finds them when it opens.
+        PlayerPrefsX.SetLong("NumberBombsPowersByTimeStart", DateTime.Now.AddSeconds(-55).Ticks);
         PlayerPrefs.SetInt("NumberBombsPowersByTimeDuration", 60);
         Find("ArrowBooster").transform.parent.GetComponent<PowerUpActivation>().checkActivations();
         Assert.Null(Find("BuyBomb"));
         Command("click BombBooster");
         Assert.Equal(1, Pref("BombPowerActive"));
-        Engine.Run(51);
+        Engine.Run(6);
         Assert.Null(Find("BombTimer"));
         Assert.NotNull(Find("BuyBomb"));
 

@@ -125,13 +125,14 @@ public class LevelTests : GameTest
     public void MeetingTheGoalsWinsStarsSavesTheLevelAndNextPlaysTheNextOne()
     {
         Play("1 Defend");
+        // A tap while the tower still cools down from the last one is ignored: the loops tap again a second later.
         for (int i = 0; i < 20 && !Shown("WinWindow"); i++)
         {
             var (r, c) = Biggest("01").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
-        Engine.Run(12f);
+        Engine.Run(1f);
         Assert.True(Shown("WinWindow"));
         Assert.Equal(("Level complete!", "3 / 3"), (Text("Message"), Text("Stars")));
         Assert.Equal((1, 3), (SqlQuery.getMaxLevel(), SqlQuery.getStars(1)));
@@ -148,7 +149,7 @@ public class LevelTests : GameTest
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
         Assert.Equal("0", Text("Moves"));
         Assert.Equal("Triste (derrota)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
@@ -159,7 +160,7 @@ public class LevelTests : GameTest
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
         Command("click NoThanks");
         Engine.Run(1f);
