@@ -73,7 +73,7 @@ namespace ConsoleAppDesarrollo
             swiper.SoundManager = map.sound;
             swiper.GiftMarker = UI<GiftBoxController>("GiftMarker", map.world).gameObject;
             swiper.closeTab = UI<OpenTab>("SettingsTab", map.canvas).gameObject;
-            UI<Button>("BackButton", map.canvas).onClick.AddListener(map.canvas.AddComponent<TestBack>().clickBack);
+            Button("BackButton", map.canvas, map.canvas.AddComponent<TestBack>().clickBack);
 
             SpecialEventExtras();
         }
@@ -159,12 +159,12 @@ namespace ConsoleAppDesarrollo
             for (int i = 0; i < 3; i++)
                 conditions.stars[i] = UI<Image>("Star" + (i + 1), stars).gameObject;
             conditions.chain = UI("Chain", window, false).AddComponent<ChainController>();
-            UI<Button>("UnlockButton", conditions.chain.gameObject).onClick.AddListener(conditions.chain.UnlockLevel);
+            Button("UnlockButton", conditions.chain.gameObject, conditions.chain.UnlockLevel);
             UI<PowerUpActivation>("Boosters", window);
             var play = UI<Button>("PlayLevel", window);
             play.onClick.AddListener(play.gameObject.AddComponent<LoadLevel>().click);
             map.play = play.gameObject;
-            UI<Button>("CloseLevel", window).onClick.AddListener(animation.HideWindow);
+            Button("CloseLevel", window, animation.HideWindow);
             conditions.dificultySign = UI("HardLevel", window, false);
 
             map.sound = new GameObject("SoundManager");

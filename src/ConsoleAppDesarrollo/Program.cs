@@ -112,7 +112,8 @@ namespace ConsoleAppDesarrollo
                 new GameObject("FriendsManager").AddComponent<FriendsManager>();
                 var canvas = new GameObject("Canvas");
                 var loading = UI<Loading>("Loading", canvas);
-                UI<Text>("Text", Button("PlayButton", canvas, loading.click).gameObject).text = "Play";
+                var play = Button("PlayButton", canvas, loading.click);
+                UI<Text>("Text", play.gameObject).text = "Play";
                 UI<Loader>("Loader", canvas);
                 IntroExtras(canvas);
             });
