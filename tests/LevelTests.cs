@@ -12,8 +12,7 @@ public class LevelTests : GameTest
 {
     static TowerControll Tower => GameControll.instance.towerControll;
     static Block At(int r, int c) => Tower.blockGrid[r, c].GetComponent<Block>();
-    static string Text(string name) => Program.Active(name).GetComponent<Text>().text;
-    static bool Shown(string name) => Program.Active(name) != null && Program.Active(name).activeInHierarchy;
+    static bool Shown(string name) => Find(name) != null;
     static int Points => GameControll.instance.actualPoints;
 
     static void Play(string level)
@@ -126,13 +125,14 @@ public class LevelTests : GameTest
     public void MeetingTheGoalsWinsStarsSavesTheLevelAndNextPlaysTheNextOne()
     {
         Play("1 Defend");
+        // A tap while the tower still cools down from the last one is ignored: the loops tap again a second later.
         for (int i = 0; i < 20 && !Shown("WinWindow"); i++)
         {
             var (r, c) = Biggest("01").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
-        Engine.Run(12f);
+        Engine.Run(1f);
         Assert.True(Shown("WinWindow"));
         Assert.Equal(("Level complete!", "3 / 3"), (Text("Message"), Text("Stars")));
         Assert.Equal((1, 3), (SqlQuery.getMaxLevel(), SqlQuery.getStars(1)));
@@ -149,10 +149,10 @@ public class LevelTests : GameTest
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
         Assert.Equal("0", Text("Moves"));
-        Assert.Equal("Triste (derrota)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        Assert.Equal("Triste (derrota)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
         Command("click ExtraMoves");
         Engine.Step();
         Assert.Equal("5", Text("Moves"));
@@ -160,7 +160,7 @@ public class LevelTests : GameTest
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
-            Engine.Run(2.5f);
+            Engine.Run(1f);
         }
         Command("click NoThanks");
         Engine.Run(1f);
@@ -188,13 +188,18 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlay()
+    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlayAsTheBlocksAboveFallAndTheColumnRefills()
     {
         Play("1 Defend");
         Assert.StartsWith("<color=#2c9aa9>Tap your paws", Text("DialogText"));
         Assert.Equal(Vector3.one * 1.15f, At(5, 0).blockMesh.localScale);
+        GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
         Tap(5, 0);
         Engine.Run(2f);
+        Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
+        Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
+        Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
+        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
         Assert.StartsWith("<color=#2c9aa9>Spin", Text("DialogText"));
         Command("drag 100 0");
         Assert.False(Shown("DialogWindow"));
@@ -206,7 +211,7 @@ public class LevelTests : GameTest
         Play("1 DLC");
         Engine.Run(1f);
         Assert.Equal("Hi! Let's play!", Text("TigerDialog"));
-        Assert.Equal("Saludo (inicio)", Program.Active("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        Assert.Equal("Saludo (inicio)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
     }
 
     // Rules the jobs rest on.
@@ -221,19 +226,6 @@ public class LevelTests : GameTest
         Tower.resetSelection();
         EasyTouch.TouchDown(new Gesture { pickedObject = Tower.blockGrid[2, 0] });
         Assert.Equal(new[] { (2, 0), (2, 28), (2, 29), (3, 28), (3, 29), (4, 28) }, Selected());
-    }
-
-    [Fact]
-    public void PoppedBlocksLetTheBlocksAboveFallAndTheColumnRefillsFromThePool()
-    {
-        Play("1 Defend");
-        GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
-        Tap(5, 0);
-        Engine.Run(2f);
-        Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
-        Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
-        Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
-        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
     }
 
     [Fact]
