@@ -20,7 +20,6 @@ public class GiftsManager : MonoBehaviour
 		public TypeOfPresent type;
 		public int boxIndex;
 		public bool isItInfinite;
-		public int coinsIndex;
 
 		public Gift(int icon, int quantity, string desText, TypeOfPresent type, int boxIndex, bool isItInfinite, int coinsIndex)
 		{
@@ -30,7 +29,6 @@ public class GiftsManager : MonoBehaviour
 			this.type = type;
 			this.boxIndex = boxIndex;
 			this.isItInfinite = isItInfinite;
-			this.coinsIndex = coinsIndex;
 		}
 	}
 
@@ -132,7 +130,7 @@ public class GiftsManager : MonoBehaviour
 
 		for (int i = 0; i < JarPresentsType[jarIndex].Length; i++)
 		{
-			Gift gift = new Gift(JarPriceType[jarIndex][i], JarPrizesQuantity[jarIndex][i], JarPrizesQuantityText[jarIndex][i], JarPresentsType[jarIndex][i], 0, false, JarPresentsType[jarIndex][i] == TypeOfPresent.Monedas ? 2 : 0);
+			Gift gift = new Gift(JarPriceType[jarIndex][i], JarPrizesQuantity[jarIndex][i], JarPrizesQuantityText[jarIndex][i], JarPresentsType[jarIndex][i], 0, false, 0);
 			GivePresent(gift.type, gift.quantity);
 			JarGifts.Add(gift);
 		}

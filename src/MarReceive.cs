@@ -10,7 +10,6 @@ public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
 {
     public bool isLogin;
     private LoginListener loginListener;
-    private PayListener payListener;
 
     public void initLoginListener(LoginListener listener)
     {
@@ -20,7 +19,6 @@ public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
 
     public void initPayListener(PayListener listener)
     {
-        payListener = listener;
     }
 
     public void Login()
