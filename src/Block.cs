@@ -75,7 +75,6 @@ public class Block : MonoBehaviour {
 			}
 			safeAction = false;
 			open = true;
-			powHit = false;
 			resetPowerUp();
 			blockMesh.gameObject.SetActive(false);
 			Instantiate(GameControll.instance.vfxControll.particleOnOpenClose, jumpPoint.position, Quaternion.identity);

@@ -127,7 +127,7 @@ public class GameControll : MonoBehaviour
             Cats[i] = new CatData();
             Cats[i].OrderIndex = i;
             Cats[i].UIIndex = i;
-            if (notifications != null && i < notifications.Length)
+            if (i < notifications.Length)
                 Cats[i].notificationStatus = notifications[i];
         }
 

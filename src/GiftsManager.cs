@@ -135,7 +135,6 @@ public class GiftsManager : MonoBehaviour
 			JarGifts.Add(gift);
 		}
 
-		GivenGifts = JarGifts;
 		rewardObject.SetActive(true);
 		rewardPickUp.DeactivateBetterRewards();
 		rewardPickUp.ClaimGifts(JarGifts);

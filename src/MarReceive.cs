@@ -48,6 +48,5 @@ public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
 
     public void logoutSuccess()
     {
-        isLogin = false;
     }
 }

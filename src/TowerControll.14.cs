@@ -298,7 +298,6 @@ public partial class TowerControll : MonoBehaviour {
 				resetHelpSystem(true);
 				blinkingBlocks = findSuggestion();
 				foreach(GameObject item in blinkingBlocks){
-					item.GetComponent<Block>().alreadyBlinking = true;
 					item.GetComponent<Block>().punchBlockScale();
 				}
 			}

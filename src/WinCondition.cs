@@ -157,12 +157,10 @@ public class WinCondition : MonoBehaviour {
 	// Hielo y gelatina cubren el bloque del color dado
 	public void setIce (int c) {
 		typeCondition = conditionType.ice;
-		forceColorHit = c + 1;
 	}
 
 	public void setJelly (int c) {
 		typeCondition = conditionType.jelly;
-		forceColorHit = c + 1;
 	}
 
 	// Almeja y topo se cierran de nuevo al final del turno
