@@ -9,25 +9,13 @@ using Mono.Data.Sqlite;
 ///</summary>
 public class SqlQuery
 {
-	private static string conn_db;
-
 	internal static IDbConnection openConnection()
 	{
 		SQLiteQueriesClass.cleanDB();
-		conn_db = "URI=file:" + Application.persistentDataPath + "/" + ("towertroopers_db.sqlite").ToString();
+		string conn_db = "URI=file:" + Application.persistentDataPath + "/" + ("towertroopers_db.sqlite").ToString();
 		IDbConnection dbconn = (IDbConnection)new SqliteConnection(conn_db);
 		dbconn.Open();
 		return dbconn;
-	}
-
-	private static void execute(string sqlQuery)
-	{
-		IDbConnection dbconn = openConnection();
-		IDbCommand dbcmd = dbconn.CreateCommand();
-		dbcmd.CommandText = sqlQuery;
-		dbcmd.ExecuteNonQuery();
-		dbcmd.Dispose();
-		dbconn.Close();
 	}
 
 	///<summary>
@@ -108,17 +96,17 @@ public class SqlQuery
 
 	public static void insertLevel(int level, int stars, int end, int world, int points)
 	{
-		execute("INSERT OR REPLACE INTO Levels (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
+		SQLiteQueriesClass.InsertQuery("INSERT OR REPLACE INTO Levels (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
 	}
 
 	public static void insertLevelSE(int level, int stars, int end, int world, int points)
 	{
-		execute("INSERT OR REPLACE INTO LevelsSE (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
+		SQLiteQueriesClass.InsertQuery("INSERT OR REPLACE INTO LevelsSE (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
 	}
 
 	public static void insertLevelDLC(int level, int stars, int end, int world, int points)
 	{
-		execute("INSERT OR REPLACE INTO LevelsDLC (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
+		SQLiteQueriesClass.InsertQuery("INSERT OR REPLACE INTO LevelsDLC (level,stars,end,world,points) VALUES (" + level + "," + stars + "," + end + "," + world + "," + points + ")");
 	}
 
 	///<summary>
@@ -126,16 +114,16 @@ public class SqlQuery
 	///</summary>
 	public static void updateLevel(int stars, int points, int level)
 	{
-		execute("UPDATE Levels SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
+		SQLiteQueriesClass.InsertQuery("UPDATE Levels SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
 	}
 
 	public static void updateLevelSE(int stars, int points, int level)
 	{
-		execute("UPDATE LevelsSE SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
+		SQLiteQueriesClass.InsertQuery("UPDATE LevelsSE SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
 	}
 
 	public static void updateLevelDLC(int stars, int points, int level)
 	{
-		execute("UPDATE LevelsDLC SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
+		SQLiteQueriesClass.InsertQuery("UPDATE LevelsDLC SET stars=" + stars + ",points=" + points + " WHERE level=" + level);
 	}
 }
