@@ -7,6 +7,6 @@ public class BtnSocialActivation : MonoBehaviour
 
 	public void checkConnection()
 	{
-		socialButton.SetActive(Application.internetReachability != NetworkReachability.NotReachable);
+		socialButton.SetActive(InternetClass.hasConnection());
 	}
 }
