@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static Action pendingLoad;
         static readonly List<(int frame, Func<bool> tick)> watchers = new List<(int, Func<bool>)>();
 
-        class InvokeEntry { public MonoBehaviour target; public string method; public float at, rate; }
+        class InvokeEntry { public MonoBehaviour target; public string method; public float at; }
 
         // ----- the loop -----
         public static void Run(float seconds)
@@ -111,7 +111,6 @@ namespace UnityEngine
             {
                 if (g.live) continue;
                 g.live = true;
-                g.sceneIndex = SceneManagement.SceneManager.activeIndex;
                 objects.Add(g);
                 foreach (var c in g.components)
                     if (building != null) building.Add(c);
@@ -191,7 +190,7 @@ namespace UnityEngine
             if (c is Behaviour b && c.gameObject.live)
             {
                 Sleep(b);
-                if (b is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvokes(mb, null); }
+                if (b is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvokes(mb); }
                 if (b.awoken) Messages.Call(b, "OnDestroy");
             }
             c.destroyed = true;
@@ -204,17 +203,11 @@ namespace UnityEngine
             destroyQueue.RemoveAll(d => d.obj.destroyed);
         }
 
-        // Sends a message to every live behaviour (OnApplicationPause, OnApplicationFocus, OnApplicationQuit).
-        public static void Broadcast(string message, object arg = null)
-        {
-            foreach (var b in Behaviours()) if (b.awoken) Messages.Call(b, message, arg);
-        }
-
         // ----- coroutines -----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
-            var c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            var c = new Coroutine { owner = owner, routine = routine };
             c.stack.Push(routine);
             if (!owner.gameObject.activeInHierarchy)
             {
@@ -281,22 +274,17 @@ namespace UnityEngine
         }
 
         // ----- Invoke -----
-        internal static void AddInvoke(MonoBehaviour target, string method, float time, float rate)
-            => invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time, rate = rate });
+        internal static void AddInvoke(MonoBehaviour target, string method, float time)
+            => invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time });
 
-        internal static void CancelInvokes(MonoBehaviour target, string method)
-            => invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
-
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-            => invokes.Any(i => i.target == (object)target && (method == null || i.method == method));
+        internal static void CancelInvokes(MonoBehaviour target) => invokes.RemoveAll(i => i.target == (object)target);
 
         static void RunInvokes()
         {
             foreach (var i in invokes.Where(i => i.at <= Time.time + 1e-5f).ToList())
             {
-                if (i.target.destroyed) { invokes.Remove(i); continue; }
-                if (i.rate < 0f) invokes.Remove(i); else i.at += Math.Max(i.rate, frameTime);
-                Messages.Call(i.target, i.method);
+                invokes.Remove(i);
+                if (!i.target.destroyed) Messages.Call(i.target, i.method);
             }
         }
     }
