@@ -242,7 +242,6 @@ namespace UnityEngine
             switch (w)
             {
                 case WaitForSeconds s: return Time.time >= c.waitStart + s.seconds - 1e-5f;
-                case WaitForSecondsRealtime r: return Time.unscaledTime >= c.waitStart + r.waitTime - 1e-5f;
                 case CustomYieldInstruction y: return !y.keepWaiting;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine other: return other.done;
@@ -265,7 +264,7 @@ namespace UnityEngine
                 if (y is Coroutine other && other.done) continue;
                 c.waitFor = y;
                 c.waitFrame = Time.frameCount;
-                c.waitStart = y is WaitForSecondsRealtime ? Time.unscaledTime : Time.time;
+                c.waitStart = Time.time;
                 if (y is WaitForEndOfFrame && inFrame) c.waitFrame = -1;
                 return;
             }

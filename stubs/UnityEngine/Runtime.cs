@@ -13,26 +13,18 @@ namespace UnityEngine
     public static partial class Time
     {
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static float fixedTime => time;
-        public static float timeSinceLevelLoad => time - levelLoadTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        internal static float levelLoadTime;
 
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
-            unscaledTime += dt;
             time += deltaTime;
         }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = levelLoadTime = 0f; timeScale = 1f; frameCount = 0; }
+        internal static void Reset() { deltaTime = time = 0f; timeScale = 1f; frameCount = 0; }
     }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }

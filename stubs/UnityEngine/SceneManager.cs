@@ -69,7 +69,6 @@ namespace UnityEngine.SceneManagement
         {
             Engine.UnloadScene();
             activeIndex = index;
-            Time.levelLoadTime = Time.time;
             Engine.Build(scenes[index].build);
             sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
         }
