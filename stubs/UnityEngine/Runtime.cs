@@ -44,12 +44,7 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
         public static string version = "1.0";
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
         public static bool quitRequested;
         public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
         public static void Quit() { quitRequested = true; Debug.Log("Application.Quit"); }
@@ -63,23 +58,13 @@ namespace UnityEngine
         public static int height = 1920;
         public static float dpi = 440f;
         public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-        public static int sleepTimeout;
-        public static bool autorotateToPortrait = true, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft, autorotateToLandscapeRight;
-        public static Rect safeArea => new Rect(0, 0, width, height);
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
-
-    public enum KeyCode { None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, D = 100, S = 115, W = 119, Mouse0 = 323 }
 
     public static partial class Input
     {
         public static Vector3 mousePosition;
         static bool held, down, up;
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        public static bool multiTouchEnabled = true;
-        public static int touchCount => 0;
 
         // The start and the tests press and release the mouse here; the edge lasts until the end of the next frame.
         public static void SetMouse(Vector3 position, bool pressed)
@@ -89,31 +74,18 @@ namespace UnityEngine
             if (!pressed && held) up = true;
             held = pressed;
         }
-        public static void PressKey(KeyCode key) => keysDown.Add(key);
         public static bool GetMouseButton(int button) => button == 0 && held;
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
-        public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => false;
-        internal static void EndFrame() { down = up = false; keysDown.Clear(); }
+        internal static void EndFrame() { down = up = false; }
         internal static void Reset() { EndFrame(); held = false; mousePosition = Vector3.zero; }
     }
 
     public static partial class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogWarning(object message) => Log("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Log("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception e) => Log("Exception: " + e);
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
     }
 
     // PlayerPrefs kept in memory and written to PlayerPrefs.json in persistentDataPath at the end of each frame and on Save.
@@ -138,14 +110,11 @@ namespace UnityEngine
         static void Remove(string key) { S.ints.Remove(key); S.floats.Remove(key); S.strings.Remove(key); dirty = true; }
 
         public static void SetInt(string key, int value) { Remove(key); S.ints[key] = value; }
-        public static void SetFloat(string key, float value) { Remove(key); S.floats[key] = value; }
         public static void SetString(string key, string value) { Remove(key); S.strings[key] = value; }
         public static int GetInt(string key, int defaultValue = 0) => S.ints.TryGetValue(key, out var v) ? v : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => S.floats.TryGetValue(key, out var v) ? v : defaultValue;
         public static string GetString(string key, string defaultValue = "") => S.strings.TryGetValue(key, out var v) ? v : defaultValue;
         public static bool HasKey(string key) => S.ints.ContainsKey(key) || S.floats.ContainsKey(key) || S.strings.ContainsKey(key);
-        public static void DeleteKey(string key) => Remove(key);
-        public static void DeleteAll() { store = new Store(); dirty = true; }
         public static void Save()
         {
             Directory.CreateDirectory(Application.persistentDataPath);
@@ -159,7 +128,6 @@ namespace UnityEngine
         public string text { get; internal set; } = "";
         public TextAsset() { }
         public TextAsset(string text) { this.text = text; }
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
         public override string ToString() => text;
     }
 
@@ -197,20 +165,13 @@ namespace UnityEngine
         static readonly Dictionary<string, (Func<GameObject> build, GameObject asset)> prefabs = new Dictionary<string, (Func<GameObject>, GameObject)>();
         public static void RegisterPrefab(string path, Func<GameObject> build) => prefabs[path] = (build, null);
         internal static void Reset() => prefabs.Clear();
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var dir = Path.Combine(Root, path);
-            if (typeof(T) != typeof(TextAsset) || !Directory.Exists(dir)) return new T[0];
-            return Directory.GetFiles(dir).Select(f => (T)(Object)new TextAsset(System.IO.File.ReadAllText(f)) { name = Path.GetFileNameWithoutExtension(f) }).ToArray();
-        }
-        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 
@@ -222,7 +183,6 @@ namespace UnityEngine
     {
         public TextAnchor alignment;
         public int fontSize;
-        public FontStyle fontStyle;
         public GUIStyleState normal = new GUIStyleState();
     }
 
@@ -233,7 +193,6 @@ namespace UnityEngine
         static readonly HashSet<string> pressed = new HashSet<string>();
         public static GUISkin skin = new GUISkin();
         public static void Press(string text) => pressed.Add(text);
-        public static void Label(Rect position, string text) => labels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
         {
@@ -245,18 +204,10 @@ namespace UnityEngine
     public partial class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
         public string playing;
         public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters.Remove(name);
         public void Play(string stateName) => playing = stateName;
-        public void Play(string stateName, int layer) => playing = stateName;
     }
 
     public partial class Sprite : Object { }
