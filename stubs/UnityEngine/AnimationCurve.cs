@@ -4,7 +4,6 @@ namespace UnityEngine
     public partial struct Keyframe
     {
         public float time, value;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
     [System.Serializable]
@@ -12,8 +11,6 @@ namespace UnityEngine
     {
         public Keyframe[] keys;
         public AnimationCurve() { keys = new Keyframe[0]; }
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-        public static AnimationCurve Linear(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
         public float Evaluate(float time)
         {
             if (keys == null || keys.Length == 0) return 0f;

@@ -9,12 +9,11 @@ namespace UnityEngine
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public float pitch = 1f;
+        public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = clip != null;
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
         public void PlayOneShot(AudioClip c) { }
         public void PlayOneShot(AudioClip c, float volumeScale) { }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
@@ -24,6 +23,5 @@ namespace UnityEngine
     public partial class AudioListener : Behaviour
     {
         public static bool pause;
-        public static float volume = 1f;
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f;
         public bool orthographic;
-        public Color backgroundColor;
         public Matrix4x4 projectionMatrix = Matrix4x4.identity;
 
         // The first enabled camera tagged "MainCamera" in the running scene.
@@ -24,7 +23,6 @@ namespace UnityEngine
             var z = Mathf.Abs(v.z) < 1e-5f ? 1e-5f : v.z;
             return new Vector3(Screen.width / 2f + v.x * Focal / z, Screen.height / 2f + v.y * Focal / z, v.z);
         }
-        public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
 
         public Ray ScreenPointToRay(Vector3 s)
         {
@@ -36,41 +34,24 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 s) => ScreenPointToRay(s).GetPoint(s.z);
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     public partial class Canvas : Behaviour
     {
         public Camera worldCamera;
-        public RenderMode renderMode;
-        public float scaleFactor = 1f, planeDistance = 100f;
+        public float planeDistance = 100f;
     }
 
     public partial class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool interactable = true, blocksRaycasts = true;
-    }
-
-    public partial class Shader : Object
-    {
-        public static Shader Find(string name) => new Shader { name = name };
     }
 
     public partial class Material : Object
     {
-        public Shader shader;
         public Color color = Color.white;
         public Texture mainTexture;
-        public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; name = source.name; }
     }
 
-    public partial class Texture : Object
-    {
-        public int width = 1, height = 1;
-    }
-    public partial class Texture2D : Texture { }
+    public partial class Texture : Object { }
     public partial class Mesh : Object { }
 
     public partial class Renderer : Component
@@ -79,26 +60,17 @@ namespace UnityEngine
         Material[] mats;
         public Material[] materials { get => mats ??= new[] { new Material() }; set => mats = value; }
         public Material material { get => materials[0]; set => materials = new[] { value }; }
-        public Material sharedMaterial { get => material; set => material = value; }
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public partial class MeshRenderer : Renderer { }
-    public partial class SpriteRenderer : Renderer
-    {
-        public Sprite sprite;
-        public Color color = Color.white;
-        public bool flipX, flipY;
-    }
+    public partial class SpriteRenderer : Renderer { }
     public partial class MeshFilter : Component
     {
-        public Mesh mesh, sharedMesh;
+        public Mesh mesh;
     }
 
     public partial class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
-        public int fontSize;
     }
 
     public partial class ParticleSystem : Component

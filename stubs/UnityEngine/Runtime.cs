@@ -176,7 +176,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
     public class GUIStyleState { public Color textColor; }
     public partial class GUIStyle
@@ -211,5 +210,4 @@ namespace UnityEngine
     }
 
     public partial class Sprite : Object { }
-    public partial class Font : Object { }
 }

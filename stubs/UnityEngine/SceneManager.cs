@@ -12,8 +12,6 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
-        public bool isLoaded => buildIndex >= 0 && buildIndex == SceneManager.activeIndex;
-        public bool IsValid() => buildIndex >= 0;
     }
 
     public static partial class SceneManager
@@ -26,7 +24,6 @@ namespace UnityEngine.SceneManagement
         public static void Register(string name, Action build) => scenes.Add((name, build));
         internal static void Reset() { scenes.Clear(); activeIndex = -1; sceneLoaded = null; }
 
-        public static int sceneCountInBuildSettings => scenes.Count;
         public static Scene GetActiveScene() => GetSceneByBuildIndex(activeIndex);
         public static Scene GetSceneByBuildIndex(int index)
             => index >= 0 && index < scenes.Count ? new Scene { name = scenes[index].name, buildIndex = index } : new Scene { name = "", buildIndex = -1 };
@@ -39,11 +36,9 @@ namespace UnityEngine.SceneManagement
         }
 
         public static void LoadScene(string name) => LoadScene(IndexOf(name));
-        public static void LoadScene(string name, LoadSceneMode mode) => LoadScene(IndexOf(name));
         public static void LoadScene(int index) { Check(index); Engine.AtEndOfFrame(() => Load(index)); }
 
         public static AsyncOperation LoadSceneAsync(string name) => LoadSceneAsync(IndexOf(name));
-        public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode) => LoadSceneAsync(IndexOf(name));
         // The load is ready the next frame (progress 0.9) and happens once allowSceneActivation is true.
         public static AsyncOperation LoadSceneAsync(int index)
         {

@@ -15,15 +15,12 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected readonly List<Delegate> listeners = new List<Delegate>();
-        public void RemoveAllListeners() => listeners.Clear();
-        public int GetPersistentEventCount() => 0;
         internal UnityEventBase Copy()
         {
             var copy = (UnityEventBase)Activator.CreateInstance(GetType());
             copy.listeners.AddRange(listeners);
             return copy;
         }
-        protected void Call(params object[] args) { foreach (var l in listeners.ToList()) l.DynamicInvoke(args); }
     }
 
     [Serializable]
@@ -38,7 +35,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
         public void Invoke(T0 arg0) { foreach (var l in listeners.ToList()) ((UnityAction<T0>)l)(arg0); }
     }
 }
@@ -51,11 +47,10 @@ namespace UnityEngine.EventSystems
     public partial class PointerEventData : BaseEventData
     {
         public Vector2 position, delta, pressPosition;
-        public GameObject pointerPress, pointerEnter;
+        public GameObject pointerPress;
     }
 
     public interface IEventSystemHandler { }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 }
@@ -67,7 +62,6 @@ namespace UnityEngine.UI
     public partial class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
         Material mat;
         public Material material { get => mat ??= new Material(); set => mat = value; }
         public RectTransform rectTransform => (RectTransform)transform;
@@ -79,25 +73,17 @@ namespace UnityEngine.UI
     {
         public string text = "";
         public int fontSize = 14;
-        public Font font;
-        public TextAnchor alignment;
-        public FontStyle fontStyle;
     }
 
     public partial class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
-        public Type type;
         public float fillAmount = 1f;
-        public bool preserveAspect;
     }
 
     public partial class Selectable : UIBehaviour
     {
         public bool interactable = true;
-        public Graphic targetGraphic;
-        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
         public bool IsInteractable() => interactable && enabled;
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UI widgets (UnityEngine.UI) beyond the basic ones: sliders, scrollbars, scroll views,
-// layouts and outlines keep their values; setting a slider's or scrollbar's value raises onValueChanged.
+// layouts keep their values, outlines are blank; setting a slider's or scrollbar's value raises onValueChanged.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -22,8 +22,6 @@ namespace UnityEngine.UI
     {
         [System.Serializable] public class ScrollEvent : UnityEvent<float> { }
         public ScrollEvent onValueChanged = new ScrollEvent();
-        public float size = 0.2f;
-        public int numberOfSteps;
         float v;
         public float value
         {
@@ -35,20 +33,12 @@ namespace UnityEngine.UI
     public partial class ScrollRect : EventSystems.UIBehaviour
     {
         public RectTransform content;
-        public bool horizontal = true, vertical = true;
-        public float horizontalNormalizedPosition, verticalNormalizedPosition;
-        public Vector2 velocity;
     }
 
     public partial class GridLayoutGroup : EventSystems.UIBehaviour
     {
-        public Vector2 cellSize = new Vector2(100f, 100f), spacing;
-        public int constraintCount;
+        public Vector2 spacing;
     }
 
-    public partial class Outline : EventSystems.UIBehaviour
-    {
-        public Color effectColor = Color.black;
-        public Vector2 effectDistance = new Vector2(1f, -1f);
-    }
+    public partial class Outline : EventSystems.UIBehaviour { }
 }
