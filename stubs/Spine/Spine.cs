@@ -16,10 +16,9 @@ namespace Spine
     public class TrackEntry
     {
         public Animation Animation { get; }
-        public bool Loop { get; }
         public float Delay { get; }
         public float TrackTime { get; internal set; }
-        public TrackEntry(string animationName, bool loop, float delay) { Animation = new Animation(animationName); Loop = loop; Delay = delay; }
+        public TrackEntry(string animationName, float delay) { Animation = new Animation(animationName); Delay = delay; }
     }
 
     public class AnimationState
@@ -32,12 +31,12 @@ namespace Spine
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             Queue(trackIndex).Clear();
-            return current[trackIndex] = new TrackEntry(animationName, loop, 0f);
+            return current[trackIndex] = new TrackEntry(animationName, 0f);
         }
 
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
-            var entry = new TrackEntry(animationName, loop, delay);
+            var entry = new TrackEntry(animationName, delay);
             if (current.ContainsKey(trackIndex)) Queue(trackIndex).Enqueue(entry);
             else current[trackIndex] = entry;
             return entry;

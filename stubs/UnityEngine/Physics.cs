@@ -25,8 +25,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static partial class Physics
@@ -41,7 +39,7 @@ namespace UnityEngine
             {
                 if (!Enter(ray, c.bounds, out float d) || d > best) continue;
                 best = d;
-                hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+                hit = new RaycastHit { collider = c };
             }
             return hit.collider != null;
         }

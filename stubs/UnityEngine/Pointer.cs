@@ -44,17 +44,17 @@ namespace UnityEngine.EventSystems
             {
                 pressed = true;
                 last = at;
-                down(new PointerEventData { position = at, pressPosition = at, pointerPress = ui.gameObject });
+                down(new PointerEventData());
             }
             if (pressed && at != last)
             {
-                drag(new PointerEventData { position = at, delta = at - last, pointerPress = ui.gameObject });
+                drag(new PointerEventData { delta = at - last });
                 last = at;
             }
             if (pressed && Input.GetMouseButtonUp(0))
             {
                 pressed = false;
-                up(new PointerEventData { position = at, pointerPress = ui.gameObject });
+                up(new PointerEventData());
             }
         }
     }

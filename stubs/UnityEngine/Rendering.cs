@@ -93,10 +93,7 @@ namespace UnityEngine
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => new Matrix4x4 { m00 = a.m00 * b.m00, m11 = a.m11 * b.m11, m22 = a.m22 * b.m22, m33 = a.m33 * b.m33 };
     }
 
-    public partial struct Resolution
-    {
-        public int width, height, refreshRate;
-    }
+    public partial struct Resolution { }
 
     public partial struct Plane
     {

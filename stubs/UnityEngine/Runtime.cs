@@ -58,7 +58,7 @@ namespace UnityEngine
         public static int height = 1920;
         public static float dpi = 440f;
         public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
+        public static Resolution currentResolution => new Resolution();
     }
 
     public static partial class Input

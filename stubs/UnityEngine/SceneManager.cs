@@ -11,22 +11,19 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static partial class SceneManager
     {
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
-        internal static int activeIndex = -1;
+        static int activeIndex = -1;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         // The start registers its scenes in build order: the first is index 0.
         public static void Register(string name, Action build) => scenes.Add((name, build));
         internal static void Reset() { scenes.Clear(); activeIndex = -1; sceneLoaded = null; }
 
-        public static Scene GetActiveScene() => GetSceneByBuildIndex(activeIndex);
-        public static Scene GetSceneByBuildIndex(int index)
-            => index >= 0 && index < scenes.Count ? new Scene { name = scenes[index].name, buildIndex = index } : new Scene { name = "", buildIndex = -1 };
+        public static Scene GetActiveScene() => new Scene { name = activeIndex >= 0 ? scenes[activeIndex].name : "" };
 
         static int IndexOf(string name)
         {

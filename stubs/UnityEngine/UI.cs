@@ -46,8 +46,7 @@ namespace UnityEngine.EventSystems
     public class BaseEventData { }
     public partial class PointerEventData : BaseEventData
     {
-        public Vector2 position, delta, pressPosition;
-        public GameObject pointerPress;
+        public Vector2 delta;
     }
 
     public interface IEventSystemHandler { }
@@ -63,7 +62,7 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         Material mat;
-        public Material material { get => mat ??= new Material(); set => mat = value; }
+        public Material material => mat ??= new Material();
         public RectTransform rectTransform => (RectTransform)transform;
     }
 
