@@ -40,11 +40,10 @@ namespace UnityEngine
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "Update");
                 Ticked?.Invoke();
                 RunInvokes();
-                RunCoroutines(false);
+                RunCoroutines();
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "LateUpdate");
                 GUI.labels.Clear();
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "OnGUI");
-                RunCoroutines(true);
                 ProcessDestroys();
                 Input.EndFrame();
             }
@@ -225,21 +224,18 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(c => c.owner == (object)owner && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
         }
 
-        static void RunCoroutines(bool endOfFrame)
+        static void RunCoroutines()
         {
             foreach (var c in coroutines.ToList())
-                if (!c.done && Ready(c, endOfFrame)) Advance(c);
+                if (!c.done && Ready(c)) Advance(c);
             coroutines.RemoveAll(c => c.done);
         }
 
-        static bool Ready(Coroutine c, bool endOfFrame)
+        static bool Ready(Coroutine c)
         {
             if (c.owner.destroyed) { c.done = true; return false; }
-            var w = c.waitFor;
-            if (w is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame) return false;
             if (Time.frameCount <= c.waitFrame) return false;
-            switch (w)
+            switch (c.waitFor)
             {
                 case WaitForSeconds s: return Time.time >= c.waitStart + s.seconds - 1e-5f;
                 case CustomYieldInstruction y: return !y.keepWaiting;
@@ -265,7 +261,6 @@ namespace UnityEngine
                 c.waitFor = y;
                 c.waitFrame = Time.frameCount;
                 c.waitStart = Time.time;
-                if (y is WaitForEndOfFrame && inFrame) c.waitFrame = -1;
                 return;
             }
             c.done = true;
