@@ -56,7 +56,7 @@ namespace UnityEngine
         }
 
         // Calls `tick` at the end of each frame after this one until it answers true (async scene loads).
-        internal static void Watch(AsyncOperation op, Func<bool> tick) => watchers.Add((Time.frameCount, tick));
+        internal static void Watch(Func<bool> tick) => watchers.Add((Time.frameCount, tick));
 
         // Runs `action` now, or at the end of this frame when called from inside one (as Unity's scene loads).
         internal static void AtEndOfFrame(Action action) { if (inFrame) pendingLoad = action; else action(); }
@@ -111,9 +111,7 @@ namespace UnityEngine
                 if (g.live) continue;
                 g.live = true;
                 objects.Add(g);
-                foreach (var c in g.components)
-                    if (building != null) building.Add(c);
-                    else if (c is Behaviour b && g.activeInHierarchy) Wake(b);
+                foreach (var c in g.components) Added(c);
             }
         }
 

@@ -41,7 +41,7 @@ namespace UnityEngine.SceneManagement
         {
             Check(index);
             var op = new AsyncOperation();
-            Engine.Watch(op, () =>
+            Engine.Watch(() =>
             {
                 op.progress = 0.9f;
                 if (!op.allowSceneActivation) return false;
