@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static Action pendingLoad;
         static readonly List<(int frame, Func<bool> tick)> watchers = new List<(int, Func<bool>)>();
 
-        class InvokeEntry { public MonoBehaviour target; public string method; public float at, rate; }
+        class InvokeEntry { public MonoBehaviour target; public string method; public float at; }
 
         // ----- the loop -----
         public static void Run(float seconds)
@@ -40,11 +40,10 @@ namespace UnityEngine
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "Update");
                 Ticked?.Invoke();
                 RunInvokes();
-                RunCoroutines(false);
+                RunCoroutines();
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "LateUpdate");
                 GUI.labels.Clear();
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "OnGUI");
-                RunCoroutines(true);
                 ProcessDestroys();
                 Input.EndFrame();
             }
@@ -57,7 +56,7 @@ namespace UnityEngine
         }
 
         // Calls `tick` at the end of each frame after this one until it answers true (async scene loads).
-        internal static void Watch(AsyncOperation op, Func<bool> tick) => watchers.Add((Time.frameCount, tick));
+        internal static void Watch(Func<bool> tick) => watchers.Add((Time.frameCount, tick));
 
         // Runs `action` now, or at the end of this frame when called from inside one (as Unity's scene loads).
         internal static void AtEndOfFrame(Action action) { if (inFrame) pendingLoad = action; else action(); }
@@ -111,11 +110,8 @@ namespace UnityEngine
             {
                 if (g.live) continue;
                 g.live = true;
-                g.sceneIndex = SceneManagement.SceneManager.activeIndex;
                 objects.Add(g);
-                foreach (var c in g.components)
-                    if (building != null) building.Add(c);
-                    else if (c is Behaviour b && g.activeInHierarchy) Wake(b);
+                foreach (var c in g.components) Added(c);
             }
         }
 
@@ -191,7 +187,7 @@ namespace UnityEngine
             if (c is Behaviour b && c.gameObject.live)
             {
                 Sleep(b);
-                if (b is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvokes(mb, null); }
+                if (b is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvokes(mb); }
                 if (b.awoken) Messages.Call(b, "OnDestroy");
             }
             c.destroyed = true;
@@ -204,17 +200,11 @@ namespace UnityEngine
             destroyQueue.RemoveAll(d => d.obj.destroyed);
         }
 
-        // Sends a message to every live behaviour (OnApplicationPause, OnApplicationFocus, OnApplicationQuit).
-        public static void Broadcast(string message, object arg = null)
-        {
-            foreach (var b in Behaviours()) if (b.awoken) Messages.Call(b, message, arg);
-        }
-
         // ----- coroutines -----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
-            var c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            var c = new Coroutine { owner = owner, routine = routine };
             c.stack.Push(routine);
             if (!owner.gameObject.activeInHierarchy)
             {
@@ -232,24 +222,20 @@ namespace UnityEngine
             foreach (var c in coroutines.Where(c => c.owner == (object)owner && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
         }
 
-        static void RunCoroutines(bool endOfFrame)
+        static void RunCoroutines()
         {
             foreach (var c in coroutines.ToList())
-                if (!c.done && Ready(c, endOfFrame)) Advance(c);
+                if (!c.done && Ready(c)) Advance(c);
             coroutines.RemoveAll(c => c.done);
         }
 
-        static bool Ready(Coroutine c, bool endOfFrame)
+        static bool Ready(Coroutine c)
         {
             if (c.owner.destroyed) { c.done = true; return false; }
-            var w = c.waitFor;
-            if (w is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame) return false;
             if (Time.frameCount <= c.waitFrame) return false;
-            switch (w)
+            switch (c.waitFor)
             {
                 case WaitForSeconds s: return Time.time >= c.waitStart + s.seconds - 1e-5f;
-                case WaitForSecondsRealtime r: return Time.unscaledTime >= c.waitStart + r.waitTime - 1e-5f;
                 case CustomYieldInstruction y: return !y.keepWaiting;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine other: return other.done;
@@ -272,8 +258,7 @@ namespace UnityEngine
                 if (y is Coroutine other && other.done) continue;
                 c.waitFor = y;
                 c.waitFrame = Time.frameCount;
-                c.waitStart = y is WaitForSecondsRealtime ? Time.unscaledTime : Time.time;
-                if (y is WaitForEndOfFrame && inFrame) c.waitFrame = -1;
+                c.waitStart = Time.time;
                 return;
             }
             c.done = true;
@@ -281,22 +266,17 @@ namespace UnityEngine
         }
 
         // ----- Invoke -----
-        internal static void AddInvoke(MonoBehaviour target, string method, float time, float rate)
-            => invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time, rate = rate });
+        internal static void AddInvoke(MonoBehaviour target, string method, float time)
+            => invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time });
 
-        internal static void CancelInvokes(MonoBehaviour target, string method)
-            => invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
-
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-            => invokes.Any(i => i.target == (object)target && (method == null || i.method == method));
+        internal static void CancelInvokes(MonoBehaviour target) => invokes.RemoveAll(i => i.target == (object)target);
 
         static void RunInvokes()
         {
             foreach (var i in invokes.Where(i => i.at <= Time.time + 1e-5f).ToList())
             {
-                if (i.target.destroyed) { invokes.Remove(i); continue; }
-                if (i.rate < 0f) invokes.Remove(i); else i.at += Math.Max(i.rate, frameTime);
-                Messages.Call(i.target, i.method);
+                invokes.Remove(i);
+                if (!i.target.destroyed) Messages.Call(i.target, i.method);
             }
         }
     }

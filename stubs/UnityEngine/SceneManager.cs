@@ -11,25 +11,19 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-        public bool isLoaded => buildIndex >= 0 && buildIndex == SceneManager.activeIndex;
-        public bool IsValid() => buildIndex >= 0;
     }
 
     public static partial class SceneManager
     {
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
-        internal static int activeIndex = -1;
+        static int activeIndex = -1;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         // The start registers its scenes in build order: the first is index 0.
         public static void Register(string name, Action build) => scenes.Add((name, build));
         internal static void Reset() { scenes.Clear(); activeIndex = -1; sceneLoaded = null; }
 
-        public static int sceneCountInBuildSettings => scenes.Count;
-        public static Scene GetActiveScene() => GetSceneByBuildIndex(activeIndex);
-        public static Scene GetSceneByBuildIndex(int index)
-            => index >= 0 && index < scenes.Count ? new Scene { name = scenes[index].name, buildIndex = index } : new Scene { name = "", buildIndex = -1 };
+        public static Scene GetActiveScene() => new Scene { name = activeIndex >= 0 ? scenes[activeIndex].name : "" };
 
         static int IndexOf(string name)
         {
@@ -39,17 +33,15 @@ namespace UnityEngine.SceneManagement
         }
 
         public static void LoadScene(string name) => LoadScene(IndexOf(name));
-        public static void LoadScene(string name, LoadSceneMode mode) => LoadScene(IndexOf(name));
         public static void LoadScene(int index) { Check(index); Engine.AtEndOfFrame(() => Load(index)); }
 
         public static AsyncOperation LoadSceneAsync(string name) => LoadSceneAsync(IndexOf(name));
-        public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode) => LoadSceneAsync(IndexOf(name));
         // The load is ready the next frame (progress 0.9) and happens once allowSceneActivation is true.
         public static AsyncOperation LoadSceneAsync(int index)
         {
             Check(index);
             var op = new AsyncOperation();
-            Engine.Watch(op, () =>
+            Engine.Watch(() =>
             {
                 op.progress = 0.9f;
                 if (!op.allowSceneActivation) return false;
@@ -69,7 +61,6 @@ namespace UnityEngine.SceneManagement
         {
             Engine.UnloadScene();
             activeIndex = index;
-            Time.levelLoadTime = Time.time;
             Engine.Build(scenes[index].build);
             sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
         }
