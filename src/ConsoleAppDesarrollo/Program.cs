@@ -31,6 +31,7 @@ namespace ConsoleAppDesarrollo
                 try { Console.WriteLine(Command(parts[0], parts.Length > 1 ? parts[1] : "")); }
                 catch (Exception e) { Debug.LogException(e); }
             }
+            Engine.Broadcast("OnApplicationQuit");
             PlayerPrefs.Save();
         }
 

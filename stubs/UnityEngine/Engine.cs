@@ -77,6 +77,12 @@ namespace UnityEngine
         static List<MonoBehaviour> Behaviours()
             => objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed).ToList();
 
+        // Sends an application message to every live behaviour (the start sends OnApplicationQuit as it ends).
+        public static void Broadcast(string message)
+        {
+            foreach (var b in Behaviours()) if (b.awoken) Messages.Call(b, message);
+        }
+
         internal static IEnumerable<GameObject> Live(bool includeInactive)
             => objects.Where(g => !g.destroyed && (includeInactive || g.activeInHierarchy)).ToList();
 
