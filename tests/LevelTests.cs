@@ -7,7 +7,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The level scene through the start: `level N MODE` from scene 0, then taps on the tower's blocks and clicks.
+// The level scene through the start: a level started from scene 0 the way the maps start it, then taps on the tower's
+// blocks and clicks.
 public class LevelTests : GameTest
 {
     static TowerControll Tower => GameControll.instance.towerControll;
@@ -15,12 +16,15 @@ public class LevelTests : GameTest
     static bool Shown(string name) => Find(name) != null;
     static int Points => GameControll.instance.actualPoints;
 
-    static void Play(string level)
+    // As the map's LoadLevel, the special event's map or the DLC map start a level: through GameControll.loadLevel.
+    static void Play(int level, bool specialEvent = false, bool dlc = false)
     {
         SceneManager.LoadScene(0);
         Engine.Step();
-        Command("level " + level);
-        Engine.Run(4f);
+        GameControll.instance.specialEvent = specialEvent;
+        GameControll.instance.dlcMap = dlc;
+        GameControll.instance.loadLevel(level, "Defend");
+        Engine.Run(4f + Engine.frameTime);
     }
 
     static void Tap(int r, int c) => Command("tap " + r + "," + c);
@@ -54,7 +58,7 @@ public class LevelTests : GameTest
     [Fact]
     public void LevelOneIsLaidOutFromItsTemplateWithItsGoalsAndMoves()
     {
-        Play("1 Defend");
+        Play(1);
         var template = File.ReadAllLines(Path.Combine(Application.dataPath, "Resources", "TowerTemplates", "td1 - 1.csv"));
         for (int r = 0; r < 8; r++)
             Assert.Equal(template[2 + r], string.Join(",", Enumerable.Range(0, 30).Select(c => At(r, c).color)));
@@ -65,7 +69,7 @@ public class LevelTests : GameTest
     [Fact]
     public void TappingAGroupPopsItSpendsAMoveCountsItsGoalAndRefills()
     {
-        Play("1 Defend");
+        Play(1);
         Tap(3, 5);
         Engine.Run(2f);
         Assert.Equal(("44", "19", "6", "10"), (Text("Points"), Text("Moves"), Text("Goals1Count"), Text("Goals2Count")));
@@ -78,7 +82,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ALargeGroupLeavesAPowerUpThatFiresItsColumn()
     {
-        Play("1 Defend");
+        Play(1);
         Tap(1, 14);
         Engine.Run(2f);
         Assert.Equal(2, At(1, 14).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
@@ -98,7 +102,7 @@ public class LevelTests : GameTest
     public void EachPowerUpPopsItsAreaAndSpendsOne(string button, string counter, int popped)
     {
         PlayerPrefs.SetInt(counter, 2);
-        Play("1 SpecialEvent");
+        Play(1, specialEvent: true);
         Assert.Equal("clicked " + button, Command("click " + button));
         Tap(3, 3);
         Engine.Run(4.5f);
@@ -109,7 +113,7 @@ public class LevelTests : GameTest
     [Fact]
     public void CharactersClimbInDefendAndAFallingBlockKnocksOneOff()
     {
-        Play("6 Defend");
+        Play(6);
         var npc = Tower.NpcChars[0].GetComponent<NPC>();
         Assert.Equal((0, 4, 3), (npc.ren, npc.col, GameControll.instance.leftChars));
         Tap(0, 7);
@@ -124,7 +128,7 @@ public class LevelTests : GameTest
     [Fact]
     public void MeetingTheGoalsWinsStarsSavesTheLevelAndNextPlaysTheNextOne()
     {
-        Play("1 Defend");
+        Play(1);
         // A tap while the tower still cools down from the last one is ignored: the loops tap again a second later.
         for (int i = 0; i < 20 && !Shown("WinWindow"); i++)
         {
@@ -144,7 +148,7 @@ public class LevelTests : GameTest
     [Fact]
     public void RunningOutOfMovesOffersExtraMovesThenLosesAndTheTigerIsSad()
     {
-        Play("1 Defend");
+        Play(1);
         while (!Shown("ExtraMovesWindow"))
         {
             var (r, c) = Biggest("23").Value;
@@ -174,7 +178,7 @@ public class LevelTests : GameTest
     [Fact]
     public void RepeatingDuringTheLevelUsesALifeAndQuitGoesBackToTheLoadingScene()
     {
-        Play("1 Defend");
+        Play(1);
         int lives = PlayerPrefs.GetInt("Lifes");
         Command("click Pause");
         Command("click PauseWindow/Repeat");
@@ -190,7 +194,7 @@ public class LevelTests : GameTest
     [Fact]
     public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlayAsTheBlocksAboveFallAndTheColumnRefills()
     {
-        Play("1 Defend");
+        Play(1);
         Assert.StartsWith("<color=#2c9aa9>Tap your paws", Text("DialogText"));
         Assert.Equal(Vector3.one * 1.15f, At(5, 0).blockMesh.localScale);
         GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
@@ -208,7 +212,7 @@ public class LevelTests : GameTest
     [Fact]
     public void WithoutATutorialTheTigerGreetsThePlayer()
     {
-        Play("1 DLC");
+        Play(1, dlc: true);
         Engine.Run(1f);
         Assert.Equal("Hi! Let's play!", Text("TigerDialog"));
         Assert.Equal("Saludo (inicio)", Find("TigerSpine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
@@ -219,7 +223,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ATouchSelectsTheConnectedSameColouredBlocksAcrossTheSeamButNotInTheHiddenRow()
     {
-        Play("1 Defend");
+        Play(1);
         (int, int)[] Selected() => Enumerable.Range(0, 8).SelectMany(r => Enumerable.Range(0, 30).Where(c => At(r, c).alreadySelected).Select(c => (r, c))).ToArray();
         EasyTouch.TouchDown(new Gesture { pickedObject = Tower.blockGrid[5, 0] });
         Assert.Equal(new[] { (4, 0), (5, 0), (6, 0), (6, 1) }, Selected());

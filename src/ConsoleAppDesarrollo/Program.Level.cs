@@ -120,19 +120,6 @@ namespace ConsoleAppDesarrollo
             cameraControll.tigerControl = tiger;
         }
 
-        // `level N [Defend|Conquer|SpecialEvent|DLC]`: starts level N the way the map does (GameControll.loadLevel).
-        static string StartLevel(string arg)
-        {
-            var parts = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length == 0 || !int.TryParse(parts[0], out int level) || GameControll.instance == null) return "level N [Defend|Conquer|SpecialEvent|DLC]";
-            string mode = parts.Length > 1 ? parts[1] : "Defend";
-            GameControll.instance.specialEvent = mode == "SpecialEvent";
-            GameControll.instance.dlcMap = mode == "DLC";
-            GameControll.instance.loadLevel(level, mode == "Conquer" ? "Conquer" : "Defend");
-            Engine.Step();
-            return "level " + level + " " + mode;
-        }
-
         // `tower`: the grid from the top row down, a colour digit a block: `.` popped, `#` fixed, h v b f a power up
         // (arrow across, arrow up, bomb, fireworks), `@` where a character stands.
         static string Tower()

@@ -55,8 +55,6 @@ namespace ConsoleAppDesarrollo
                     return Drag(arg);
                 case "turn":
                     return Turn(arg);
-                case "level":
-                    return StartLevel(arg);
                 case "tower":
                     return Tower();
                 case "show":
@@ -64,7 +62,7 @@ namespace ConsoleAppDesarrollo
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
                         UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)));
                 default:
-                    return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, level N [MODE], tower, quit";
+                    return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, tower, quit";
             }
         }
 
