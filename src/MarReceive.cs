@@ -4,12 +4,13 @@ using UnityEngine;
 /// <summary>
 /// The game's side of the Martian SDK: sign-in goes through QuickManager, whose answers come back here
 /// (IQuickBehaviour) and on to the LoginListener; payments go through the pay bridge on "Launch" (PaySystem),
-/// delivered props are confirmed to Android.
+/// whose answers reach the store's PayListener, which confirms delivered props to Android.
 /// </summary>
 public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
 {
     public bool isLogin;
     private LoginListener loginListener;
+    private PayListener payListener;
 
     public void initLoginListener(LoginListener listener)
     {
@@ -19,6 +20,15 @@ public class MarReceive : MonoSingleton<MarReceive>, IQuickBehaviour
 
     public void initPayListener(PayListener listener)
     {
+        payListener = listener;
+    }
+
+    // A payment's answer (PaySystem.onPayResult): the store listening delivers and confirms it; false when none listens.
+    public bool payResult(int code, string productId, string orderId)
+    {
+        if (payListener == null) return false;
+        payListener.PayResult(code, productId, orderId);
+        return true;
     }
 
     public void Login()

@@ -150,7 +150,7 @@ namespace Martian
             if (result == 0) //支付成功
             {
                 gameData.responceData(goodsId); //下发道具
-                onPayCallbackEvent(result, goodsId, orderId);
+                onPayCallbackEvent?.Invoke(result, goodsId, orderId);
             }
             else //支付失败或取消
             {

@@ -138,6 +138,7 @@ namespace Martian
         }
         public override void onPayResult(int result, string goodsId, string orderId)
         {
+            if (MarReceive.GetInstance().payResult(result, goodsId, orderId)) return;
             if (result == 0)    //成功
             {
                 gameData.responceData(goodsId);
