@@ -19,6 +19,7 @@ namespace ConsoleAppDesarrollo
         {
             // This scene's LifesDirector hands its counters to the persistent one and goes, as in every scene.
             new GameObject("LifesDirector").AddComponent<TakeTime>();
+            new GameObject("TimerSpecialEvent").AddComponent<TimerSpecialEvent>(); // likewise: no event timers here
             var canvas = new GameObject("HUD").AddComponent<Canvas>();
             var rig = new GameObject("CameraControll");
             var cam = UI<Camera>("Main Camera", rig);

@@ -176,6 +176,7 @@ namespace ConsoleAppDesarrollo
         static void BuildEasterEgg()
         {
             new GameObject("LifesDirector").AddComponent<TakeTime>();
+            new GameObject("TimerSpecialEvent").AddComponent<TimerSpecialEvent>();
             new GameObject("LevelControl").AddComponent<LevelControl>();
             var back = UI<Button>("BackButton", new GameObject("Canvas"));
             back.onClick.AddListener(back.gameObject.AddComponent<TestBack>().clickBack);

@@ -105,6 +105,10 @@ namespace ConsoleAppDesarrollo
                 }
                 Martian.MonoSingleton<Martian.NativeControl>.GetInstance();
                 Martian.QuickManager.shareInstance();
+                // The special event's clock, kept across scenes as the lives' one (each scene it runs through has a
+                // copy that hands it that scene's timers), and Game Center's sign-in.
+                new GameObject("TimerSpecialEvent").AddComponent<TimerSpecialEvent>();
+                new GameObject("GameCenterManager").AddComponent<GameCenterManager>();
             });
             SceneManager.Register("IntroGame", () =>
             {
@@ -113,6 +117,10 @@ namespace ConsoleAppDesarrollo
                 var loading = UI<Loading>("Loading", canvas);
                 var play = Button("PlayButton", canvas, loading.click);
                 UI<Text>("Text", play.gameObject).text = "Play";
+                // The China release's sign-in: its answer lets the player in through LoadingGameControll.
+                new GameObject("LoadingGameControll").AddComponent<LoadingGameControll>().loading = loading;
+                var signIn = UI<Button>("SignInButton", canvas);
+                signIn.onClick.AddListener(signIn.gameObject.AddComponent<ExampleLogin>().login);
                 UI<Loader>("Loader", canvas);
                 IntroExtras(canvas);
             });

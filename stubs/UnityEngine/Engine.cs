@@ -1,6 +1,7 @@
 // The stand-in's frame loop, doing the part of Unity's player loop that the scripts rely on:
-// Awake/OnEnable/Start/Update/LateUpdate/OnGUI messages, coroutines, Invoke, Destroy at the end of the frame
-// and scene loads. Game time advances by a fixed deltaTime a frame; nothing runs on a wall clock.
+// Awake/OnEnable/Start/Update/LateUpdate/OnGUI messages, OnApplicationFocus(true) in the first frame, coroutines,
+// Invoke, Destroy at the end of the frame and scene loads. Game time advances by a fixed deltaTime a frame; nothing
+// runs on a wall clock.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,6 +38,8 @@ namespace UnityEngine
             {
                 Time.Advance(frameTime);
                 foreach (var b in Behaviours()) if (!b.started && b.awoken && b.isActiveAndEnabled) { b.started = true; Messages.Call(b, "Start"); }
+                // The application has the focus from its first frame on: Unity tells the live scripts so then.
+                if (Time.frameCount == 1) foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "OnApplicationFocus", true);
                 foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Messages.Call(b, "Update");
                 Ticked?.Invoke();
                 RunInvokes();
