@@ -20,7 +20,9 @@ namespace ConsoleAppDesarrollo
         {
             if (args.Length > 0) Application.persistentDataPath = args[0];
             RegisterScenes();
-            SceneManager.LoadScene(0);
+            // The scene to start in, as the editor plays the scene that is open; else scene 0, as the player does.
+            if (args.Length > 1) SceneManager.LoadScene(args[1]);
+            else SceneManager.LoadScene(0);
             string line;
             while (!Application.quitRequested && (line = Console.ReadLine()) != null)
             {
@@ -56,7 +58,7 @@ namespace ConsoleAppDesarrollo
                 case "turn":
                     return Turn(arg);
                 case "tower":
-                    return Tower();
+                    return PrototypeTower() ?? Tower();
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
@@ -128,6 +130,7 @@ namespace ConsoleAppDesarrollo
             SceneManager.Register("Level", BuildLevel);
             SceneManager.Register("MapSpecialEvent", BuildMapSpecialEvent);
             SceneManager.Register("s", BuildEasterEgg);
+            SceneManager.Register("Prototype", BuildPrototype);
         }
 
         // What the map's windows and the around-the-levels parts add to the scenes (Program.Windows.cs, Program.Daily.cs).

@@ -14,7 +14,7 @@ namespace ConsoleAppDesarrollo
         // main camera, else where the main camera sees it), lifts the finger, then runs one frame.
         static string Tap(string name)
         {
-            var touched = Active(name) ?? GridBlock(name);
+            var touched = Active(name) ?? GridBlock(name) ?? PrototypeBlockAt(name);
             if (touched == null) return "no active object " + name;
             Vector2 point = Camera.main == null || touched.GetComponentInParent<Canvas>() != null
                 ? (Vector2)touched.transform.position : (Vector2)Camera.main.WorldToScreenPoint(touched.transform.position);
