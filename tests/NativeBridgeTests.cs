@@ -69,15 +69,35 @@ public class NativeBridgeTests : GameTest
     }
 
     [Fact]
-    public void QuickSDKLoginSuccessSendsTheUserInfoToAndroid()
+    public void SignInButtonLogsInThroughQuickSDKAndItsAnswerLetsThePlayerIn()
     {
-        QuickManager.shareInstance().login();
-        Engine.Run(1f);
+        GameObject.Find("TapToContinue").SetActive(false); // the phrases' own way to the map, which comes first
+        Command("click SignInButton");
         Assert.Equal(new[] { "login" }, quick.requests);
+        Engine.Run(4f);
+        Assert.Equal("IntroGame", Scene);
         Assert.Empty(Sent(EventType.UserInfo));
-        QuickManager.shareInstance().onLoginSuccess(new UserInfo { uid = "u1", userName = "wooly", token = "t1" });
+        Object.FindObjectOfType<QuickSDKListener>().onLoginSuccess(new UserInfo { uid = "u1", userName = "wooly", token = "t1" });
         Assert.Equal("{\"userName\":\"wooly\",\"userId\":\"u1\",\"token\":\"t1\"}", Assert.Single(Sent(EventType.UserInfo)));
         Assert.Equal(new[] { "login", "enterGame" }, quick.requests);
+        Assert.True(MarReceive.GetInstance().isLogin);
+        Engine.Run(2.9f);
+        Assert.Equal("IntroGame", Scene);
+        Engine.Run(0.2f);
+        Assert.Equal("Map", Scene);
+    }
+
+    [Fact]
+    public void OnTheMapAPaymentsAnswerReachesTheStoresListenerWhichDeliversAndConfirmsItOnce()
+    {
+        Engine.Run(1.1f);
+        Assert.Equal("Map", Scene);
+        FromAndroid(EventType.Pay, "{\"payResult\":1,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}");
+        Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Empty(Sent(EventType.PropDelivered));
+        FromAndroid(EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A2\"}");
+        Assert.Equal(600, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(new[] { "A2" }, Sent(EventType.PropDelivered));
     }
 
     [Fact]

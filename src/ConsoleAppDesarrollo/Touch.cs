@@ -10,8 +10,9 @@ namespace ConsoleAppDesarrollo
     {
         const int dragFrames = 8;
 
-        // `tap NAME`: touches the active object NAME (or the tower's block R,C) at its screen point (its position on a canvas or without a
-        // main camera, else where the main camera sees it), lifts the finger, then runs one frame.
+        // `tap NAME`: touches the active object NAME (or the block R,C of the tower, or of the prototype at its face) at its
+        // screen point (its position on a canvas or without a main camera, else where the main camera sees it), lifts the
+        // finger, then runs one frame.
         static string Tap(string name)
         {
             var touched = Active(name) ?? GridBlock(name) ?? PrototypeBlockAt(name);
