@@ -21,7 +21,6 @@ public class TakeTime : MonoBehaviour {
 	private int timesRepeat;
 	// Use this for initialization
 	void Start () {
-		OnApplicationFocus (true);
 		if (GameObject.FindGameObjectWithTag ("rechargebnt") != null) {
 
 			btnBuyLives = GameObject.FindGameObjectWithTag ("rechargebnt").GetComponent<Button> ();
