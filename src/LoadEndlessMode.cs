@@ -22,6 +22,14 @@ public class LoadEndlessMode : MonoBehaviour
 
     public void clickEndless()
     {
+        PlayerPrefs.SetInt("endless", 1);
+        if (readyToPlay())
+            GameControll.instance.loadEndlessMode();
+    }
+
+    // Con vidas gasta los boosters elegidos y deja jugar; sin ellas abre la tienda de vidas (también LoadLevel)
+    protected bool readyToPlay()
+    {
         if(PlayerPrefs.GetInt("Unlimited") == 1 || PlayerPrefs.GetInt("Lifes") > 0)
         {
 
@@ -48,11 +56,9 @@ public class LoadEndlessMode : MonoBehaviour
                 PlayerPrefs.SetInt("NumberBombsPowers", number);
             }
 
-            PlayerPrefs.SetInt("endless", 1);
-            GameControll.instance.loadEndlessMode();
+            return true;
         }else
         {
-            PlayerPrefs.SetInt("endless", 1);
             addBtn.GetComponent<LifeShowGet>().ShowWindow();
             addBtn.GetComponent<LifeShowGet>().activeVideoAd();
             addBtn.GetComponent<BtnSocialActivation>().checkConnection();
@@ -60,6 +66,7 @@ public class LoadEndlessMode : MonoBehaviour
             tabMenu.GetComponent<ChangeOrder>().openWindowStoreLifes();
             
             tabBtn.GetComponent<OpenTab>().clickOpenTab2();
+            return false;
         }
     }
 

@@ -2,9 +2,13 @@ using UnityEngine;
 
 // El botón "jugar" de la ventana de nivel del mapa. SetLevel toma el nivel elegido en el mapa
 // (GameControll._selectLevel) y click lo abre; el mapa se centra después en el último nivel jugado.
-public class LoadLevel : MonoBehaviour
+// Como el modo sin fin (LoadEndlessMode), juega con una vida gastando los boosters elegidos, y sin vidas abre
+// la tienda de vidas.
+public class LoadLevel : LoadEndlessMode
 {
     private int level;
+    // La cadena de la ventana: mientras cierra el nivel, no se juega (se abre con una vida, ChainController)
+    public ChainController chain;
 
     public void SetLevel()
     {
@@ -13,22 +17,14 @@ public class LoadLevel : MonoBehaviour
 
     public void click()
     {
+        if (chain.gameObject.activeSelf || !readyToPlay())
+            return;
+
         if (GameControll.instance.dlcMap)
             PlayerPrefs.SetInt("levelPlayedDLC", level);
         else
             PlayerPrefs.SetInt("levelPlayed", level);
 
-        // Los boosters elegidos en la ventana se gastan al jugar, como en LoadEndlessMode.clickEndless
-        spendBooster("NumberArrowPowers", "ArrowPowerActive");
-        spendBooster("NumberBombsPowers", "BombPowerActive");
-        spendBooster("NumberBoxesPowers", "BoxPowerActive");
-
         GameControll.instance.loadLevelAsync(level, "Defend");
-    }
-
-    void spendBooster(string power, string active)
-    {
-        if (!ItemsByTime.isItemAvailable(power) && PlayerPrefs.GetInt(active) == 1)
-            PlayerPrefs.SetInt(power, PlayerPrefs.GetInt(power) - 1);
     }
 }

@@ -10,21 +10,23 @@ using Mono.Data.Sqlite;
 public class StackSQL
 {
 
-	// The rows of the stack's version 19 (PlayerPrefs "VersionDBStack"): tag, priority, available, checkLvl, checkDate, levels, dates
+	// The rows of the stack's version 19 (PlayerPrefs "VersionDBStack"): tag, priority, available, checkLvl, checkDate, levels, dates.
+	// The windows whose show case checks its own condition (LifeWindow, RateUs, Endless, WindowOffer) wait from the start;
+	// the special event's windows and the season sale show between the event's dates (LoadDays)
 	private static readonly string[] windows =
 	{
 		"('StarBottle',1,0,0,0,'0','0')",
 		"('Store',2,0,1,0,'7,14,21,48,62,109,160','0')",
-		"('LifeWindow',3,0,0,0,'0','0')",
-		"('SE_win',4,0,0,0,'0','0')",
-		"('SE_win2',5,0,0,0,'0','0')",
-		"('RateUs',6,0,0,0,'0','0')",
-		"('SeasonSale',7,0,0,0,'0','0')",
+		"('LifeWindow',3,1,0,0,'0','0')",
+		"('SE_win',4,0,0,1,'0','09,06,18-09,16,18')",
+		"('SE_win2',5,0,0,1,'0','09,06,18-09,16,18')",
+		"('RateUs',6,1,0,0,'0','0')",
+		"('SeasonSale',7,0,0,1,'0','09,06,18-09,16,18')",
 		"('Get_giftlvl',8,0,1,0,'6,17,35,52,70,87,105,122,140,157,175,192,210,227,245,262,280,297,315,332,350,367,385,402,420,437,455,472,490,507,525,542,560','0')",
-		"('Endless',9,0,0,0,'0','0')",
+		"('Endless',9,1,0,0,'0','0')",
 		"('DeepLink',10,0,0,0,'0','0')",
 		"('Daily_reward7',11,0,0,0,'0','0')",
-		"('WindowOffer',12,0,0,0,'0','0')"
+		"('WindowOffer',12,1,0,0,'0','0')"
 	};
 
 	private static void execute(string sqlQuery, string tag)

@@ -18,16 +18,30 @@ public class AroundLevelsTests : GameTest
 
     static void Visit() => SceneManager.LoadScene("Map");
 
+    // The windows that wait in the queue from the start (the lives', the rating's, endless') each end a visit's queue
+    // when they have nothing to show: the visits that use them up.
+    static void WaitingWindowsPass()
+    {
+        for (int i = 0; i < 3; i++) { Visit(); Engine.Run(3.5f); }
+    }
+
+    static void OpenLevel(int level)
+    {
+        Engine.Run(0.1f);
+        Command("tap Number" + level.ToString("00"));
+        Engine.Run(1);
+    }
+
     static int Pref(string key) => PlayerPrefs.GetInt(key);
 
     [Fact]
     public void DailyRewardIsOfferedOnceADayFromLevelEightItsWheelStopsOnThePrizeItsStreakGrowsAndAMissedDayResetsIt()
     {
-        Map(7);
-        Engine.Run(5);
+        Map(5);
+        WaitingWindowsPass();
         Assert.Equal(0f, Scale("DailyReward"));
 
-        SqlQuery.insertLevel(8, 3, 1, 1, 100);
+        for (int i = 6; i <= 8; i++) SqlQuery.insertLevel(i, 3, 1, 1, 100);
         Visit();
         Engine.Run(4.5f);
         Assert.Equal(1f, Scale("DailyReward"));
@@ -78,6 +92,7 @@ public class AroundLevelsTests : GameTest
     public void TheWeeksLastDayGivesItsThreeGiftsAndPromotesTheDailyLevel()
     {
         Map(8);
+        WaitingWindowsPass();
         PlayerPrefs.SetInt("OldDay", DateTime.Now.DayOfYear - 1);
         PlayerPrefs.SetInt("DailyLevel", 1);
         PlayerPrefs.SetInt("DailyLevelProgress", 6);
@@ -157,29 +172,34 @@ public class AroundLevelsTests : GameTest
     }
 
     [Fact]
-    public void TheNextLevelsLockOpensWithALifeAndWithoutOneOffersTheLivesStore()
+    public void TheNextLevelsLockOpensWithALifeAndWithoutLivesTheLevelWindowOffersTheLivesStore()
     {
         Map(3);
-        var conditions = Object.FindObjectOfType<SetConditions>();
-        GameControll.instance._selectLevel = 4;
-        conditions.setChain(4, SqlQuery.getMaxLevel() + 1);
+        OpenLevel(4);
+        Command("click PlayLevel");
+        Engine.Run(0.5f);
+        Assert.Equal("Map", Scene);
         Assert.Equal("clicked UnlockButton", Command("click UnlockButton"));
         Assert.Equal(4, Pref("Lifes"));
         Assert.Equal("4", Text("LifesText"));
         Assert.Equal(1, Pref("Unlock-4"));
         Engine.Run(1.1f);
-        Assert.False(conditions.chain.gameObject.activeSelf);
-        conditions.setChain(4, 4);
-        Assert.False(conditions.chain.gameObject.activeSelf);
+        Assert.Null(Find("Chain"));
 
+        // Without lives the play button and the lock open the lives store.
         PlayerPrefs.SetInt("Lifes", 0);
-        GameControll.instance._selectLevel = 5;
-        conditions.setChain(5, 5);
+        Command("click PlayLevel");
+        Engine.Run(1.5f);
+        Assert.Equal("Map", Scene);
+        Assert.Equal(1f, Scale("LifesStore"));
+        Assert.True(Object.FindObjectOfType<LifeShowGet>().videoButton.activeSelf);
+        Command("click LifesStoreClose");
+        SqlQuery.insertLevel(4, 3, 1, 1, 100);
+        OpenLevel(5);
         Command("click UnlockButton");
         Assert.Equal(0, Pref("Unlock-5"));
         Engine.Run(1);
         Assert.Equal(1f, Scale("LifesStore"));
-        Assert.True(Object.FindObjectOfType<LifeShowGet>().videoButton.activeSelf);
     }
 
     [Fact]
@@ -187,7 +207,7 @@ public class AroundLevelsTests : GameTest
     {
         Map(3);
         PlayerPrefs.SetInt("totalcoins", 100);
-        Engine.Step();
+        OpenLevel(1);
         Command("click ArrowBooster");
         Engine.Run(1);
         Assert.Equal(1f, Scale("BoosterStore"));
@@ -203,7 +223,8 @@ public class AroundLevelsTests : GameTest
         // Bombs free for a minute since 55 seconds ago (a daily gift), as the level window finds them when it opens.
         PlayerPrefsX.SetLong("NumberBombsPowersByTimeStart", DateTime.Now.AddSeconds(-55).Ticks);
         PlayerPrefs.SetInt("NumberBombsPowersByTimeDuration", 60);
-        Find("ArrowBooster").transform.parent.GetComponent<PowerUpActivation>().checkActivations();
+        Command("click CloseLevel");
+        OpenLevel(1);
         Assert.Null(Find("BuyBomb"));
         Command("click BombBooster");
         Assert.Equal(1, Pref("BombPowerActive"));
@@ -211,15 +232,12 @@ public class AroundLevelsTests : GameTest
         Assert.Null(Find("BombTimer"));
         Assert.NotNull(Find("BuyBomb"));
 
-        Object.FindObjectOfType<LoadLevel>().click();
+        Command("click PlayLevel");
         Assert.Equal(0, Pref("NumberArrowPowers"));
         Assert.Equal(0, Pref("NumberBombsPowers"));
-        var tower = new GameObject("Tower");
-        tower.SetActive(false);
-        tower.AddComponent<TowerControll>().loadInitialPowerUps();
-        Assert.Equal(1, GameControll.instance.initialPU1);
-        Assert.Equal(1, GameControll.instance.initialPU2);
-        Assert.Equal(0, Pref("ArrowPowerActive"));
+        Engine.Run(1);
+        Assert.Equal("Level", Scene);
+        Assert.Equal((0, 0), (Pref("ArrowPowerActive"), Pref("BombPowerActive"))); // the level took them
     }
 
     [Fact]
@@ -247,6 +265,7 @@ public class AroundLevelsTests : GameTest
         Engine.Run(1);
         PlayerPrefs.SetInt("Lifes", 0);
         Command("click EndlessButton");
+        Engine.Run(1);
         Command("click EndlessPlay");
         Engine.Run(1);
         Assert.Equal("Map", Scene);

@@ -80,7 +80,15 @@ public class MapTests : GameTest
         Engine.Run(1f);
         Assert.Equal((1f, "Level 2", 0, 2), (WindowScale, Text("Title"), WindowStars, GameControll.instance._selectLevel));
         Assert.NotEqual("", Text("Goal1"));
+        // The next level's chain keeps it shut until a life opens it.
         Assert.NotNull(GameObject.Find("Chain"));
+        Command("click PlayLevel");
+        Engine.Run(0.5f);
+        Assert.Equal("Map", Scene);
+        Command("click UnlockButton");
+        Engine.Run(1.1f);
+        Assert.Null(GameObject.Find("Chain"));
+        Assert.Equal(4, PlayerPrefs.GetInt("Lifes"));
         Assert.Equal("clicked PlayLevel", Command("click PlayLevel"));
         Engine.Run(0.5f);
         Assert.Equal("Level", Scene);
@@ -150,6 +158,8 @@ public class MapTests : GameTest
         Open("Map");
         Command("tap Number02");
         Engine.Run(1f);
+        Command("click UnlockButton");
+        Engine.Run(1.1f);
         Command("click PlayLevel");
         Engine.Run(0.5f);
         Assert.Equal((2, 1), (PlayerPrefs.GetInt("levelPlayed"), PlayerPrefs.GetInt("levelPlayedDLC")));

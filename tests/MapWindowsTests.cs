@@ -24,20 +24,50 @@ public class MapWindowsTests : GameTest
     {
         PlayerPrefs.SetInt("backflvl", 1); // back from winning level 7, a promotion level of the store
         EnterMap(7);
-        StackSQL.YesAvailable("SeasonSale"); // a season sale is on
+        PlayerPrefs.SetInt("Lifes", 0); // and out of lives
         Engine.Run(4f);
         Assert.Equal(1f, Scale("NewStore"));
         Assert.Equal(new[] { true, false, false, false }, GameObject.Find("NewStore").GetComponent<SetPromos>().promos.Select(p => p.activeSelf));
-        Assert.Equal(0f, Scale("SeasonSaleWindow"));
-        Assert.Equal(0f, Scale("GiftWindow"));
+        Assert.Equal(0f, Scale("LifesStore"));
         Command("click NewStore/Close");
         Engine.Run(1f);
         Assert.Equal(0f, Scale("NewStore"));
-        Assert.Equal(1f, Scale("SeasonSaleWindow"));
-        Command("click SeasonSaleWindow/Close");
-        Engine.Run(1f);
-        Assert.Equal(0f, Scale("SeasonSaleWindow"));
+        Assert.Equal(1f, Scale("LifesStore"));
         Assert.Equal(0f, Scale("GiftWindow"));
+    }
+
+    [Fact]
+    public void RateUsShowsOnceBackFromAWonLevelItsStoreOpensAndTheSpecialOfferFollowsOnTheNextVisit()
+    {
+        EnterMap(1);
+        Engine.Run(4f); // the first visit: nothing to rate yet
+        Assert.Equal(0f, Scale("RateUsWindow"));
+        // Level 2 won, as CameraControll saves the win.
+        SqlQuery.insertLevel(2, 3, 1, 1, 100);
+        PlayerPrefs.SetInt("backflvl", 1);
+        SceneManager.LoadScene("Map");
+        Engine.Run(4f);
+        Assert.Equal(1f, Scale("RateUsWindow"));
+        var output = new System.IO.StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(output);
+        try { Command("click RateUsWindow/Rate"); }
+        finally { System.Console.SetOut(console); }
+        Assert.Contains("OpenURL: market://details?id=com.rensavia.kleptocatsblast", output.ToString());
+        Engine.Run(1f);
+        Assert.Equal(0f, Scale("RateUsWindow"));
+
+        Assert.Equal("SpecialOffer/Buy is not on the screen", Command("click SpecialOffer/Buy"));
+        SceneManager.LoadScene("Map");
+        Engine.Run(4f);
+        Assert.Equal(0f, Scale("RateUsWindow"));
+        Assert.Equal(1f, Scale("SpecialOffer"));
+        Assert.Equal("clicked SpecialOffer/Buy", Command("click SpecialOffer/Buy"));
+        Assert.Equal("bundle_1", Assert.Single(QuickSDK.getInstance().orders).goodsID);
+        // The offer's promotion got its prices for the store.
+        Command("click ShopButton");
+        Engine.Run(1f);
+        Assert.Equal("¥6", Text("Promo1/Price"));
     }
 
     [Fact]
@@ -93,6 +123,7 @@ public class MapWindowsTests : GameTest
     {
         EnterMap(1);
         Command("click AlbumButton");
+        Engine.Run(1f);
         Command("click AlbumCat1");
         Engine.Run(1f);
         Assert.Equal(1f, Scale("CatInfoWindow"));
@@ -113,6 +144,8 @@ public class MapWindowsTests : GameTest
     public void SoundAndMusicSwitchOffAndOnAndStaySoAcrossARestart()
     {
         EnterMap(1);
+        Command("click SettingsButton");
+        Engine.Run(1f);
         Command("click SoundButton");
         Command("click MusicButton");
         Assert.True(AudioListener.pause);
@@ -127,6 +160,8 @@ public class MapWindowsTests : GameTest
         Assert.True(AudioListener.pause);
         Assert.NotNull(GameObject.Find("NoSound"));
         Assert.NotNull(GameObject.Find("NoMusic"));
+        Command("click SettingsButton");
+        Engine.Run(1f);
         Command("click SoundButton");
         Command("click MusicButton");
         Assert.False(AudioListener.pause);

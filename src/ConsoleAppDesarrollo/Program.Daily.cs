@@ -200,6 +200,9 @@ namespace ConsoleAppDesarrollo
             var lifesTab = UI<OpenTab>("LifesTab", store.gameObject);
             lifesTab.tab = UI("LifesTabPanel", store.gameObject, false);
             endless.tabBtn = lifesTab.gameObject;
+            // The level window's play button opens the same lives store without a life.
+            var playLevel = levelWindow.GetComponentInChildren<LoadLevel>();
+            (playLevel.addBtn, playLevel.tabMenu, playLevel.soundManager, playLevel.tabBtn) = (endless.addBtn, endless.tabMenu, endless.soundManager, endless.tabBtn);
         }
 
         // The special event's map: its progress bar and gift boxes, its countdown, and the scene's LifesDirector.

@@ -1,3 +1,5 @@
+using System.Linq;
+using Spine.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -38,12 +40,27 @@ namespace ConsoleAppDesarrollo
             MapTouch(map.touch, EventTriggerType.PointerUp, swiper.ClickDown);
             swiper.portrait = map.portrait;
             map.portrait.AddComponent<MoveOnPath>().swiper = swiper;
+            // Only this map's portrait is tapped (it plays the next level); the DLC map's lets the taps through.
+            map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
+            // The easter egg, in front of the drum and beside its buttons: ten taps open the level picker "s".
+            var egg = new GameObject("eGGameObject");
+            egg.transform.position = new Vector3(-1.5f, -3.5f, 7f);
+            egg.AddComponent<BoxCollider>();
             swiper.lvlReqWin = map.window;
             swiper.tittleLevelReq = map.title;
             swiper.btnLvlReq = map.play;
             swiper.SoundManager = map.sound;
             swiper.GiftMarker = UI<GiftBoxController>("GiftMarker", map.world).gameObject;
             swiper.SecondGiftMarker = UI<GiftBoxController>("SecondGiftMarker", map.world).gameObject;
+            // The gift markers' boxes (lid and box) turn to face the camera as the drum turns.
+            swiper.giftsControllersCamera = new[] { swiper.GiftMarker, swiper.SecondGiftMarker }.Select(marker =>
+            {
+                var box = marker.AddComponent<AnimationGift>();
+                box.tapa = UI<Image>("Tapa", marker).gameObject;
+                box.caja = UI<Image>("Caja", marker).gameObject;
+                return marker.AddComponent<GiftsLookAtCamera>();
+            }).ToArray();
+            MapDecorations(map.world);
             swiper.TutorialController = new GameObject("TutorialController").AddComponent<ShowButtonUI>();
             for (int i = 1; i <= 16; i++)
                 swiper.WorldParticules.Add(UI("WorldParticles" + i.ToString("00"), swiper.gameObject, false));
@@ -76,6 +93,32 @@ namespace ConsoleAppDesarrollo
             Button("BackButton", map.canvas, map.canvas.AddComponent<TestBack>().clickBack);
 
             SpecialEventExtras();
+        }
+
+        // The drum's animated art: the map's characters (each a Spine skeleton that idles and now and then acts), the
+        // shark and the penguin that jump to their waypoints and back, an unlocked cat, and the electric pulsar.
+        static void MapDecorations(GameObject drum)
+        {
+            var character = UI<SkeletonAnimation>("MapCharacter", drum);
+            var idling = character.gameObject.AddComponent<SpineMapAnimations>();
+            (idling.SpineChar, idling.AnimTime, idling.AnimProbability, idling.WaitTime) = (character, 2f, 5, 3f);
+            var character2 = UI<SkeletonAnimation>("MapCharacter2", drum);
+            var acting = character2.gameObject.AddComponent<SpineMapAnimations_v2>();
+            (acting.IdleName, acting.ActionName, acting.AnimTime, acting.AnimProbability, acting.WaitTime) = ("Idle", "Action 01", 2f, 5, 3f);
+            acting.particleSys = UI<ParticleSystem>("MapCharacter2Particles", character2.gameObject);
+            var shark = UI<SkeletonAnimation>("Shark", drum);
+            var swim = shark.gameObject.AddComponent<SpineSharkAnimations>();
+            (swim.SpineChar, swim.duration, swim.AnimTime, swim.altura, swim.AnimProbability) = (shark, 2f, 1f, 1f, 5);
+            swim.posfinal = UI("SharkWaypoint", drum).transform;
+            swim.posfinal.localPosition = new Vector3(2f, 0f, 0f);
+            var penguin = UI<SkeletonAnimation>("Penguin", drum);
+            var walk = penguin.gameObject.AddComponent<SpineWaypointController>();
+            (walk.SpineChar, walk.duration, walk.altura, walk.AnimProbability, walk.WaitTime) = (penguin, 1f, 1f, 10, 2f);
+            walk.posfinal = UI("PenguinWaypoint", drum).transform;
+            walk.posfinal.localPosition = new Vector3(2f, 0f, 0f);
+            var cat = UI<CatsUnlock>("UnlockedCat", drum);
+            SetField(cat, "catSkeleton", UI<SkeletonAnimation>("CatSpine", cat.gameObject));
+            UI<Pulsar>("Pulsar", drum).particleElectric = UI("ElectricParticles", drum, false);
         }
 
         // The map's hooks: its windows (Program.Windows.cs), then the daily reward, jar, lives and boosters
@@ -125,7 +168,6 @@ namespace ConsoleAppDesarrollo
                 }
             }
             map.portrait = UI("MapPortrait", map.world);
-            map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
 
             map.canvas = new GameObject("MapCanvas");
             map.canvas.AddComponent<Canvas>();
@@ -162,7 +204,9 @@ namespace ConsoleAppDesarrollo
             Button("UnlockButton", conditions.chain.gameObject, conditions.chain.UnlockLevel);
             UI<PowerUpActivation>("Boosters", window);
             var play = UI<Button>("PlayLevel", window);
-            play.onClick.AddListener(play.gameObject.AddComponent<LoadLevel>().click);
+            var load = play.gameObject.AddComponent<LoadLevel>();
+            load.chain = conditions.chain;
+            play.onClick.AddListener(load.click);
             map.play = play.gameObject;
             Button("CloseLevel", window, animation.HideWindow);
             conditions.dificultySign = UI("HardLevel", window, false);
@@ -184,9 +228,20 @@ namespace ConsoleAppDesarrollo
                 unlock.MapItems[i] = UI("Item" + (i + 1).ToString("00"), piece, false);
                 UI("Pivot", unlock.MapItems[i]);
             }
+            // The cats stand on the drum's face beside the level buttons, where a tap reaches them before the buttons.
             for (int i = 0; i < unlock.CatPivots.Length; i++)
+            {
                 unlock.CatPivots[i] = UI("CatPivot" + (i + 1), piece).transform;
+                unlock.CatPivots[i].localPosition = new Vector3(i == 0 ? -1.5f : 1.5f, 0f, 5.5f);
+            }
             piece.AddComponent<LookAtCameraMapObject>().objectsToLook = unlock.CatPivots;
+            // The piece's art that changes: a sign lost once the piece's last level is won, and its drawn cats, hidden
+            // by the live ones.
+            int lastLevel = quad * unlock.MapItems.Length - (quad + 1) / 2 + unlock.MapItems.Length;
+            SetField(piece.AddComponent<ChangingMapSprites>(), "MainItems", new[] { new ChangingMapSprites.MapItem
+                { PreLost = UI("PreLost", piece), Lost = UI("Lost", piece, false), UnlockLevel = lastLevel, type = ChangingMapSprites.TypeOfItem.Replaced } });
+            SetField(piece.AddComponent<ChangingMapCatSprites>(), "Cats", Enumerable.Range(0, 2).Select(i => new ChangingMapCatSprites.MapCat
+                { catIndex = 2 * quad + i, cat = UI<MeshRenderer>("CatSprite" + (i + 1), piece).gameObject }).ToArray());
             return piece;
         }
 

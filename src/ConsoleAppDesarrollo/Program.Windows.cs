@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,6 +56,12 @@ namespace ConsoleAppDesarrollo
             showStore.store = store.gameObject;
             showStore.panelBlock = storeBlock;
             showStore.gameObject.AddComponent<Button>().onClick.AddListener(showStore.ShowWindow);
+            // The shop button's marquee: its lights blink in turn, changing colour each time they go out.
+            var marquee = UI<LightsController>("StoreLights", showStore.gameObject);
+            marquee.colorSprites = new[] { "Red", "Yellow", "Blue" }.Select(c => new Sprite { name = "Light" + c }).ToArray();
+            SetField(marquee, "startWithEffect", true);
+            for (int i = 0; i < 6; i++)
+                SetField(UI<Image>("Light" + i, marquee.gameObject).gameObject.AddComponent<LightBehaviour>(), "lightscontroller", marquee);
 
             // The queue's other windows.
             var specialEvent = Queued("SpecialEventWindow", "SE_win");
@@ -88,6 +95,7 @@ namespace ConsoleAppDesarrollo
             videoAd.noConnectionWin = noConnection;
             videoButton.onClick.AddListener(videoAd.ShowAd);
             var videoCat = new GameObject("VideoCat");
+            videoCat.transform.position = new Vector3(1.5f, 2.5f, 8f); // flying in front of the drum, beside its buttons
             videoCat.AddComponent<BoxCollider>();
             SetField(videoCat.AddComponent<VideoCatAd>(), "noConnectionWin", noConnection);
             videoCat.SetActive(false);
@@ -97,7 +105,7 @@ namespace ConsoleAppDesarrollo
             var albumWindow = Window("AlbumWindow", canvas);
             Button("Close", albumWindow.gameObject, albumWindow.HideWindow);
             var album = albumWindow.gameObject.AddComponent<AlbumController>();
-            Button("AlbumButton", canvas, () => album.SetUpCats(true));
+            Button("AlbumButton", canvas, () => album.SetUpCats(true)).gameObject.AddComponent<CatButShake>();
             UnityEngine.Object.FindObjectOfType<SwipeMap_v4>().albumWindow = album;
             var catWindow = Window("CatInfoWindow", canvas);
             Button("Close", catWindow.gameObject, catWindow.HideWindow);
@@ -142,8 +150,13 @@ namespace ConsoleAppDesarrollo
             var sound = settings.gameObject.AddComponent<SoundOnOff>();
             sound.nosound = UI<Image>("NoSound", settings.gameObject).gameObject;
             sound.nomusic = UI<Image>("NoMusic", settings.gameObject).gameObject;
-            Button("SoundButton", settings.gameObject, sound.onSound);
-            Button("MusicButton", settings.gameObject, sound.onMusic);
+            var soundButton = Button("SoundButton", settings.gameObject, sound.onSound);
+            var musicButton = Button("MusicButton", settings.gameObject, sound.onMusic);
+            // Sharing only while the player allows data collection; otherwise the buttons close up its place.
+            var coppa = settings.gameObject.AddComponent<COPPAMap>();
+            SetField(coppa, "ShareButton", UI<Button>("ShareButton", settings.gameObject).gameObject);
+            SetField(coppa, "settingButtonsToMove", new[] { soundButton.gameObject, musicButton.gameObject });
+            SetField(coppa, "YOffest", 100);
             var closeSettings = UI<CloseSettings>("Close", settings.gameObject);
             closeSettings.menu = settings.gameObject;
             closeSettings.gameObject.AddComponent<Button>().onClick.AddListener(closeSettings.clickClose);

@@ -47,6 +47,8 @@ namespace ConsoleAppDesarrollo
                     if (button == null && GUI.labels.Contains(arg)) { GUI.Press(arg); return "pressed " + arg; }
                     if (button == null) return "no active button " + arg;
                     if (!button.IsInteractable()) return arg + " is not interactable";
+                    // A button in a window at scale zero is not on the screen: a finger cannot press it.
+                    if (button.transform.lossyScale == Vector3.zero) return arg + " is not on the screen";
                     button.onClick.Invoke();
                     return "clicked " + arg;
                 case "tap":
