@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -11,31 +12,29 @@ public class MapEffectsTests : GameTest
     static void Serialized(object target, string field, object value)
         => target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 
-    [Fact]
-    public void MarqueeLightsBlinkInTurn()
+    // The start's map with `levels` levels won, after its first frame.
+    static void Map(int levels)
     {
-        LightsController marquee = null;
-        Engine.Build(() =>
-        {
-            marquee = new GameObject("Marquee").AddComponent<LightsController>();
-            marquee.colorSprites = new[] { "red", "blue", "green" }.Select(n => new Sprite { name = n }).ToArray();
-            Serialized(marquee, "startWithEffect", true);
-            for (int i = 0; i < 4; i++)
-            {
-                var light = Child("Light" + i, marquee.gameObject);
-                light.AddComponent<Image>();
-                Serialized(light.AddComponent<LightBehaviour>(), "lightscontroller", marquee);
-            }
-        });
-        float[] Alphas() => marquee.lights.Select(l => l.GetComponent<Image>().color.a).ToArray();
+        SceneManager.LoadScene(0);
         Engine.Step();
-        Assert.Equal(new[] { 0f, 1f, 0f, 1f }, Alphas());
+        for (int i = 1; i <= levels; i++) SqlQuery.insertLevel(i, 3, 1, 1, 100);
+        SceneManager.LoadScene("Map");
+        Engine.Step();
+    }
+
+    [Fact]
+    public void TheShopButtonsMarqueeLightsBlinkInTurnChangingColour()
+    {
+        Map(1);
+        var lights = Find("StoreLights").GetComponent<LightsController>().lights;
+        float[] Alphas() => lights.Select(l => l.GetComponent<Image>().color.a).ToArray();
+        Assert.Equal(new[] { 0f, 1f, 0f, 1f, 0f, 1f }, Alphas());
         Engine.Run(0.5f);
-        Assert.Equal(new[] { 1f, 0f, 1f, 0f }, Alphas());
-        Assert.Equal("red", marquee.lights[1].GetComponent<Image>().sprite.name);
+        Assert.Equal(new[] { 1f, 0f, 1f, 0f, 1f, 0f }, Alphas());
+        Assert.Equal("LightRed", lights[1].GetComponent<Image>().sprite.name);
         Engine.Run(0.5f);
-        Assert.Equal(new[] { 0f, 1f, 0f, 1f }, Alphas());
-        Assert.Equal("green", marquee.lights[0].GetComponent<Image>().sprite.name);
+        Assert.Equal(new[] { 0f, 1f, 0f, 1f, 0f, 1f }, Alphas());
+        Assert.Equal("LightBlue", lights[0].GetComponent<Image>().sprite.name);
     }
 
     BackgroundManager Backgrounds(out Image[] overlays)
@@ -114,35 +113,35 @@ public class MapEffectsTests : GameTest
     }
 
     [Fact]
-    public void MapPenguinIdlesThenJumpsToItsWaypointWithTheActionAnimation()
+    public void TheMapsCharactersIdleAndThePenguinJumpsToItsWaypointWithTheActionAnimation()
     {
-        SkeletonAnimation penguin = null;
-        Transform waypoint = null;
-        Engine.Build(() =>
-        {
-            var root = new GameObject("Island");
-            penguin = Child("Penguin", root).AddComponent<SkeletonAnimation>();
-            waypoint = Child("Waypoint", root).transform;
-            waypoint.localPosition = new Vector3(4f, 0f, 0f);
-            var walker = penguin.gameObject.AddComponent<SpineWaypointController>();
-            walker.SpineChar = penguin;
-            walker.posfinal = waypoint;
-            walker.duration = 1f;
-            walker.altura = 1f;
-            walker.AnimProbability = 10;
-            walker.WaitTime = 1f;
-        });
-        Engine.Step();
-        Assert.Equal("Snow_idle", penguin.AnimationName);
-        Engine.Run(1f);
+        Map(1);
+        SkeletonAnimation Skeleton(string name) => Find(name).GetComponent<SkeletonAnimation>();
+        var penguin = Skeleton("Penguin");
+        Assert.Equal(("Idle", "Idle", "Idle", "Snow_idle"), (Skeleton("MapCharacter").AnimationName, Skeleton("MapCharacter2").AnimationName,
+            Skeleton("Shark").AnimationName, penguin.AnimationName));
+        Engine.Run(2f);
         Assert.Equal("Snow_action", penguin.AnimationName);
         Engine.Run(0.5f);
-        Assert.Equal(new Vector3(2f, 1f, 0f), penguin.transform.localPosition);
+        Assert.Equal(new Vector3(1f, 1f, 0f), penguin.transform.localPosition);
         Engine.Run(0.5f);
-        Assert.Equal(new Vector3(4f, 0f, 0f), penguin.transform.localPosition);
-        Assert.Equal(Vector3.zero, waypoint.localPosition);
+        Assert.Equal(new Vector3(2f, 0f, 0f), penguin.transform.localPosition);
+        Assert.Equal(Vector3.zero, Find("PenguinWaypoint").transform.localPosition);
         Assert.True(penguin.skeleton.flipX);
         Assert.StartsWith("Snow_idle", penguin.AnimationName);
+    }
+
+    [Fact]
+    public void APiecesSignIsLostOnceItsLastLevelIsWonItsDrawnCatsHideAndTheSettingsOfferSharing()
+    {
+        Map(18);
+        Engine.Step(); // the pieces the map laid start
+        var first = GameObject.Find("World01(Clone)").transform;
+        var second = GameObject.Find("World02(Clone)").transform;
+        Assert.Equal((false, true), (first.Find("PreLost").gameObject.activeSelf, first.Find("Lost").gameObject.activeSelf));
+        Assert.Equal((true, false), (second.Find("PreLost").gameObject.activeSelf, second.Find("Lost").gameObject.activeSelf));
+        Assert.False(first.Find("CatSprite1").GetComponent<MeshRenderer>().enabled);
+        Assert.NotNull(Find("SettingsMenu/ShareButton"));
     }
 
     [Fact]

@@ -166,6 +166,74 @@ public class MapTests : GameTest
     }
 
     [Fact]
+    public void TappingAMapCatGivesItAndOpensTheAlbumAndTenTapsOnTheEggOpenTheLevelPicker()
+    {
+        Won(1);
+        Open("Map");
+        var gift = Find("CatBuyMap(Clone)").GetComponent<MapCatGiftController>();
+        var (cat, pivot) = (gift.index, gift.pivotSpawn);
+        Command("tap CatBuyMap(Clone)");
+        Engine.Run(1f);
+        Assert.Equal(2, GameControll.instance.Cats.Single(c => c.UIIndex == cat).Status);
+        Assert.True(gift == null);
+        Assert.NotNull(pivot.Find("SpineMap_" + cat + "(Clone)"));
+        Assert.Equal((1f, 0f), (Scale("AlbumWindow"), WindowScale));
+
+        for (int i = 0; i < 9; i++) Command("tap eGGameObject");
+        Assert.Equal("Map", Scene);
+        Command("tap eGGameObject");
+        Engine.Run(0.1f);
+        Assert.Equal("s", Scene);
+        Assert.Equal("pressed L2", Command("click L2"));
+        Engine.Run(0.5f);
+        Assert.Equal(("Level", 2), (Scene, GameControll.instance.level));
+    }
+
+    // A block of colour 0 or 1 (the first levels' goals) beside one of its colour on the tower's visible rows, as "R,C".
+    static string Pair()
+    {
+        var tower = GameControll.instance.towerControll;
+        Block At(int r, int c) => tower.blockGrid[r, c % tower.getCol()].GetComponent<Block>();
+        bool Same(Block a, Block b) => !a.open && !b.open && a.color < 2 && a.color == b.color;
+        for (int r = 0; r < tower.getRen() - 1; r++)
+            for (int c = 0; c < tower.getCol(); c++)
+                if (Same(At(r, c), At(r, c + 1)) || r + 2 < tower.getRen() && Same(At(r, c), At(r + 1, c)))
+                    return r + "," + c;
+        return null;
+    }
+
+    [Fact]
+    public void ANewGameWinsDlcLevel1FromTheDlcMapSavesItAndGoesBackToTheMap()
+    {
+        SceneManager.LoadScene(0);
+        Engine.Run(2f);
+        Command("click PlayButton");
+        Engine.Run(4f);
+        Command("click SpecialEventButton");
+        Engine.Run(1f);
+        Assert.Equal("MapSpecialEvent", Scene);
+        Assert.Equal("PlayLevel is not on the screen", Command("click PlayLevel"));
+        Command("tap Number01");
+        Engine.Run(1f);
+        Assert.Equal((1f, "Level 1"), (WindowScale, Text("Title")));
+        Command("click PlayLevel");
+        Engine.Run(4f);
+        Assert.Equal(("Level", 1, true), (Scene, GameControll.instance.level, GameControll.instance.dlcMap));
+        for (int i = 0; i < 20 && Find("WinWindow") == null; i++)
+        {
+            Command("tap " + Pair());
+            Engine.Run(1f);
+        }
+        Engine.Run(1f);
+        Assert.NotNull(Find("WinWindow"));
+        Assert.Equal((1, 0), (SqlQuery.getMaxLevelDLC(), SqlQuery.getMaxLevel()));
+        Assert.True(SqlQuery.getStarsDLC(1) > 0);
+        Command("click WinWindow/Quit");
+        Engine.Run(5f);
+        Assert.Equal("Map", Scene);
+    }
+
+    [Fact]
     public void OlderScrollMapTurnsItsDrumAsTheFingerDrags()
     {
         SwipeMap_v3 map = null;

@@ -111,6 +111,12 @@ public class MapWindowsTests : GameTest
         SceneManager.LoadScene("Map");
         Engine.Step();
         Assert.NotNull(GameObject.Find("VideoCat"));
+        // A tap on it plays its video for coins, and opens no level behind it.
+        android.videoReady = true;
+        Command("tap VideoCat");
+        Assert.NotEmpty(Sent(Martian.EventType.RewardedVideo));
+        Assert.Equal(5, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(0f, Scale("LevelWindow"));
         Engine.Run(20f);
         Assert.Null(GameObject.Find("VideoCat"));
         SceneManager.LoadScene("Map");

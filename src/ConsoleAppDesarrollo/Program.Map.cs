@@ -13,11 +13,12 @@ namespace ConsoleAppDesarrollo
     {
         static void BuildMap()
         {
+            const float degrees = 10.28f, offset = 25.4f;
             // The map pieces that come round on the drum: items unlocked level by level and two cats each.
             for (int n = 1; n <= 32; n++)
             {
                 int quad = n - 1;
-                Resources.RegisterPrefab("World" + n.ToString("00"), () => MapPiece(quad));
+                Resources.RegisterPrefab("World" + n.ToString("00"), () => MapPiece(quad, degrees, offset));
             }
             Resources.RegisterPrefab("MapGiftCat/CatBuyMap", () =>
             {
@@ -28,7 +29,7 @@ namespace ConsoleAppDesarrollo
             });
 
             var swiper = new GameObject("SwipeMap").AddComponent<SwipeMap_v4>();
-            var map = MapScene(35, 10.28f, 25.4f, 560);
+            var map = MapScene(35, degrees, offset, 560);
             swiper.world = map.world;
             swiper.pos1 = map.pos1;
             swiper.botones = map.botones;
@@ -104,7 +105,7 @@ namespace ConsoleAppDesarrollo
             (idling.SpineChar, idling.AnimTime, idling.AnimProbability, idling.WaitTime) = (character, 2f, 5, 3f);
             var character2 = UI<SkeletonAnimation>("MapCharacter2", drum);
             var acting = character2.gameObject.AddComponent<SpineMapAnimations_v2>();
-            (acting.IdleName, acting.ActionName, acting.AnimTime, acting.AnimProbability, acting.WaitTime) = ("Idle", "Action 01", 2f, 5, 3f);
+            (acting.SpineChar, acting.IdleName, acting.ActionName, acting.AnimTime, acting.AnimProbability, acting.WaitTime) = (character2, "Idle", "Action 01", 2f, 5, 3f);
             acting.particleSys = UI<ParticleSystem>("MapCharacter2Particles", character2.gameObject);
             var shark = UI<SkeletonAnimation>("Shark", drum);
             var swim = shark.gameObject.AddComponent<SpineSharkAnimations>();
@@ -217,8 +218,9 @@ namespace ConsoleAppDesarrollo
             return map;
         }
 
-        // A map piece (WorldNN): its 18 items, shown as the levels they stand for are won, and two cat pivots.
-        static GameObject MapPiece(int quad)
+        // A map piece (WorldNN): its 18 items, shown as the levels they stand for are won, and two cat pivots. A piece
+        // covers half of the drum (the first or the second half of its `degrees`-apart buttons).
+        static GameObject MapPiece(int quad, float degrees, float offset)
         {
             var piece = new GameObject("World" + (quad + 1).ToString("00"));
             var unlock = piece.AddComponent<UnlockObjectsInTheMap>();
@@ -228,11 +230,12 @@ namespace ConsoleAppDesarrollo
                 unlock.MapItems[i] = UI("Item" + (i + 1).ToString("00"), piece, false);
                 UI("Pivot", unlock.MapItems[i]);
             }
-            // The cats stand on the drum's face beside the level buttons, where a tap reaches them before the buttons.
+            // The cats stand on the drum's face beside buttons of the piece's half, where a tap reaches them first.
             for (int i = 0; i < unlock.CatPivots.Length; i++)
             {
                 unlock.CatPivots[i] = UI("CatPivot" + (i + 1), piece).transform;
-                unlock.CatPivots[i].localPosition = new Vector3(i == 0 ? -1.5f : 1.5f, 0f, 5.5f);
+                int button = quad % 2 * 18 + 2 + 6 * i;
+                unlock.CatPivots[i].localPosition = Quaternion.Euler(offset - button * degrees, 0f, 0f) * new Vector3(i == 0 ? -1.5f : 1.5f, 0f, 5.5f);
             }
             piece.AddComponent<LookAtCameraMapObject>().objectsToLook = unlock.CatPivots;
             // The piece's art that changes: a sign lost once the piece's last level is won, and its drawn cats, hidden

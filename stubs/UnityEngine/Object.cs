@@ -121,6 +121,11 @@ namespace UnityEngine
                     foreach (var e in l) list.Add(Remap(e, map));
                     return list;
                 case Events.UnityEventBase e: return e.Copy();
+                // A serializable struct's references (e.g. an item's objects) point into the copy too, as Unity's serializer's do.
+                case ValueType v when v.GetType().IsSerializable && !v.GetType().IsPrimitive && !v.GetType().IsEnum:
+                    foreach (var f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                        f.SetValue(v, Remap(f.GetValue(v), map));
+                    return v;
                 default: return value;
             }
         }
