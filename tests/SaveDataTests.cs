@@ -72,6 +72,9 @@ public class SaveDataTests : GameTest
     public void WindowStackAnswersTheFirstAvailableTagByPriority()
     {
         StackSQL.rewriteBD();
+        // The windows whose show checks their own condition wait from the start.
+        Assert.Equal("LifeWindow", StackSQL.getWindowInfo()[0]);
+        foreach (var tag in new[] { "LifeWindow", "RateUs", "Endless", "WindowOffer" }) StackSQL.NoAvailable(tag);
         Assert.Empty(StackSQL.getWindowInfo());
         StackSQL.YesAvailable("Daily_reward7");
         StackSQL.YesAvailable("Store");
@@ -83,7 +86,8 @@ public class SaveDataTests : GameTest
         Assert.Equal("Daily_reward7", StackSQL.getWindowInfo()[0]);
         StackSQL.NoAvailable("Daily_reward7");
         Assert.Empty(StackSQL.getWindowInfo());
-        Assert.Equal(new[] { "Store", "Get_giftlvl" }, StackSQL.getTagsWithLvlAndDates());
+        Assert.Equal(new[] { "Store", "SE_win", "SE_win2", "SeasonSale", "Get_giftlvl" }, StackSQL.getTagsWithLvlAndDates());
+        Assert.Equal("09,06,18-09,16,18", StackSQL.getDates("SeasonSale"));
     }
 
     [Fact]
