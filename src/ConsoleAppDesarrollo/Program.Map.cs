@@ -1,3 +1,5 @@
+using System.Linq;
+using Spine.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -11,11 +13,12 @@ namespace ConsoleAppDesarrollo
     {
         static void BuildMap()
         {
+            const float degrees = 10.28f, offset = 25.4f;
             // The map pieces that come round on the drum: items unlocked level by level and two cats each.
             for (int n = 1; n <= 32; n++)
             {
                 int quad = n - 1;
-                Resources.RegisterPrefab("World" + n.ToString("00"), () => MapPiece(quad));
+                Resources.RegisterPrefab("World" + n.ToString("00"), () => MapPiece(quad, degrees, offset));
             }
             Resources.RegisterPrefab("MapGiftCat/CatBuyMap", () =>
             {
@@ -26,7 +29,7 @@ namespace ConsoleAppDesarrollo
             });
 
             var swiper = new GameObject("SwipeMap").AddComponent<SwipeMap_v4>();
-            var map = MapScene(35, 10.28f, 25.4f, 560);
+            var map = MapScene(35, degrees, offset, 560);
             swiper.world = map.world;
             swiper.pos1 = map.pos1;
             swiper.botones = map.botones;
@@ -38,12 +41,27 @@ namespace ConsoleAppDesarrollo
             MapTouch(map.touch, EventTriggerType.PointerUp, swiper.ClickDown);
             swiper.portrait = map.portrait;
             map.portrait.AddComponent<MoveOnPath>().swiper = swiper;
+            // Only this map's portrait is tapped (it plays the next level); the DLC map's lets the taps through.
+            map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
+            // The easter egg, in front of the drum and beside its buttons: ten taps open the level picker "s".
+            var egg = new GameObject("eGGameObject");
+            egg.transform.position = new Vector3(-1.5f, -3.5f, 7f);
+            egg.AddComponent<BoxCollider>();
             swiper.lvlReqWin = map.window;
             swiper.tittleLevelReq = map.title;
             swiper.btnLvlReq = map.play;
             swiper.SoundManager = map.sound;
             swiper.GiftMarker = UI<GiftBoxController>("GiftMarker", map.world).gameObject;
             swiper.SecondGiftMarker = UI<GiftBoxController>("SecondGiftMarker", map.world).gameObject;
+            // The gift markers' boxes (lid and box) turn to face the camera as the drum turns.
+            swiper.giftsControllersCamera = new[] { swiper.GiftMarker, swiper.SecondGiftMarker }.Select(marker =>
+            {
+                var box = marker.AddComponent<AnimationGift>();
+                box.tapa = UI<Image>("Tapa", marker).gameObject;
+                box.caja = UI<Image>("Caja", marker).gameObject;
+                return marker.AddComponent<GiftsLookAtCamera>();
+            }).ToArray();
+            MapDecorations(map.world);
             swiper.TutorialController = new GameObject("TutorialController").AddComponent<ShowButtonUI>();
             for (int i = 1; i <= 16; i++)
                 swiper.WorldParticules.Add(UI("WorldParticles" + i.ToString("00"), swiper.gameObject, false));
@@ -76,6 +94,32 @@ namespace ConsoleAppDesarrollo
             Button("BackButton", map.canvas, map.canvas.AddComponent<TestBack>().clickBack);
 
             SpecialEventExtras();
+        }
+
+        // The drum's animated art: the map's characters (each a Spine skeleton that idles and now and then acts), the
+        // shark and the penguin that jump to their waypoints and back, an unlocked cat, and the electric pulsar.
+        static void MapDecorations(GameObject drum)
+        {
+            var character = UI<SkeletonAnimation>("MapCharacter", drum);
+            var idling = character.gameObject.AddComponent<SpineMapAnimations>();
+            (idling.SpineChar, idling.AnimTime, idling.AnimProbability, idling.WaitTime) = (character, 2f, 5, 3f);
+            var character2 = UI<SkeletonAnimation>("MapCharacter2", drum);
+            var acting = character2.gameObject.AddComponent<SpineMapAnimations_v2>();
+            (acting.SpineChar, acting.IdleName, acting.ActionName, acting.AnimTime, acting.AnimProbability, acting.WaitTime) = (character2, "Idle", "Action 01", 2f, 5, 3f);
+            acting.particleSys = UI<ParticleSystem>("MapCharacter2Particles", character2.gameObject);
+            var shark = UI<SkeletonAnimation>("Shark", drum);
+            var swim = shark.gameObject.AddComponent<SpineSharkAnimations>();
+            (swim.SpineChar, swim.duration, swim.AnimTime, swim.altura, swim.AnimProbability) = (shark, 2f, 1f, 1f, 5);
+            swim.posfinal = UI("SharkWaypoint", drum).transform;
+            swim.posfinal.localPosition = new Vector3(2f, 0f, 0f);
+            var penguin = UI<SkeletonAnimation>("Penguin", drum);
+            var walk = penguin.gameObject.AddComponent<SpineWaypointController>();
+            (walk.SpineChar, walk.duration, walk.altura, walk.AnimProbability, walk.WaitTime) = (penguin, 1f, 1f, 10, 2f);
+            walk.posfinal = UI("PenguinWaypoint", drum).transform;
+            walk.posfinal.localPosition = new Vector3(2f, 0f, 0f);
+            var cat = UI<CatsUnlock>("UnlockedCat", drum);
+            SetField(cat, "catSkeleton", UI<SkeletonAnimation>("CatSpine", cat.gameObject));
+            UI<Pulsar>("Pulsar", drum).particleElectric = UI("ElectricParticles", drum, false);
         }
 
         // The map's hooks: its windows (Program.Windows.cs), then the daily reward, jar, lives and boosters
@@ -125,7 +169,6 @@ namespace ConsoleAppDesarrollo
                 }
             }
             map.portrait = UI("MapPortrait", map.world);
-            map.portrait.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.2f);
 
             map.canvas = new GameObject("MapCanvas");
             map.canvas.AddComponent<Canvas>();
@@ -162,7 +205,9 @@ namespace ConsoleAppDesarrollo
             Button("UnlockButton", conditions.chain.gameObject, conditions.chain.UnlockLevel);
             UI<PowerUpActivation>("Boosters", window);
             var play = UI<Button>("PlayLevel", window);
-            play.onClick.AddListener(play.gameObject.AddComponent<LoadLevel>().click);
+            var load = play.gameObject.AddComponent<LoadLevel>();
+            load.chain = conditions.chain;
+            play.onClick.AddListener(load.click);
             map.play = play.gameObject;
             Button("CloseLevel", window, animation.HideWindow);
             conditions.dificultySign = UI("HardLevel", window, false);
@@ -173,8 +218,9 @@ namespace ConsoleAppDesarrollo
             return map;
         }
 
-        // A map piece (WorldNN): its 18 items, shown as the levels they stand for are won, and two cat pivots.
-        static GameObject MapPiece(int quad)
+        // A map piece (WorldNN): its 18 items, shown as the levels they stand for are won, and two cat pivots. A piece
+        // covers half of the drum (the first or the second half of its `degrees`-apart buttons).
+        static GameObject MapPiece(int quad, float degrees, float offset)
         {
             var piece = new GameObject("World" + (quad + 1).ToString("00"));
             var unlock = piece.AddComponent<UnlockObjectsInTheMap>();
@@ -184,9 +230,21 @@ namespace ConsoleAppDesarrollo
                 unlock.MapItems[i] = UI("Item" + (i + 1).ToString("00"), piece, false);
                 UI("Pivot", unlock.MapItems[i]);
             }
+            // The cats stand on the drum's face beside buttons of the piece's half, where a tap reaches them first.
             for (int i = 0; i < unlock.CatPivots.Length; i++)
+            {
                 unlock.CatPivots[i] = UI("CatPivot" + (i + 1), piece).transform;
+                int button = quad % 2 * 18 + 2 + 6 * i;
+                unlock.CatPivots[i].localPosition = Quaternion.Euler(offset - button * degrees, 0f, 0f) * new Vector3(i == 0 ? -1.5f : 1.5f, 0f, 5.5f);
+            }
             piece.AddComponent<LookAtCameraMapObject>().objectsToLook = unlock.CatPivots;
+            // The piece's art that changes: a sign lost once the piece's last level is won, and its drawn cats, hidden
+            // by the live ones.
+            int lastLevel = quad * unlock.MapItems.Length - (quad + 1) / 2 + unlock.MapItems.Length;
+            SetField(piece.AddComponent<ChangingMapSprites>(), "MainItems", new[] { new ChangingMapSprites.MapItem
+                { PreLost = UI("PreLost", piece), Lost = UI("Lost", piece, false), UnlockLevel = lastLevel, type = ChangingMapSprites.TypeOfItem.Replaced } });
+            SetField(piece.AddComponent<ChangingMapCatSprites>(), "Cats", Enumerable.Range(0, 2).Select(i => new ChangingMapCatSprites.MapCat
+                { catIndex = 2 * quad + i, cat = UI<MeshRenderer>("CatSprite" + (i + 1), piece).gameObject }).ToArray());
             return piece;
         }
 
