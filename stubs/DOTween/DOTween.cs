@@ -1,6 +1,6 @@
 // Stand-in for DOTween (DG.Tweening): tweens of transforms, cameras, texts, canvas groups and sliders that really
 // move, rotate, scale, punch, shake, jump and fade their target over the frames the loop runs, then call their
-// OnComplete. Easing is linear (an AnimationCurve given to SetEase is followed; Ease values are kept). Start values
+// OnComplete. Easing is linear (an AnimationCurve given to SetEase is followed; Ease values are ignored). Start values
 // are taken when a tween starts, after its delay; a tween whose target is destroyed is dropped, as DOTween's safe
 // mode does. Paths are followed point to point.
 using System;
@@ -25,13 +25,12 @@ namespace DG.Tweening
         internal float duration, delay, elapsed;
         internal Func<Action<float>> begin;
         internal bool done;
-        internal Ease ease = Ease.OutQuad;
         Action<float> apply;
         AnimationCurve curve;
         TweenCallback onComplete;
 
-        public Tween SetEase(Ease ease) { this.ease = ease; return this; }
-        public Tween SetEase(Ease ease, float amplitude, float period) { this.ease = ease; return this; }
+        public Tween SetEase(Ease ease) => this;
+        public Tween SetEase(Ease ease, float amplitude, float period) => this;
         public Tween SetEase(AnimationCurve curve) { this.curve = curve; return this; }
         public Tween SetDelay(float delay) { this.delay = delay; return this; }
         public Tween OnComplete(TweenCallback action) { onComplete = action; return this; }

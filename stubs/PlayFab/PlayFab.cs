@@ -1,7 +1,6 @@
 // Stand-in for the game's PlayFab leaderboard scripts (PlayFabGameScore, PlayFabLeaderboards) and the
 // leaderboard service behind them: a plain stand-in that keeps the scores submitted in this run.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public class PlayFabGameScore
@@ -26,14 +25,9 @@ public class PlayFabLeaderboards : MonoBehaviour
 {
     public static PlayFabLeaderboards _instance;
 
-    // the scores shown for the level asked last, best first
-    public List<int> leaderboard = new List<int>();
-
     void Awake() => _instance = this;
 
     // delay: how long the level window takes to open before the board is shown
-    public void GetLeaderboards(int level, float delay)
-    {
-        leaderboard = PlayFabGameScore.instance.scores.Where(s => s.Key == "Level_" + level).Select(s => s.Value).OrderByDescending(s => s).ToList();
-    }
+    // (the board is drawn by the service's UI, which is not here: nothing is shown)
+    public void GetLeaderboards(int level, float delay) { }
 }

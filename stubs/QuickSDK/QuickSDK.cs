@@ -14,16 +14,15 @@ namespace quicksdk
         // What the game asked for, in order: "login", "logout", "exit", "exitGame", "createRole", "enterGame", "pay".
         public readonly List<string> requests = new List<string>();
         public readonly List<OrderInfo> orders = new List<OrderInfo>();
-        public readonly List<GameRoleInfo> roles = new List<GameRoleInfo>();
 
         public void login() => requests.Add("login");
         public void logout() => requests.Add("logout");
         public void exit() => requests.Add("exit");
         public void exitGame() { requests.Add("exitGame"); Application.Quit(); }
         public bool isChannelHasExitDialog() => false;
-        public void createRole(GameRoleInfo roleInfo) { requests.Add("createRole"); roles.Add(roleInfo); }
-        public void enterGame(GameRoleInfo roleInfo) { requests.Add("enterGame"); roles.Add(roleInfo); }
-        public void pay(OrderInfo orderInfo, GameRoleInfo roleInfo) { requests.Add("pay"); orders.Add(orderInfo); roles.Add(roleInfo); }
+        public void createRole(GameRoleInfo roleInfo) { requests.Add("createRole"); }
+        public void enterGame(GameRoleInfo roleInfo) { requests.Add("enterGame"); }
+        public void pay(OrderInfo orderInfo, GameRoleInfo roleInfo) { requests.Add("pay"); orders.Add(orderInfo); }
     }
 
     public class GameRoleInfo

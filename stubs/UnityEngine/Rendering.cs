@@ -7,8 +7,7 @@ namespace UnityEngine
 {
     public partial class Camera : Behaviour
     {
-        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f;
-        public bool orthographic;
+        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
         public Matrix4x4 projectionMatrix = Matrix4x4.identity;
 
         // The first enabled camera tagged "MainCamera" in the running scene.
@@ -19,15 +18,12 @@ namespace UnityEngine
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             var v = transform.InverseTransformPoint(p);
-            if (orthographic) return new Vector3(Screen.width / 2f + v.x * Screen.height / 2f / orthographicSize, Screen.height / 2f + v.y * Screen.height / 2f / orthographicSize, v.z);
             var z = Mathf.Abs(v.z) < 1e-5f ? 1e-5f : v.z;
             return new Vector3(Screen.width / 2f + v.x * Focal / z, Screen.height / 2f + v.y * Focal / z, v.z);
         }
 
         public Ray ScreenPointToRay(Vector3 s)
         {
-            if (orthographic)
-                return new Ray(transform.TransformPoint(new Vector3((s.x - Screen.width / 2f) * 2f * orthographicSize / Screen.height, (s.y - Screen.height / 2f) * 2f * orthographicSize / Screen.height, 0f)), transform.forward);
             var dir = new Vector3(s.x - Screen.width / 2f, s.y - Screen.height / 2f, Focal);
             return new Ray(transform.position, transform.TransformDirection(dir));
         }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's runtime services: Time (game time of the frame loop), Application (settable paths and
 // settings), Screen, Input (set by the start's typed commands), Debug (to standard error), PlayerPrefs (persisted
 // to a file under persistentDataPath), Resources (text files from the build's Resources folder, blank placeholders
-// for other assets), the inspector attributes, GUI for OnGUI scripts and Animator (stores what it is told).
+// for other assets), the inspector attributes, GUI for OnGUI scripts and Animator (takes what it is told and plays nothing).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -202,11 +202,9 @@ namespace UnityEngine
 
     public partial class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public string playing;
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public void Play(string stateName) => playing = stateName;
+        public void SetBool(string name, bool value) { }
+        public void SetTrigger(string name) { }
+        public void Play(string stateName) { }
     }
 
     public partial class Sprite : Object { }

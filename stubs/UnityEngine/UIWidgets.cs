@@ -8,13 +8,12 @@ namespace UnityEngine.UI
     {
         [System.Serializable] public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue, maxValue = 1f;
-        public bool wholeNumbers;
+        public float maxValue = 1f;
         float v;
         public float value
         {
             get => v;
-            set { var n = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue); if (n == v) return; v = n; onValueChanged.Invoke(n); }
+            set { var n = Mathf.Clamp(value, 0f, maxValue); if (n == v) return; v = n; onValueChanged.Invoke(n); }
         }
     }
 

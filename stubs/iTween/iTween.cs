@@ -2,7 +2,7 @@
 // (to a position, or along a path, looking at a target), scales it, fades the colour of its renderers or punches its
 // scale over the frames the loop runs, after the delay, once or in a loop / ping-pong, and then removes itself.
 // A new tween of a kind replaces the one of that kind already on the object; Stop removes them all. Easing is
-// linear (the ease type is kept).
+// linear (the ease type is ignored).
 using System;
 using System.Collections;
 using System.Linq;
@@ -17,7 +17,6 @@ public class iTween : MonoBehaviour
     Hashtable args;
     float time, delay, elapsed;
     LoopType loopType;
-    EaseType easeType;
     bool backwards;
     Action<float> apply;
 
@@ -48,7 +47,6 @@ public class iTween : MonoBehaviour
         t.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
         t.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
         t.loopType = args["looptype"] is LoopType l ? l : LoopType.none;
-        t.easeType = args["easetype"] is EaseType e ? e : EaseType.linear;
     }
 
     void Remove()
