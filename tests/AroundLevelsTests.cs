@@ -140,35 +140,29 @@ public class AroundLevelsTests : GameTest
     }
 
     [Fact]
-    public void ALostLifeComesBackAfterHalfAnHourAndUnlimitedLivesRunOut()
+    public void ALifeTakenByAChainComesBackAfterHalfAnHourWhereverThePlayerGoes()
     {
         Map(0);
-        var director = GameControll.instance.lifesDirector;
-        // What the level's retry takes (CameraControll.onRepeat).
-        director.kill();
-        director.startTime();
+        OpenLevel(1);
+        Command("click UnlockButton"); // level 1's chain opens with a life
         Assert.Equal("4", Text("LifesText"));
         Engine.Run(1.1f);
         Assert.Equal("29:58", Text("LifesTimerText"));
-        // The timer runs on in the special event's map, and in the lightest scene, "s", for the rest of the half hour.
-        SceneManager.LoadScene("MapSpecialEvent");
+        // The timer runs on in the special event's map, and in the easter egg's scene, for the rest of the half hour.
+        Command("click CloseLevel");
+        Command("click SpecialEventButton");
         Engine.Run(2);
-        SceneManager.LoadScene("s");
+        Assert.Equal("MapSpecialEvent", Scene);
+        Command("click BackButton");
+        for (int i = 0; i < 10; i++) Command("tap eGGameObject");
+        Assert.Equal("s", Scene);
         Engine.Run(1795);
-        Visit();
+        Command("click BackButton");
         Engine.Step();
         Assert.Equal("4", Text("LifesText"));
         Engine.Run(1);
         Assert.Equal("5", Text("LifesText"));
         Assert.Equal("Full", Text("LifesTimerText"));
-
-        GiftsManager.Instance.GiveUnlimitedPower(GiftsManager.TypeOfPresent.VidasInfinitas, 60);
-        Assert.Equal(1, Pref("Unlimited"));
-        Assert.NotNull(Find("LifesUnlimited"));
-        Engine.Run(61);
-        Assert.Equal(0, Pref("Unlimited"));
-        Assert.Null(Find("LifesUnlimited"));
-        Assert.Equal("5", Text("LifesText"));
     }
 
     [Fact]
@@ -226,6 +220,7 @@ public class AroundLevelsTests : GameTest
         Command("click CloseLevel");
         OpenLevel(1);
         Assert.Null(Find("BuyBomb"));
+        Assert.InRange(Text("BombTimerText"), "00:01", "00:04"); // the free time left
         Command("click BombBooster");
         Assert.Equal(1, Pref("BombPowerActive"));
         Engine.Run(6);

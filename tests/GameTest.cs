@@ -39,13 +39,6 @@ public abstract class GameTest : IDisposable
     protected static float Scale(string name) => Find(name).transform.localScale.x;
     protected static string Text(string name) => Find(name).GetComponent<UnityEngine.UI.Text>().text;
 
-    protected static GameObject Child(string name, GameObject parent)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
     // What the game sent to Android with this event type, and Android's answer to the object it addresses.
     protected string[] Sent(int type) => android.calls.Where(c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == type)
         .Select(c => (string)c.args[1]).ToArray();

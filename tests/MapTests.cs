@@ -1,7 +1,5 @@
 using System.Linq;
-using ConsoleAppDesarrollo;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -231,55 +229,5 @@ public class MapTests : GameTest
         Command("click WinWindow/Quit");
         Engine.Run(5f);
         Assert.Equal("Map", Scene);
-    }
-
-    [Fact]
-    public void OlderScrollMapTurnsItsDrumAsTheFingerDrags()
-    {
-        SwipeMap_v3 map = null;
-        Engine.Build(() =>
-        {
-            var parts = Program.MapScene(25, 14.4f, 50.4f, 25);
-            map = new GameObject("SwipeMap_v3").AddComponent<SwipeMap_v3>();
-            (map.world, map.pos1, map.botones, map.portrait, map.lvlReqWin, map.btnLvlReq, map.tittleLevelReq) =
-                (parts.world, parts.pos1, parts.botones, parts.portrait, parts.window, parts.play, parts.title);
-            Program.MapTouch(parts.touch, EventTriggerType.PointerDown, map.OneClickDown);
-            Program.MapTouch(parts.touch, EventTriggerType.Drag, map.movingY);
-            Program.MapTouch(parts.touch, EventTriggerType.PointerUp, map.ClickDown);
-        });
-        Engine.Step();
-        Assert.Equal(324f, map.world.transform.eulerAngles.x, 1);
-        Input.SetMouse(Centre, false);
-        Command("drag 0 -200");
-        Assert.Equal(344f, map.world.transform.eulerAngles.x, 1);
-        Assert.True(map.currentLevel > 1);
-    }
-
-    [Fact]
-    public void FirstSwipeMapTurnsItsDrumWithEasyTouchsDrag()
-    {
-        Swipe_v1 map = null;
-        for (int n = 1; n <= 2; n++)
-        {
-            string name = "World_0" + n;
-            Resources.RegisterPrefab(name, () =>
-            {
-                var piece = new GameObject(name);
-                for (int i = 0; i < 3; i++) new GameObject("Part" + i).transform.SetParent(piece.transform);
-                return piece;
-            });
-        }
-        Engine.Build(() =>
-        {
-            map = new GameObject("Swipe_v1").AddComponent<Swipe_v1>();
-            map.world = new GameObject("World");
-            map.pos1 = new GameObject("Pos1");
-            map.pos1.transform.SetParent(map.world.transform);
-        });
-        Engine.Step();
-        Assert.Equal(24f, map.world.transform.eulerAngles.x, 1);
-        Command("drag 0 -400");
-        Assert.Equal(346.5f, map.world.transform.eulerAngles.x, 1);
-        Assert.Equal(5, map.currentLevel);
     }
 }

@@ -29,9 +29,12 @@ public class MapWindowsTests : GameTest
         Assert.Equal(1f, Scale("NewStore"));
         Assert.Equal(new[] { true, false, false, false }, GameObject.Find("NewStore").GetComponent<SetPromos>().promos.Select(p => p.activeSelf));
         Assert.Equal(0f, Scale("LifesStore"));
+        Assert.NotNull(Find("StoreBlock"));
         Command("click NewStore/Close");
         Engine.Run(1f);
         Assert.Equal(0f, Scale("NewStore"));
+        Assert.Null(Find("StoreBlock"));
+        Assert.Equal(Find("StorePos").transform.localPosition, Find("NewStore").transform.localPosition);
         Assert.Equal(1f, Scale("LifesStore"));
         Assert.Equal(0f, Scale("GiftWindow"));
     }
@@ -79,13 +82,18 @@ public class MapWindowsTests : GameTest
         Assert.Equal(1f, Scale("NewStore"));
         Assert.Equal("clicked NewStore/Coins3", Command("click NewStore/Coins3"));
         var order = Assert.Single(QuickSDK.getInstance().orders);
-        Assert.Equal(("coins_3", 30.0), (order.goodsID, order.amount));
-        Assert.NotEmpty(Sent(Martian.EventType.Pay));
+        Assert.Equal(("coins_3", 30.0, "CP000001"), (order.goodsID, order.amount, order.cpOrderID));
+        Assert.Contains("\"goodsId\":\"coins_3\"", Assert.Single(Sent(Martian.EventType.Pay)));
         Engine.Run(5f);
         Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
-        // Android's answer once paid reaches the pay bridge, though the video button took the answers on the map.
-        FromAndroid(Martian.EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}");
+        // Android's answers reach the store's listener, though the video button took the answers on the map: an
+        // unpaid one hands out and confirms nothing, a paid one delivers the goods and confirms them once.
+        FromAndroid(Martian.EventType.Pay, "{\"payResult\":1,\"goodsId\":\"coins_3\",\"orderId\":\"A1\"}");
+        Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Empty(Sent(Martian.EventType.PropDelivered));
+        FromAndroid(Martian.EventType.Pay, "{\"payResult\":0,\"goodsId\":\"coins_3\",\"orderId\":\"A2\"}");
         Assert.Equal(600, PlayerPrefs.GetInt("totalcoins"));
+        Assert.Equal(new[] { "A2" }, Sent(Martian.EventType.PropDelivered));
     }
 
     [Fact]
@@ -98,7 +106,7 @@ public class MapWindowsTests : GameTest
         Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
         android.videoReady = true;
         Command("click VideoLifeButton");
-        Assert.NotEmpty(Sent(Martian.EventType.RewardedVideo));
+        Assert.Single(Sent(Martian.EventType.RewardedVideo));
         Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
     }
 
@@ -139,6 +147,9 @@ public class MapWindowsTests : GameTest
         Engine.Run(1f);
         Assert.Equal(1f, Scale("ZoomWindow"));
         Assert.Equal("Portraits_Bio_1", GameObject.Find("ZoomPhoto").GetComponent<Image>().sprite.name);
+        Command("click ZoomWindow/Close");
+        Engine.Run(1f);
+        Assert.Equal(0f, Scale("ZoomWindow"));
         Assert.Null(GameObject.Find("CatCrown"));
         Assert.Equal("clicked Equip", Command("click Equip"));
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedCat"));
@@ -174,6 +185,9 @@ public class MapWindowsTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("MusicOff"));
         Assert.Null(GameObject.Find("NoSound"));
         Assert.Null(GameObject.Find("NoMusic"));
+        Command("click SettingsMenu/Close");
+        Engine.Run(1f);
+        Assert.Equal(0f, Scale("SettingsMenu"));
     }
 
     [Fact]
