@@ -192,11 +192,13 @@ public class GameControll : MonoBehaviour
         {
             maxLevel = SqlQuery.getMaxLevelDLC() + 1;
             lastPlayStars = SqlQuery.getStarsDLC(level);
+            lastActualPoints = SqlQuery.getPoints("LevelsDLC", level);
         }
         else
         {
             maxLevel = SqlQuery.getMaxLevel() + 1;
             lastPlayStars = specialEvent ? 0 : SqlQuery.getStars(level);
+            lastActualPoints = SqlQuery.getPoints(specialEvent ? "LevelsSE" : "Levels", level);
         }
 
         stop = false;

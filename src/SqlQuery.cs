@@ -59,6 +59,14 @@ public class SqlQuery
 	}
 
 	///<summary>
+	///     Best points of a level in a table of won levels (Levels, LevelsSE, LevelsDLC), 0 when it was not won
+	///</summary>
+	public static int getPoints(string table, int level)
+	{
+		return readInt("SELECT points FROM " + table + " WHERE level = " + level);
+	}
+
+	///<summary>
 	///     Stars of a world's levels up to maxLevel
 	///</summary>
 	public static int getStarsWorld(int world, int maxLevel)
