@@ -58,6 +58,7 @@ namespace ConsoleAppDesarrollo
 
             var vfx = new GameObject("VFXControll").AddComponent<VFXControll>();
             vfx.plane = Prefab("Plane", go => go.AddComponent<lookAtTower>());
+            (vfx.tnt, vfx.tnt_right) = (Prefab("TNT", Tnt), Prefab("TNTRight", Tnt));
             SetField(vfx, "hUD", canvas.transform);
 
             // The HUD: score, moves, goals, power ups, windows, tutorial and tiger.
@@ -203,6 +204,14 @@ namespace ConsoleAppDesarrollo
             box.size = new Vector3(3f, rowHeight, 3f);
             box.transform.localPosition = new Vector3(0f, y, 0f);
             return box.gameObject.AddComponent<T>();
+        }
+
+        // The TNT's blast: five hidden blocks that it throws out, each from an escape point to the next.
+        static void Tnt(GameObject go)
+        {
+            var blast = go.AddComponent<tnt>();
+            Transform[] Points(string name, bool active) => Enumerable.Range(0, 5).Select(i => UI(name + i, go, active).transform).ToArray();
+            (blast.escapePoints, blast.escapePoints2, blast.blocks) = (Points("Escape", true), Points("EscapeEnd", true), Points("Block", false));
         }
 
         static Transform Prefab(string name, Action<GameObject> build)
