@@ -190,8 +190,11 @@ public partial class DataBase : MonoBehaviour
         setLooseCondition("voodieBallons", -1);
     }
 
+    // Una condicion gastada se queda en 0 (el final de los primeros niveles gasta 10 movimientos aunque queden menos)
     public void updateLooseCondition(string key, int value)
     {
+        if ((int)looseConditions[key] == 0 && value > 0)
+            return;
         looseConditions[key] = (int)looseConditions[key] - value;
         if (looseConditionsAchived())
             GameControll.instance.stop = true;

@@ -120,6 +120,9 @@ public class NPC : MonoBehaviour {
 			GameControll.instance.winChars++;
 			GameControll.instance.leftChars--;
 			GameControll.instance.towerControll.aNpcReachTop(gameObject);
+			// Los que llegan arriba gastan la salud de la torre: sin salud se acaba la partida (escudo, movimientos extra o derrota)
+			if (GameControll.instance.winChars >= GameControll.instance.towerHealt)
+				GameControll.instance.stop = true;
 		}
 	}
 

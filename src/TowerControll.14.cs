@@ -189,7 +189,7 @@ public partial class TowerControll : MonoBehaviour {
 		hSelectSize = cols.Count;
 	}
 
-	// Revienta los bloques seleccionados en orden: cuenta colores y puntos, gasta un movimiento y repone las columnas
+	// Revienta los bloques seleccionados en orden: cuenta colores y puntos, gasta un movimiento (los del final ya los gasto la secuencia de victoria), suena el combo, el tigre festeja las cadenas grandes y repone las columnas
 	public void fireActualChain(){
 		if(selectedBlocks == null || selectedBlocks.Count == 0){
 			return;
@@ -198,6 +198,10 @@ public partial class TowerControll : MonoBehaviour {
 		int actual = 0;
 		foreach(GameObject item in chain){
 			Block block = item.GetComponent<Block>();
+			// Un bloque que otra cadena ya revento (o que volvio al pool y a la fila oculta) queda fuera, como en las selecciones
+			if(block.open || block.isDetached || block.ren >= ren-1){
+				continue;
+			}
 			actual++;
 			if(block.winConditionInstance == null && block.color < avalibleMaterials && GameControll.instance.dataBase.updateWinCondition("color" + (block.color+1), 1)){
 				block.spawnUpdateConditionParticle();
@@ -207,8 +211,12 @@ public partial class TowerControll : MonoBehaviour {
 			destroyCurtain(block.ren, block.col);
 			block.OpenCloseDelayed(actual, chain.Count);
 		}
-		GameControll.instance.dataBase.updateLooseCondition("moves", 1);
+		if(!endSecuence){
+			GameControll.instance.dataBase.updateLooseCondition("moves", 1);
+		}
 		GameControll.instance.cameraControll.gameHuds.actualPoints.text = "" + GameControll.instance.actualPoints;
+		triggerCombo(translatePowerUpType(actual));
+		GameControll.instance.cameraControll.gameHuds.tigerControl.playCombo(actual);
 		resetFireSuggestionCounter();
 		StartCoroutine(refillColumnsCoroutine());
 		if(!GameControll.instance.cameraControll.gameHuds.gameTutorial.disableTutorial){
