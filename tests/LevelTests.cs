@@ -126,23 +126,86 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void CharactersThatReachTheTopInvadeTheTowerAndTheLevelIsLost()
+    {
+        Play(6);
+        // Pairs popped away from the characters' columns (4, 14, 24) let them climb.
+        for (int i = 0; i < 20 && !Shown("LooseWindow"); i++)
+        {
+            var (r, c) = Enumerable.Range(0, 7).SelectMany(r => new[] { 7, 8, 9, 10, 17, 18, 19, 20, 27, 28 }.Select(c => (r, c))).First(p =>
+                !At(p.r, p.c).open && At(p.r, p.c).powerUpInstance == null && At(p.r, p.c + 1).powerUpInstance == null && At(p.r, p.c).color == At(p.r, p.c + 1).color);
+            Tap(r, c);
+            Engine.Run(2f);
+        }
+        Assert.Equal((3, "The tower was invaded"), (GameControll.instance.winChars, Text("Message")));
+    }
+
+    [Fact]
     public void MeetingTheGoalsWinsStarsSavesTheLevelAndNextPlaysTheNextOne()
     {
         Play(1);
-        // A tap while the tower still cools down from the last one is ignored: the loops tap again a second later.
-        for (int i = 0; i < 20 && !Shown("WinWindow"); i++)
+        // A tap while the tower still cools down from the last one is ignored: the loops tap again a second later, on
+        // through the win. Twelve moves go to other colours first: fewer than the ten power ups the first levels'
+        // ending turns moves into are left, and the moves stop at 0.
+        for (int i = 0; i < 30 && !Shown("WinWindow"); i++)
         {
-            var (r, c) = Biggest("01").Value;
+            var (r, c) = Biggest(i < 12 ? "23" : "01").Value;
             Tap(r, c);
             Engine.Run(1f);
         }
         Engine.Run(1f);
         Assert.True(Shown("WinWindow"));
+        Assert.Equal(("0", 0), (Text("Moves"), (int)GameControll.instance.dataBase.looseConditions["moves"]));
         Assert.Equal(("Level complete!", "3 / 3"), (Text("Message"), Text("Stars")));
         Assert.Equal((1, 3), (SqlQuery.getMaxLevel(), SqlQuery.getStars(1)));
         Command("click WinWindow/Next");
         Engine.Run(0.2f);
         Assert.Equal((2, "Level", "20"), (GameControll.instance.level, Scene, Text("Moves")));
+    }
+
+    // The DLC map's levels turn the moves left into points at the end: spending twelve moves on other colours first
+    // wins with fewer points, and the saved best stays.
+    [Fact]
+    public void ReplayingAWonLevelWithFewerPointsKeepsItsBestPointsAndStars()
+    {
+        int Win(int spent)
+        {
+            Play(1, dlc: true);
+            for (int i = 0; !Shown("WinWindow"); i++)
+            {
+                var (r, c) = Biggest(i < spent ? "23" : "01").Value;
+                Tap(r, c);
+                Engine.Run(1f);
+            }
+            return Points;
+        }
+        int best = Win(0);
+        Assert.True(Win(12) < best);
+        Assert.Equal((best, 3), (SqlQuery.getPoints("LevelsDLC", 1), SqlQuery.getStarsDLC(1)));
+    }
+
+    [Fact]
+    public void AGroupOfTenCheersTheTigerWithItsComboDialog()
+    {
+        Play(2);
+        Engine.Run(3f);
+        Tap(2, 26);
+        Engine.Run(1.5f);
+        Assert.Equal(3, At(2, 26).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
+        Assert.Equal("Nice combo!", Text("TigerDialog"));
+    }
+
+    [Fact]
+    public void TheTNTsBlastThrowsItsBlocksOut()
+    {
+        PlayerPrefs.SetInt("AreaPowerUp", 1);
+        Play(1, specialEvent: true);
+        Command("click TNT");
+        Tap(3, 3);
+        Engine.Run(2f);
+        var blasts = Object.FindObjectsOfType<tnt>();
+        Assert.Equal(2, blasts.Length);
+        Assert.All(blasts, blast => Assert.All(blast.blocks, block => Assert.True(block.gameObject.activeSelf)));
     }
 
     [Fact]
