@@ -61,15 +61,22 @@ public partial class TowerControll : MonoBehaviour {
 	}
 
 	// Crea el cilindro: reserva el grid y pone los bloques del pool alrededor de la torre (con los colores del template del nivel si lo hay); la fila de arriba queda oculta para reponer
+	// Celda del template: un color, o condicion*10+color (como las condiciones del voodie volador); 9 es hielo y 53 gelatina sobre un color al azar
 	void CreateCilinder(){
 		blockGrid = new GameObject[ren, col];
 		selectedBlocks = new ArrayList();
 		for(int c=0;c<col;c++){
 			for(int r=0;r<ren;r++){
-				int templateColor = GameControll.instance.dataBase.getTemplateBlock(r, c);
-				if(templateColor < 0) spawnBlock(r, c); else spawnBlock(r, c, templateColor);
+				int code = GameControll.instance.dataBase.getTemplateBlock(r, c);
+				if(code < 0 || code == 9 || code == 53) spawnBlock(r, c); else spawnBlock(r, c, code % 10);
 			}
 			blockGrid[ren-1, c].SetActive(false);
+		}
+		for(int c=0;c<col;c++){
+			for(int r=0;r<ren-1;r++){
+				int code = GameControll.instance.dataBase.getTemplateBlock(r, c);
+				if(code == 53) addCondition(0, 53, r, c); else if(code >= 9) addCondition(code / 10, code % 10, r, c);
+			}
 		}
 	}
 

@@ -203,7 +203,7 @@ public class LevelTests : GameTest
         Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
         Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
         Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
-        Assert.Equal(2 * 8 * 30 - 8 * 30, Tower.initialBlockList.Count);
+        Assert.Equal(2 * 12 * 30 - 8 * 30, Tower.initialBlockList.Count); // the pool is sized for the tallest tower, 12 rows
         Assert.StartsWith("<color=#2c9aa9>Spin", Text("DialogText"));
         Command("drag 100 0");
         Assert.False(Shown("DialogWindow"));

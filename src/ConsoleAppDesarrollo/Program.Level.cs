@@ -4,6 +4,7 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.ProceduralImage;
+using Cond = WinCondition.conditionType;
 
 namespace ConsoleAppDesarrollo
 {
@@ -11,8 +12,9 @@ namespace ConsoleAppDesarrollo
     // HUD, the tower with its pool of blocks, the crown with the win box, the characters' and power ups' prefabs.
     partial class Program
     {
-        // The tower the shipped levels use: 8 rows of 30 columns, 4 colours (7 materials, one a goal colour each).
-        const int towerRen = 8, towerCol = 30, towerColors = 4;
+        // The tower the shipped levels use: 8 rows of 30 columns, 4 colours (7 materials, one a goal colour each);
+        // the tallest level's tower (the tutorials' up to row 10, under the hidden row) sizes the pool.
+        const int towerRen = 8, towerCol = 30, towerColors = 4, tallestRen = 12;
         const float rowHeight = 0.21f, towerRadius = 0.55f;
 
         static void BuildLevel()
@@ -36,15 +38,16 @@ namespace ConsoleAppDesarrollo
             cameraControll.toleranceLimit = UI<Transform>("ToleranceLimit", rig);
             cameraControll.killBox = Trigger<KillBox>("KillBox", rig, -rowHeight).transform;
 
-            // The tower: its pool of blocks (twice the grid), the crown on top and the prefabs it places.
+            // The tower: its pool of blocks (twice the tallest grid), the crown on top and the prefabs it places.
             var tower = new GameObject("Tower").AddComponent<TowerControll>();
+            tower.gameObject.AddComponent<TowerOclusionCulling>();
             SetField(tower, "ren", towerRen);
             SetField(tower, "col", towerCol);
             tower.materials = Enumerable.Range(1, 7).Select(i => new Material { name = "Color" + i }).ToArray();
             // Built apart so that, as in the block prefab, a block carries no ornament until the tower gives it one.
             Engine.Build(() =>
             {
-                for (int i = 0; i < 2 * towerRen * towerCol; i++) NewBlock(tower.transform, i % towerColors);
+                for (int i = 0; i < 2 * tallestRen * towerCol; i++) NewBlock(tower.transform, i % towerColors);
             });
             foreach (var block in tower.GetComponentsInChildren<Block>(true)) block.ornamentInstance = null;
             var crown = UI<CrownControll>("Crown", tower.gameObject);
@@ -55,6 +58,7 @@ namespace ConsoleAppDesarrollo
             tower.crownInstance = crown.transform;
             tower.blockPowerUps = Enumerable.Range(1, 4).Select(type => Prefab("BlockPowerUp" + type, go => go.AddComponent<blockPowerUp>())).ToArray();
             tower.NpcCharsPrefabs = new[] { Prefab("Soldier", go => NewNPC(go, NPC.npcType.soldier)), Prefab("Voodie", go => NewNPC(go, NPC.npcType.normal)) };
+            ConditionPrefabs(tower);
 
             var vfx = new GameObject("VFXControll").AddComponent<VFXControll>();
             vfx.plane = Prefab("Plane", go => go.AddComponent<lookAtTower>());
@@ -120,8 +124,65 @@ namespace ConsoleAppDesarrollo
             cameraControll.tigerControl = tiger;
         }
 
+        // The obstacles' prefabs the tower's placers load (`Conditions/...`): each a WinCondition of its type, and the
+        // game's behaviours the code finds on it (the prisoner's model jumps and puffs, the jails shake, the ring
+        // markers say their ring, the flying voodie and the block eater move themselves), wired on the tower's fields
+        // as the scene would (ballPrefab: Conditions/Ball).
+        static void ConditionPrefabs(TowerControll tower)
+        {
+            var types = new (string, Cond)[] { ("Bubble", Cond.bubble), ("Curtain", Cond.curtain), ("Ball", Cond.ball), ("Clam", Cond.clam),
+                ("Lego", Cond.lego), ("Mole", Cond.mole), ("HoneyComb", Cond.honeyComb), ("LightSerie", Cond.lightSerie), ("ColorLego", Cond.colorLego),
+                ("IceGenerator", Cond.star), ("Ice", Cond.ice), ("Jelly", Cond.jelly), ("Ufo", Cond.ufo), ("MoneyBoxes", Cond.moneyBox),
+                ("BBomb", Cond.bbomb), ("ChameleonBlock", Cond.bchameleon), ("RandBlock", Cond.randBlock), ("RandObject", Cond.randObject),
+                ("RandBObject", Cond.randBObject), ("Ballon", Cond.ballon), ("BallonGenerator", Cond.ballonGenerator), ("VoodieBallon", Cond.voodieBallon),
+                ("VoodieBallonGenerator", Cond.voodieBallonGenerator), ("LaserManual", Cond.laserManual), ("LaserManualV", Cond.laserManual),
+                ("LaserAuto", Cond.laserAuto), ("LaserAutoV", Cond.laserAuto), ("Toaster", Cond.toaster), ("SewingMachine", Cond.sewingMachine),
+                ("SandClock", Cond.sandClock), ("Secuencer", Cond.secuencer), ("Reward", Cond.reward), ("BlockGenerator", Cond.blockGenerator),
+                ("RandomSecuencer", Cond.randomSecuencer), ("Magnet", Cond.magnet), ("Matcher", Cond.matcher), ("PoolColor", Cond.poolColor), ("Pool8", Cond.pool8) };
+            foreach (var (name, type) in types) Condition(name, type);
+            Condition("Jail", Cond.jail, go => go.AddComponent<voodieJailBehaviour>());
+            Condition("VoodieJail", Cond.voodieJail, go => go.AddComponent<voodieJailBehaviour>());
+            Condition("Prisoner_v2", Cond.prisoner, go =>
+            {
+                var model = UI<Animator>("Model", go).gameObject.AddComponent<JumpAndPuff>();
+                foreach (var f in typeof(JumpAndPuff).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
+                    f.SetValue(model, new AnimationCurve());
+            });
+            Condition("FliyingNPCVoodie03", Cond.flyingVoodie, go =>
+            {
+                var npc = go.AddComponent<FliyingNPC>();
+                npc.npcModel = UI<Animator>("Model", go).transform;
+                npc.actualPosition = UI<Transform>("ActualPosition", go);
+                npc.flyPivot = UI("FlyPivot", go);
+                npc.deathParticles = UI<Transform>("DeathParticles", go);
+            });
+            foreach (var side in new[] { "Right", "Left" }) Resources.RegisterPrefab("Conditions/RingSwapMarker" + side, () => new GameObject("RingSwapMarker" + side).AddComponent<RingSwapper>().gameObject);
+            foreach (var part in new[] { "", "BodyA", "BodyB", "BodyC", "BodyD" }) Resources.RegisterPrefab("Conditions/BlockEater" + part, () => new GameObject("BlockEater" + part).AddComponent<BlockEater>().gameObject);
+            var paths = new System.Collections.Generic.Dictionary<string, string> { ["bbombPrefab"] = "BBomb", ["bchameleonPrefab"] = "ChameleonBlock",
+                ["moneyBoxPrefab"] = "MoneyBoxes", ["prisonerPrefab"] = "Prisoner_v2", ["flyingVoodiePrefab"] = "FliyingNPCVoodie03", ["targetPrefab"] = "Clam",
+                ["laserManualPrefabV"] = "LaserManualV", ["laserAutoPrefabV"] = "LaserAutoV", ["ringSwapperRightPrefab"] = "RingSwapMarkerRight", ["ringSwapperLeftPrefab"] = "RingSwapMarkerLeft" };
+            foreach (var f in typeof(TowerControll).GetFields().Where(f => f.FieldType == typeof(Transform) && f.Name.EndsWith("Prefab") || f.Name.Contains("PrefabBody") || f.Name.EndsWith("PrefabV")))
+                if (f.Name != "selectionPrefab")
+                    f.SetValue(tower, Resources.Load("Conditions/" + (paths.TryGetValue(f.Name, out var path) ? path : char.ToUpper(f.Name[0]) + f.Name.Substring(1).Replace("Prefab", "")), typeof(Transform)));
+        }
+
+        static void Condition(string name, Cond type, Action<GameObject> build = null)
+        {
+            Resources.RegisterPrefab("Conditions/" + name, () =>
+            {
+                var condition = new GameObject(name).AddComponent<WinCondition>();
+                condition.typeCondition = type;
+                condition.pins = new Transform[0];
+                build?.Invoke(condition.gameObject);
+                return condition.gameObject;
+            });
+        }
+
         // `tower`: the grid from the top row down, a colour digit a block: `.` popped, `#` fixed, h v b f a power up
-        // (arrow across, arrow up, bomb, fireworks), `@` where a character stands.
+        // (arrow across, arrow up, bomb, fireworks), `@` where a character stands, a letter an obstacle (README).
+        // One letter each WinCondition type, in the order of its enum (README lists them).
+        const string obstacleLetters = "SpqrFUCOQLKWHYIJPRuMTXZGgaVNDEemxckAnByzlwj";
+
         static string Tower()
         {
             var tower = GameControll.instance == null ? null : GameControll.instance.towerControll;
@@ -134,6 +195,9 @@ namespace ConsoleAppDesarrollo
                 {
                     var block = tower.blockGrid[r, c].GetComponent<Block>();
                     char cell = block.open || block.isDetached ? '.' : block.staticBlock ? '#' : (char)('0' + block.color);
+                    var condition = block.winConditionInstance != null ? block.winConditionInstance : tower.getBubble(r, c) ?? tower.getCurtain(r, c);
+                    if (condition != null) cell = obstacleLetters[(int)condition.GetComponent<WinCondition>().typeCondition];
+                    if (GameControll.instance.typeGameplay != GameControll.gamplayType.Conquer && tower.flyingVoodieIn(r, c, null)) cell = 'F';
                     if (block.powerUpInstance != null) cell = "hvbf"[block.powerUpInstance.GetComponent<blockPowerUp>().powerUpType - 1];
                     if (tower.NpcChars != null && tower.NpcChars.Any(n => n != null && n.GetComponent<NPC>().ren == r && n.GetComponent<NPC>().col == c)) cell = '@';
                     text.Append(' ').Append(cell);
