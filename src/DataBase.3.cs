@@ -25,10 +25,14 @@ public partial class DataBase : MonoBehaviour
     #endregion
 
     #region Level Data
-    // Los niveles sin tabla propia (evento, DLC, endless) usan la del nivel listado mas cercano por debajo
+    // Los niveles sin tabla propia (evento, DLC, endless) usan la del nivel listado mas cercano por debajo ("level" de cada tabla)
     private Hashtable levelData(Hashtable[] levels)
     {
-        return levels[Mathf.Clamp(GameControll.instance.level, 1, levels.Length) - 1];
+        Hashtable data = levels[0];
+        foreach (Hashtable level in levels)
+            if ((int)level["level"] <= GameControll.instance.level)
+                data = level;
+        return data;
     }
 
     private float levelValue(Hashtable[] levels, string key, float missing)

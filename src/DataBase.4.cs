@@ -243,6 +243,7 @@ public partial class DataBase : MonoBehaviour
         GUI_Texts_RU = GUI_Texts_FR = GUI_Texts_PR = GUI_Texts_IT = GUI_Texts_DE = GUI_TextsZH = GUI_TextsJAP = GUI_TextsCOR = GUI_Texts_ENG;
 
         Hashtable conquerLevel1 = new Hashtable();
+        conquerLevel1.Add("level", 1);
         conquerLevel1.Add("avalibleMaterials", 4);
         conquerLevel1.Add("minimunNumBlockSelection", 2);
         conquerLevel1.Add("ornamentFrecuency", 0);
@@ -262,6 +263,7 @@ public partial class DataBase : MonoBehaviour
         levelsConquerData = new Hashtable[] { conquerLevel1 };
 
         Hashtable defendLevel1 = new Hashtable();
+        defendLevel1.Add("level", 1);
         defendLevel1.Add("avalibleMaterials", 4);
         defendLevel1.Add("minimunNumBlockSelection", 2);
         defendLevel1.Add("ornamentFrecuency", 0);
@@ -281,7 +283,39 @@ public partial class DataBase : MonoBehaviour
         defendLevel1.Add("ironclad", 0);
         defendLevel1.Add("waves", 0);
         defendLevel1.Add("numChars", 0);
-        levelsDefendData = new Hashtable[] { defendLevel1 };
+        // Los niveles con tutorial: la altura de torre que marcan sus pasos y los objetivos que nombran sus dialogos; el siguiente vuelve a la tabla del nivel 1
+        Hashtable defendLevel(int level, int ren, params object[] goals)
+        {
+            Hashtable data = new Hashtable(defendLevel1);
+            data["level"] = level;
+            data["ren"] = ren;
+            if (goals.Length > 0)
+            {
+                data["c1"] = -1;
+                data["c2"] = -1;
+            }
+            for (int i = 0; i < goals.Length; i += 2)
+                data[goals[i]] = goals[i + 1];
+            return data;
+        }
+        levelsDefendData = new Hashtable[] { defendLevel1,
+            defendLevel(2, 8, "balls", 4), defendLevel(3, 9), defendLevel(4, 8, "prisoners", 1), defendLevel(5, 9), defendLevel(6, 8),
+            defendLevel(7, 10), defendLevel(8, 8), defendLevel(9, 8), defendLevel(12, 8, "bubbles", 4), defendLevel(13, 8),
+            defendLevel(14, 8), defendLevel(16, 10), defendLevel(17, 8, "legos", 1), defendLevel(18, 8), defendLevel(21, 8),
+            defendLevel(28, 8, "colorLegos", 5), defendLevel(29, 8), defendLevel(35, 8, "curtains", 2), defendLevel(36, 8),
+            defendLevel(46, 10, "jellys", 4), defendLevel(47, 8), defendLevel(58, 8, "ices", 2), defendLevel(59, 8),
+            defendLevel(71, 8, "randBlocks", 4), defendLevel(72, 8), defendLevel(89, 8, "balls", 2), defendLevel(90, 8),
+            defendLevel(111, 9, "randObjects", 2), defendLevel(112, 8), defendLevel(130, 9, "bchameleons", 1), defendLevel(131, 8),
+            defendLevel(143, 9, "bbombs", 2), defendLevel(144, 8), defendLevel(152, 10, "moneyBoxs", 3), defendLevel(153, 8),
+            defendLevel(160, 8), defendLevel(176, 8), defendLevel(186, 10), defendLevel(187, 8),
+            defendLevel(201, 8, "sewingMachines", 1), defendLevel(202, 8), defendLevel(212, 8, "jails", 1), defendLevel(213, 8),
+            defendLevel(226, 8, "sandClocks", 1), defendLevel(227, 8), defendLevel(237, 9, "lightSeries", 1), defendLevel(238, 8),
+            defendLevel(251, 12, "matchers", 5), defendLevel(252, 8), defendLevel(276, 9, "legos", 2), defendLevel(277, 8),
+            defendLevel(328, 12, "ballons", 3), defendLevel(329, 8), defendLevel(351, 11, "ballons", 2), defendLevel(352, 8),
+            defendLevel(426, 9), defendLevel(427, 8), defendLevel(434, 12), defendLevel(435, 8), defendLevel(501, 9),
+            defendLevel(502, 8), defendLevel(601, 9, "randBObjects", 2), defendLevel(602, 8), defendLevel(701, 8),
+            defendLevel(726, 10), defendLevel(727, 8), defendLevel(834, 10), defendLevel(835, 8), defendLevel(876, 8),
+            defendLevel(1001, 8, "clams", 1), defendLevel(1002, 8), defendLevel(1026, 8, "moles", 1), defendLevel(1027, 8) };
 
         winConditions = new Hashtable();
         looseConditions = new Hashtable();

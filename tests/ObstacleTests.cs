@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The tutorials' levels with their obstacles, each played from the map's window with the levels before it won, as a
+// player reaches it.
+public class ObstacleTests : GameTest
+{
+    static void PlayFromMap(int level)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        for (int i = 1; i < level; i++) SqlQuery.insertLevel(i, 3, 1, 1, 300);
+        SceneManager.LoadScene("IntroGame");
+        Command("click PlayButton");
+        Engine.Run(4.5f);
+        Command("tap Number" + level.ToString("00"));
+        Engine.Run(1f);
+        Command("click PlayLevel");
+        Engine.Run(6f);
+    }
+
+    // The `tower` command's row R.
+    static string Row(int r) => Command("tower").Split('\n').Single(l => l.StartsWith(r.ToString().PadLeft(2) + ":")).Substring(4);
+
+    [Fact]
+    public void LevelTwosYarnBallsLieWhereItsTutorialPointsAndAPopBesideThemCountsThemDown()
+    {
+        PlayFromMap(2);
+        Assert.StartsWith("Blast Blocks next to the", Text("DialogText"));
+        Assert.Equal("O O 3 1 2 2 3 2 0 1 0 3 3 1 0 0 1 0 0 0 1 1 0 1 0 3 3 2 O O", Row(5));
+        Assert.Equal(("20", "4", ""), (Text("Moves"), Text("Goals1Count"), Text("Goals2Count")));
+        Command("tap 6,0");
+        Engine.Run(2f);
+        Assert.Equal(("19", "0"), (Text("Moves"), Text("Goals1Count")));
+        Assert.DoesNotContain("O", Row(5));
+    }
+
+    [Fact]
+    public void LevelTwelvesCautionTapePopsWithTheBlocksItCovers()
+    {
+        PlayFromMap(12);
+        Assert.Equal("U U U 0 3 3 3 1 0 2 3 1 2 0 1 0 2 2 2 1 3 2 1 1 2 1 3 3 2 U", Row(6));
+        Assert.Equal("4", Text("Goals1Count"));
+        Command("tap 6,0");
+        Engine.Run(2f);
+        Assert.Equal(("0", "19"), (Text("Goals1Count"), Text("Moves")));
+        Assert.DoesNotContain("U", Row(6));
+    }
+
+    [Fact]
+    public void LevelSevensTutorialMarksItsTenRowTowerWithoutAnException()
+    {
+        var err = new StringWriter();
+        var stderr = Console.Error;
+        Console.SetError(err);
+        try
+        {
+            PlayFromMap(7);
+            Assert.StartsWith("Tap on <color=#2c9aa9>11 Blocks</color>", Text("DialogText"));
+            Assert.Equal(10, GameControll.instance.towerControll.getRen());
+            Command("tap 5,0");
+            Engine.Run(2f);
+            Assert.Contains("f", Row(5) + Row(6) + Row(7) + Row(8));
+        }
+        finally { Console.SetError(stderr); }
+        Assert.DoesNotContain("Exception", err.ToString());
+    }
+}
