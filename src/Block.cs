@@ -269,7 +269,7 @@ public class Block : MonoBehaviour {
 	// Golpea la condicion; devuelve true cuando ya no queda condicion (la capsula puede dejar otra) y el bloque puede abrirse
 	bool hitWinCondition () {
 		WinCondition condition = winConditionInstance.GetComponent<WinCondition>();
-		if ((isSecuencer() || isRandomSecuencer()) && !green && !safeAction) {
+		if ((isSecuencer() || isRandomSecuencer()) && !green && !safeAction || isLaserManual() || isLaserAuto()) {
 			return false;
 		}
 		condition.hits--;

@@ -130,7 +130,7 @@ public partial class TowerControll : MonoBehaviour {
 			return;
 		}
 		Block block = blockGrid[r, c].GetComponent<Block>();
-		if(block.visited || block.open || block.staticBlock || block.isBussyFalling
+		if(block.visited || block.open || block.staticBlock || block.isBussyFalling || block.winConditionInstance != null
 			|| (groupColor < 0 ? block.powerUpInstance == null : (block.powerUpInstance != null || block.color != groupColor))){
 			return;
 		}
