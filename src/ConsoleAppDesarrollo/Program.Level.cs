@@ -161,9 +161,8 @@ namespace ConsoleAppDesarrollo
             var paths = new System.Collections.Generic.Dictionary<string, string> { ["bbombPrefab"] = "BBomb", ["bchameleonPrefab"] = "ChameleonBlock",
                 ["moneyBoxPrefab"] = "MoneyBoxes", ["prisonerPrefab"] = "Prisoner_v2", ["flyingVoodiePrefab"] = "FliyingNPCVoodie03", ["targetPrefab"] = "Clam",
                 ["laserManualPrefabV"] = "LaserManualV", ["laserAutoPrefabV"] = "LaserAutoV", ["ringSwapperRightPrefab"] = "RingSwapMarkerRight", ["ringSwapperLeftPrefab"] = "RingSwapMarkerLeft" };
-            foreach (var f in typeof(TowerControll).GetFields().Where(f => f.FieldType == typeof(Transform) && f.Name.EndsWith("Prefab") || f.Name.Contains("PrefabBody") || f.Name.EndsWith("PrefabV")))
-                if (f.Name != "selectionPrefab")
-                    f.SetValue(tower, Resources.Load("Conditions/" + (paths.TryGetValue(f.Name, out var path) ? path : char.ToUpper(f.Name[0]) + f.Name.Substring(1).Replace("Prefab", "")), typeof(Transform)));
+            foreach (var f in typeof(TowerControll).GetFields().Where(f => f.FieldType == typeof(Transform) && f.Name.Contains("Prefab") && f.Name != "selectionPrefab"))
+                f.SetValue(tower, Resources.Load("Conditions/" + (paths.TryGetValue(f.Name, out var path) ? path : char.ToUpper(f.Name[0]) + f.Name.Substring(1).Replace("Prefab", "")), typeof(Transform)));
         }
 
         static void Condition(string name, Cond type, Action<GameObject> build = null)
