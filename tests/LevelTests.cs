@@ -185,13 +185,13 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void AGroupOfTenCheersTheTigerWithItsComboDialog()
+    public void AGroupOfTwelveCheersTheTigerWithItsComboDialog()
     {
-        Play(2);
+        Play(3);
         Engine.Run(3f);
-        Tap(2, 26);
+        Tap(1, 10);
         Engine.Run(1.5f);
-        Assert.Equal(3, At(2, 26).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
+        Assert.Equal(4, At(1, 10).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
         Assert.Equal("Nice combo!", Text("TigerDialog"));
     }
 

@@ -19,6 +19,8 @@ public class ObstacleTests : GameTest
         Engine.Run(4.5f);
         Command("tap Number" + level.ToString("00"));
         Engine.Run(1f);
+        Command("click UnlockButton");
+        Engine.Run(2f);
         Command("click PlayLevel");
         Engine.Run(6f);
     }
