@@ -67,19 +67,6 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TappingAGroupPopsItSpendsAMoveCountsItsGoalAndRefills()
-    {
-        Play(1);
-        Tap(3, 5);
-        Engine.Run(2f);
-        Assert.Equal(("44", "19", "6", "10"), (Text("Points"), Text("Moves"), Text("Goals1Count"), Text("Goals2Count")));
-        Assert.DoesNotContain(Enumerable.Range(0, 7).SelectMany(r => Enumerable.Range(0, 30).Select(c => At(r, c))), b => b.open || !b.gameObject.activeSelf);
-        Tap(0, 0);
-        Engine.Run(2f);
-        Assert.Equal("19", Text("Moves"));
-    }
-
-    [Fact]
     public void ALargeGroupLeavesAPowerUpThatFiresItsColumn()
     {
         Play(1);
@@ -212,7 +199,7 @@ public class LevelTests : GameTest
     public void RunningOutOfMovesOffersExtraMovesThenLosesAndTheTigerIsSad()
     {
         Play(1);
-        while (!Shown("ExtraMovesWindow"))
+        for (int i = 0; i < 30 && !Shown("ExtraMovesWindow"); i++)
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
@@ -223,7 +210,7 @@ public class LevelTests : GameTest
         Command("click ExtraMoves");
         Engine.Step();
         Assert.Equal("5", Text("Moves"));
-        while (!Shown("ExtraMovesWindow"))
+        for (int i = 0; i < 30 && !Shown("ExtraMovesWindow"); i++)
         {
             var (r, c) = Biggest("23").Value;
             Tap(r, c);
@@ -255,7 +242,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TheFirstLevelsTutorialShowsItsDialogAndAdvancesWithThePlayAsTheBlocksAboveFallAndTheColumnRefills()
+    public void TheFirstLevelsTutorialPointsAtAGroupAndAdvancesWithThePlayAndEachPopSpendsAMoveCountsItsGoalAndRefills()
     {
         Play(1);
         Assert.StartsWith("<color=#2c9aa9>Tap your paws", Text("DialogText"));
@@ -263,6 +250,7 @@ public class LevelTests : GameTest
         GameObject hidden0 = Tower.blockGrid[7, 0], hidden1 = Tower.blockGrid[7, 1], below = Tower.blockGrid[3, 0];
         Tap(5, 0);
         Engine.Run(2f);
+        // The blocks above fall into the popped places and the hidden row refills the column.
         Assert.Equal((below, hidden0, hidden1), (Tower.blockGrid[3, 0], Tower.blockGrid[4, 0], Tower.blockGrid[6, 1]));
         Assert.Equal(4 * 0.21f, hidden0.transform.position.y, 3);
         Assert.True(Tower.blockGrid[5, 0].activeSelf && Tower.blockGrid[6, 0].activeSelf && !Tower.blockGrid[7, 0].activeSelf);
@@ -270,6 +258,14 @@ public class LevelTests : GameTest
         Assert.StartsWith("<color=#2c9aa9>Spin", Text("DialogText"));
         Command("drag 100 0");
         Assert.False(Shown("DialogWindow"));
+        // A group of the first goal's colour counts it down; a lone block does not pop nor spend a move.
+        Tap(3, 5);
+        Engine.Run(2f);
+        Assert.Equal(("88", "18", "6", "10"), (Text("Points"), Text("Moves"), Text("Goals1Count"), Text("Goals2Count")));
+        Assert.DoesNotContain(Enumerable.Range(0, 7).SelectMany(r => Enumerable.Range(0, 30).Select(c => At(r, c))), b => b.open || !b.gameObject.activeSelf);
+        Tap(0, 0);
+        Engine.Run(2f);
+        Assert.Equal("18", Text("Moves"));
     }
 
     [Fact]
