@@ -158,7 +158,7 @@ public class LevelTests : GameTest
         int Win(int spent)
         {
             Play(1, dlc: true);
-            for (int i = 0; !Shown("WinWindow"); i++)
+            for (int i = 0; i < 30 && !Shown("WinWindow"); i++)
             {
                 var (r, c) = Biggest(i < spent ? "23" : "01").Value;
                 Tap(r, c);

@@ -70,7 +70,7 @@ namespace UnityEngine
             foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); watchers.Clear();
             building = null; pendingLoad = null; inFrame = false;
-            Time.Reset(); Input.Reset();
+            Time.Reset(); Input.Reset(); Random.Reset();
             SceneManagement.SceneManager.Reset();
             Resources.Reset();
             PlayerPrefs.Reload();

@@ -255,6 +255,8 @@ namespace UnityEngine
     public static partial class Random
     {
         static System.Random rng = new System.Random(0);
+        // Each start of the engine (a test's) draws the same numbers, as a fresh run of the game does.
+        internal static void Reset() => rng = new System.Random(0);
         public static float value => (float)rng.NextDouble();
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
