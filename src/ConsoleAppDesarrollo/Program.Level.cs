@@ -211,11 +211,16 @@ namespace ConsoleAppDesarrollo
         // The block at `R,C` of the level's tower grid (for `tap`).
         static GameObject GridBlock(string name)
         {
-            var rc = name.Split(',');
             var tower = GameControll.instance == null ? null : GameControll.instance.towerControll;
-            if (rc.Length != 2 || !int.TryParse(rc[0], out int r) || !int.TryParse(rc[1], out int c) || tower == null || tower.blockGrid == null
-                || r < 0 || c < 0 || r >= tower.getRen() || c >= tower.getCol()) return null;
-            return tower.blockGrid[r, c];
+            return tower == null ? null : Cell(tower.blockGrid, name);
+        }
+
+        // The cell `R,C` of a grid (the level's tower or the prototype's), null when the name is no cell of it.
+        static T Cell<T>(T[,] grid, string name) where T : class
+        {
+            var rc = name.Split(',');
+            return grid == null || rc.Length != 2 || !int.TryParse(rc[0], out int r) || !int.TryParse(rc[1], out int c)
+                || r < 0 || c < 0 || r >= grid.GetLength(0) || c >= grid.GetLength(1) ? null : grid[r, c];
         }
 
         // A block of the pool: the mesh and the points the characters, particles and marks use, on the outer face.

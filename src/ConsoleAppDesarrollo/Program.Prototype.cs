@@ -61,14 +61,7 @@ namespace ConsoleAppDesarrollo
             return blocks;
         }
 
-        static GameObject PrototypeBlockAt(string name)
-        {
-            var rc = name.Split(',');
-            var grid = PrototypeGrid();
-            if (grid == null || rc.Length != 2 || !int.TryParse(rc[0], out int r) || !int.TryParse(rc[1], out int c)
-                || r < 0 || c < 0 || r >= grid.GetLength(0) || c >= grid.GetLength(1)) return null;
-            return grid[r, c].walkPoint.gameObject;
-        }
+        static GameObject PrototypeBlockAt(string name) => Cell(PrototypeGrid(), name)?.walkPoint.gameObject;
 
         static string PrototypeTower()
         {
