@@ -30,6 +30,7 @@ public class AlbumController : MonoBehaviour
             if (GameControll.instance.Cats[i].UIIndex == index)
                 GameControll.instance.Cats[i].Status = 2;
         }
+        GameControll.instance.SaveCatStatus();
 
         foreach (Transform gift in pivotSpawn)
             Destroy(gift.gameObject);

@@ -121,6 +121,7 @@ public class GameControll : MonoBehaviour
         isExtraLargeDevice();
 
         int[] notifications = PlayerPrefsX.GetIntArray("CatsNotificationStatus");
+        int[] status = PlayerPrefsX.GetIntArray("CatsStatus");
         Cats = new CatData[numberOfCats];
         for (int i = 0; i < numberOfCats; i++)
         {
@@ -129,6 +130,8 @@ public class GameControll : MonoBehaviour
             Cats[i].UIIndex = i;
             if (i < notifications.Length)
                 Cats[i].notificationStatus = notifications[i];
+            if (i < status.Length)
+                Cats[i].Status = status[i];
         }
 
         SceneManager.sceneLoaded += onSceneLoaded;
@@ -362,6 +365,14 @@ public class GameControll : MonoBehaviour
         for (int i = 0; i < Cats.Length; i++)
             notifications[i] = Cats[i].notificationStatus;
         PlayerPrefsX.SetIntArray("CatsNotificationStatus", notifications);
+    }
+
+    public void SaveCatStatus()
+    {
+        int[] status = new int[Cats.Length];
+        for (int i = 0; i < Cats.Length; i++)
+            status[i] = Cats[i].Status;
+        PlayerPrefsX.SetIntArray("CatsStatus", status);
     }
 
     public void saveFlashSale()

@@ -187,6 +187,25 @@ public class MapTests : GameTest
         Assert.Equal(("Level", 2), (Scene, GameControll.instance.level));
     }
 
+    [Fact]
+    public void AMapCatGivenIsStillGivenAtTheNextStart()
+    {
+        Won(3, 3);
+        Open("Map");
+        int cat = Find("CatBuyMap(Clone)").GetComponent<MapCatGiftController>().index;
+        Command("tap CatBuyMap(Clone)");
+        Engine.Run(1f);
+        Engine.Reset(); // the game is closed and started again on the same save
+        Application.persistentDataPath = dataPath;
+        ConsoleAppDesarrollo.Program.RegisterScenes();
+        Won();
+        Open("Map");
+        Assert.NotNull(Find("SpineMap_" + cat + "(Clone)"));
+        Assert.Equal(1 - cat, Find("CatBuyMap(Clone)").GetComponent<MapCatGiftController>().index);
+        Command("click AlbumButton");
+        Assert.Equal("Portraits_Bio_" + cat, Find("AlbumCat" + cat).GetComponent<UnityEngine.UI.Image>().sprite.name);
+    }
+
     // A block of colour 0 or 1 (the first levels' goals) beside one of its colour on the tower's visible rows, as "R,C".
     static string Pair()
     {
