@@ -74,6 +74,27 @@ public class MapWindowsTests : GameTest
     }
 
     [Fact]
+    public void StoreClosedBeforeTheQueuesOfferOpensAgainFromTheShopButton()
+    {
+        EnterMap(5);
+        for (int i = 0; i < 3; i++) { SceneManager.LoadScene("Map"); Engine.Run(3.5f); } // the queue's waiting windows pass
+        SqlQuery.insertLevel(7, 3, 1, 1, 100);
+        PlayerPrefs.SetInt("backflvl", 1); // back from winning level 7
+        SceneManager.LoadScene("Map");
+        Engine.Run(4f);
+        Command("click NewStore/Close");
+        Engine.Run(1f);
+        Assert.Equal(1f, Scale("SpecialOffer"));
+        Command("click SpecialOffer/Close");
+        Engine.Run(1f);
+        Command("click ShopButton");
+        Engine.Run(1f);
+        Assert.Equal(1f, Scale("NewStore"));
+        Assert.Equal("clicked Promo1/Buy", Command("click Promo1/Buy"));
+        Assert.Equal("bundle_1", Assert.Single(QuickSDK.getInstance().orders).goodsID);
+    }
+
+    [Fact]
     public void StorePurchaseIsRequestedAndHandsOutNothingUntilPaid()
     {
         EnterMap(1);

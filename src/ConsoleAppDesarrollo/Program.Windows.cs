@@ -49,7 +49,14 @@ namespace ConsoleAppDesarrollo
             closeStore.store = store.gameObject;
             closeStore.storePos = storePos;
             closeStore.panelBlock = storeBlock;
-            Button("Close", store.gameObject, () => { closeStore.click(); manager.closeStack(); });
+            // Its close shrinks it in its next Update; only then may the queue show the next window (the offer turns it off).
+            System.Collections.IEnumerator CloseStore()
+            {
+                closeStore.click();
+                yield return null;
+                manager.closeStack();
+            }
+            Button("Close", store.gameObject, () => manager.StartCoroutine(CloseStore()));
             store.gameObject.SetActive(false);
             var showStore = UI<ShowNewStore>("ShopButton", canvas);
             showStore.gameObject.tag = "Store";
