@@ -71,4 +71,17 @@ public class ObstacleTests : GameTest
         finally { Console.SetError(stderr); }
         Assert.DoesNotContain("Exception", err.ToString());
     }
+
+    // Level 701 is past the map's last level: started as the map starts a level, with level 700 won.
+    [Fact]
+    public void LevelSevenHundredOnesFlyingVoodieSitsWhereItsTutorialPoints()
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        SqlQuery.insertLevel(700, 3, 1, 1, 300);
+        GameControll.instance.loadLevel(701, "Defend");
+        Engine.Run(6f);
+        Assert.StartsWith("La <color=#FC6142>mouche</color>", Text("DialogText"));
+        Assert.Equal("F 2 2 3 2 2 0 0 2 3 1 3 1 2 0 0 2 3 0 0 0 1 1 3 3 3 3 0 2 2", Row(5));
+    }
 }
