@@ -164,6 +164,27 @@ public class MapTests : GameTest
     }
 
     [Fact]
+    public void DlcLevel2LaysOutItsFourYarnBallsAndPoppingBesideThemWinsItAndOpensLevel3()
+    {
+        Won();
+        SqlQuery.insertLevelDLC(1, 2, 1, 1, 200);
+        Open("MapSpecialEvent");
+        Command("tap Number02");
+        Engine.Run(1f);
+        Command("click PlayLevel");
+        Engine.Run(4f);
+        Assert.Equal(4, Command("tower").Count(c => c == 'O'));
+        Command("tap 2,7");
+        Engine.Run(1f);
+        Command("tap 5,19");
+        Engine.Run(8f);
+        Assert.NotNull(Find("WinWindow"));
+        Assert.Equal(2, SqlQuery.getMaxLevelDLC());
+        Open("MapSpecialEvent");
+        Assert.Equal(("3", "siguiente", 0), Button(3));
+    }
+
+    [Fact]
     public void TappingAMapCatGivesItAndOpensTheAlbumAndTenTapsOnTheEggOpenTheLevelPicker()
     {
         Won(1);
