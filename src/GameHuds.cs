@@ -92,8 +92,15 @@ public class GameHuds : MonoBehaviour
     #endregion
 
     #region Power Ups
+    // En el nivel del tutorial de un power up, ese power up se usa sin haberlo comprado
     public void showInfinitePUs()
     {
+        GameControll game = GameControll.instance;
+        game.infiniteWandOnLevel |= game.maxLevel == game.tutorialWandOnLevel;
+        game.infinitePlaneOnLevel |= game.maxLevel == game.tutorialPlaneOnLevel;
+        game.infiniteHammerOnLevel |= game.maxLevel == game.tutorialHammerOnLevel;
+        game.infiniteTNTOnLevel |= game.maxLevel == game.tutorialTNTOnLevel;
+        game.infiniteUnicornOnLevel |= game.maxLevel == game.tutorialUnicornOnLevel;
         StartCoroutine(showForSeconds(infinitePUsWindow, 2f));
     }
 

@@ -32,7 +32,7 @@ public static class ItemsByTime
     {
         int timeFor = getTimeForItem(itemName);
         int duration = PlayerPrefs.GetInt(itemName + "ByTimeDuration");
-        return duration - timeFor;
+        return Math.Max(0, duration - timeFor);
     }
 
     public static bool isItemAvailable( string itemName )
