@@ -203,6 +203,7 @@ public partial class TowerControll : MonoBehaviour {
 		}
 		ArrayList chain = selectedBlocks;
 		int actual = 0;
+		int lastPoints = GameControll.instance.actualPoints;
 		foreach(GameObject item in chain){
 			Block block = item.GetComponent<Block>();
 			// Un bloque que otra cadena ya revento (o que volvio al pool y a la fila oculta) queda fuera, como en las selecciones
@@ -224,6 +225,15 @@ public partial class TowerControll : MonoBehaviour {
 		GameControll.instance.cameraControll.gameHuds.actualPoints.text = "" + GameControll.instance.actualPoints;
 		triggerCombo(translatePowerUpType(actual));
 		GameControll.instance.cameraControll.gameHuds.tigerControl.playCombo(actual);
+		// La barra de estrellas sigue los puntos; el tigre festeja cada estrella la primera vez que se pasa
+		GameControll.instance.cameraControll.gameHuds.starSliderBar.value = GameControll.instance.actualPoints;
+		int[] starPoints = { GameControll.instance.dataBase.star1, GameControll.instance.dataBase.star2, GameControll.instance.dataBase.star3 };
+		for(int s=0;s<3;s++){
+			if(lastPoints < starPoints[s] && GameControll.instance.actualPoints >= starPoints[s]){
+				GameControll.instance.cameraControll.gameHuds.tigerControl.playStar(s+1);
+				GameControll.instance.cameraControll.gameHuds.tigerControl.playStarSound(s+1);
+			}
+		}
 		resetFireSuggestionCounter();
 		StartCoroutine(refillColumnsCoroutine());
 		if(!GameControll.instance.cameraControll.gameHuds.gameTutorial.disableTutorial){

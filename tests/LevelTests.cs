@@ -289,6 +289,22 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void TheStarBarFollowsThePointsAndTheTigerCheersTheFirstStar()
+    {
+        Play(1);
+        var bar = Find("StarBar").GetComponent<Slider>();
+        for (int i = 0; i < 15 && Points < GameControll.instance.dataBase.star1; i++)
+        {
+            Assert.Equal("", Text("TigerDialog"));
+            var (r, c) = Biggest("0123").Value;
+            Tap(r, c);
+            Engine.Run(1f);
+            Assert.Equal(Points, bar.value);
+        }
+        Assert.Equal("One star!", Text("TigerDialog"));
+    }
+
+    [Fact]
     public void WithoutATutorialTheTigerGreetsThePlayer()
     {
         Play(1, dlc: true);

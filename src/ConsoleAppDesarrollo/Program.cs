@@ -64,7 +64,8 @@ namespace ConsoleAppDesarrollo
                 case "show":
                     return string.Join(Environment.NewLine, new[] { "scene: " + SceneManager.GetActiveScene().name }.Concat(
                         UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => t.name + ": " + t.text)).Concat(
-                        UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)));
+                        UnityEngine.Object.FindObjectsOfType<TextMesh>().Select(t => t.name + ": " + t.text)).Concat(
+                        UnityEngine.Object.FindObjectsOfType<Slider>().Where(s => s.isActiveAndEnabled).Select(s => s.name + ": " + s.value + "/" + s.maxValue)));
                 default:
                     return "commands: run S, click NAME, tap NAME, drag DX DY, turn ORIENTATION, show, tower, quit";
             }
