@@ -62,6 +62,8 @@ public class NPC : MonoBehaviour {
 				ren = block.ren;
 				col = block.col;
 				actualBlock = block;
+				// Cada escalon: el tigre avisa si un personaje ya esta cerca de arriba
+				GameControll.instance.towerControll.checkDangerousNPC();
 			}
 		}
 		playAnimation("Stand");

@@ -304,6 +304,22 @@ public class LevelTests : GameTest
         Assert.Equal("One star!", Text("TigerDialog"));
     }
 
+    // One pop away from them starts the characters' climb; left alone, they near the top and the tiger warns.
+    [Fact]
+    public void LeftAloneTheCharactersClimbAndTheTigerWarnsBeforeTheTowerIsInvaded()
+    {
+        Play(6);
+        Tap(0, 7);
+        bool warned = false;
+        for (int i = 0; i < 30 && Text("Message") == ""; i++)
+        {
+            warned |= Text("TigerDialog") == "Few moves left!";
+            Engine.Run(2f);
+        }
+        Assert.True(warned);
+        Assert.Equal("The tower was invaded", Text("Message"));
+    }
+
     [Fact]
     public void WithoutATutorialTheTigerGreetsThePlayer()
     {
