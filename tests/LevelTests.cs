@@ -268,6 +268,58 @@ public class LevelTests : GameTest
         Assert.Equal("18", Text("Moves"));
     }
 
+    // Reached from the levels before it won, a power up's own tutorial level lends it with none bought.
+    [Theory]
+    [InlineData(9, "Wand", "Guapo's Paw")]
+    [InlineData(18, "TNT", "Sandi's Watermelon")]
+    public void OnItsTutorialLevelAPowerUpNoneBoughtPopsAndTheTutorialGoesOn(int level, string button, string name)
+    {
+        SceneManager.LoadScene(0);
+        Engine.Step();
+        for (int i = 1; i < level; i++) SqlQuery.insertLevel(i, 3, 1, 1, 300);
+        Play(level);
+        Engine.Run(2f);
+        Assert.Equal(("∞", 0), (Text(button + "Count"), PlayerPrefs.GetInt(button == "Wand" ? "BlockPowerUp" : "AreaPowerUp")));
+        Assert.Contains("Select </color><color=#FC6142>" + name, Text("DialogText"));
+        Command("click " + button);
+        Tap(0, 0);
+        Engine.Run(3f);
+        Assert.True(Points > 0);
+        Assert.Contains("Use it as much as you like", Text("DialogText"));
+    }
+
+    [Fact]
+    public void TheStarBarFollowsThePointsAndTheTigerCheersTheFirstStar()
+    {
+        Play(1);
+        var bar = Find("StarBar").GetComponent<Slider>();
+        for (int i = 0; i < 15 && Points < GameControll.instance.dataBase.star1; i++)
+        {
+            Assert.Equal("", Text("TigerDialog"));
+            var (r, c) = Biggest("0123").Value;
+            Tap(r, c);
+            Engine.Run(1f);
+            Assert.Equal(Points, bar.value);
+        }
+        Assert.Equal("One star!", Text("TigerDialog"));
+    }
+
+    // One pop away from them starts the characters' climb; left alone, they near the top and the tiger warns.
+    [Fact]
+    public void LeftAloneTheCharactersClimbAndTheTigerWarnsBeforeTheTowerIsInvaded()
+    {
+        Play(6);
+        Tap(0, 7);
+        bool warned = false;
+        for (int i = 0; i < 30 && Text("Message") == ""; i++)
+        {
+            warned |= Text("TigerDialog") == "Few moves left!";
+            Engine.Run(2f);
+        }
+        Assert.True(warned);
+        Assert.Equal("The tower was invaded", Text("Message"));
+    }
+
     [Fact]
     public void WithoutATutorialTheTigerGreetsThePlayer()
     {
