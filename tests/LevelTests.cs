@@ -268,26 +268,6 @@ public class LevelTests : GameTest
         Assert.Equal("18", Text("Moves"));
     }
 
-    // Reached from the levels before it won, a power up's own tutorial level lends it with none bought.
-    [Theory]
-    [InlineData(9, "Wand", "Guapo's Paw")]
-    [InlineData(18, "TNT", "Sandi's Watermelon")]
-    public void OnItsTutorialLevelAPowerUpNoneBoughtPopsAndTheTutorialGoesOn(int level, string button, string name)
-    {
-        SceneManager.LoadScene(0);
-        Engine.Step();
-        for (int i = 1; i < level; i++) SqlQuery.insertLevel(i, 3, 1, 1, 300);
-        Play(level);
-        Engine.Run(2f);
-        Assert.Equal(("∞", 0), (Text(button + "Count"), PlayerPrefs.GetInt(button == "Wand" ? "BlockPowerUp" : "AreaPowerUp")));
-        Assert.Contains("Select </color><color=#FC6142>" + name, Text("DialogText"));
-        Command("click " + button);
-        Tap(0, 0);
-        Engine.Run(3f);
-        Assert.True(Points > 0);
-        Assert.Contains("Use it as much as you like", Text("DialogText"));
-    }
-
     [Fact]
     public void TheStarBarFollowsThePointsAndTheTigerCheersTheFirstStar()
     {

@@ -84,4 +84,20 @@ public class ObstacleTests : GameTest
         Assert.StartsWith("La <color=#FC6142>mouche</color>", Text("DialogText"));
         Assert.Equal("F 2 2 3 2 2 0 0 2 3 1 3 1 2 0 0 2 3 0 0 0 1 1 3 3 3 3 0 2 2", Row(5));
     }
+
+    // A power up's own tutorial level lends it with none bought.
+    [Theory]
+    [InlineData(9, "Wand", "Guapo's Paw")]
+    [InlineData(18, "TNT", "Sandi's Watermelon")]
+    public void OnItsTutorialLevelAPowerUpNoneBoughtPopsAndTheTutorialGoesOn(int level, string button, string name)
+    {
+        PlayFromMap(level);
+        Assert.Equal(("∞", 0), (Text(button + "Count"), PlayerPrefs.GetInt(button == "Wand" ? "BlockPowerUp" : "AreaPowerUp")));
+        Assert.Contains("Select </color><color=#FC6142>" + name, Text("DialogText"));
+        Command("click " + button);
+        Command("tap 0,0");
+        Engine.Run(3f);
+        Assert.True(GameControll.instance.actualPoints > 0);
+        Assert.Contains("Use it as much as you like", Text("DialogText"));
+    }
 }
