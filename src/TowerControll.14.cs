@@ -217,6 +217,12 @@ public partial class TowerControll : MonoBehaviour {
 			GameControll.instance.actualPoints += GameControll.instance.dataBase.blockValue;
 			destroyBubble(block.ren, block.col);
 			destroyCurtain(block.ren, block.col);
+			// La mosca que esta sobre el bloque recibe el golpe (una copia: al morir se quita de la lista)
+			foreach(Transform flyingVoodie in new ArrayList(flyingVoodieList)){
+				if(flyingVoodie != null && flyingVoodie.GetComponent<FliyingNPC>().ren == block.ren && flyingVoodie.GetComponent<FliyingNPC>().col == block.col){
+					flyingVoodie.GetComponent<FliyingNPC>().getHit(1);
+				}
+			}
 			block.OpenCloseDelayed(actual, chain.Count);
 		}
 		if(!endSecuence){
@@ -250,6 +256,7 @@ public partial class TowerControll : MonoBehaviour {
 			}
 		}
 		recalculateNPCPaths();
+		flyingVoodiesFly();
 	}
 
 	// Cuenta los bloques nuevos de la columna y, segun la frecuencia de cada condicion, la pone en el bloque nuevo de arriba

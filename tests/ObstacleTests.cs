@@ -72,17 +72,38 @@ public class ObstacleTests : GameTest
         Assert.DoesNotContain("Exception", err.ToString());
     }
 
-    // Level 701 is past the map's last level: started as the map starts a level, with level 700 won.
+    // Level 701 is past the map's last level: started as the map starts a level, with level 700 won. Its fly moves
+    // after each move, drops its bubble (`U`) where it sat, and a pop under it kills it.
     [Fact]
-    public void LevelSevenHundredOnesFlyingVoodieSitsWhereItsTutorialPoints()
+    public void LevelSevenHundredOnesFlyingVoodieSitsWhereItsTutorialPointsFliesAndIsKilledByAPopUnderIt()
     {
-        SceneManager.LoadScene(0);
-        Engine.Step();
-        SqlQuery.insertLevel(700, 3, 1, 1, 300);
-        GameControll.instance.loadLevel(701, "Defend");
-        Engine.Run(6f);
-        Assert.StartsWith("La <color=#FC6142>mouche</color>", Text("DialogText"));
-        Assert.Equal("F 2 2 3 2 2 0 0 2 3 1 3 1 2 0 0 2 3 0 0 0 1 1 3 3 3 3 0 2 2", Row(5));
+        var err = new StringWriter();
+        var stderr = Console.Error;
+        Console.SetError(err);
+        try
+        {
+            SceneManager.LoadScene(0);
+            Engine.Step();
+            SqlQuery.insertLevel(700, 3, 1, 1, 300);
+            GameControll.instance.loadLevel(701, "Defend");
+            Engine.Run(6f);
+            Assert.StartsWith("La <color=#FC6142>mouche</color>", Text("DialogText"));
+            Assert.Equal("F 2 2 3 2 2 0 0 2 3 1 3 1 2 0 0 2 3 0 0 0 1 1 3 3 3 3 0 2 2", Row(5));
+            Command("tap 0,1");
+            Engine.Run(3f);
+            Assert.Equal('F', Row(4)[2 * 27]);
+            foreach (var cell in new[] { "0,3", "2,8" })
+            {
+                Command("tap " + cell);
+                Engine.Run(3f);
+            }
+            Assert.Equal(('U', 'F'), (Row(4)[2 * 27], Row(6)[2 * 26]));
+            Command("tap 6,26");
+            Engine.Run(3f);
+            Assert.DoesNotContain("F", Command("tower"));
+        }
+        finally { Console.SetError(stderr); }
+        Assert.DoesNotContain("Exception", err.ToString());
     }
 
     // A power up's own tutorial level lends it with none bought.

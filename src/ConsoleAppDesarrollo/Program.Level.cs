@@ -157,6 +157,7 @@ namespace ConsoleAppDesarrollo
                 npc.actualPosition = UI<Transform>("ActualPosition", go);
                 npc.flyPivot = UI("FlyPivot", go);
                 npc.deathParticles = UI<Transform>("DeathParticles", go);
+                go.AddComponent<BoxCollider>();
             });
             foreach (var side in new[] { "Right", "Left" }) Resources.RegisterPrefab("Conditions/RingSwapMarker" + side, () => new GameObject("RingSwapMarker" + side).AddComponent<RingSwapper>().gameObject);
             foreach (var part in new[] { "", "BodyA", "BodyB", "BodyC", "BodyD" }) Resources.RegisterPrefab("Conditions/BlockEater" + part, () => new GameObject("BlockEater" + part).AddComponent<BlockEater>().gameObject);
