@@ -39,6 +39,17 @@ public abstract class GameTest : IDisposable
     protected static float Scale(string name) => Find(name).transform.localScale.x;
     protected static string Text(string name) => Find(name).GetComponent<UnityEngine.UI.Text>().text;
 
+    // What the game wrote to standard error while `run` ran.
+    protected static string Errors(Action run)
+    {
+        var log = new StringWriter();
+        var error = Console.Error;
+        Console.SetError(log);
+        try { run(); }
+        finally { Console.SetError(error); }
+        return log.ToString();
+    }
+
     // What the game sent to Android with this event type, and Android's answer to the object it addresses.
     protected string[] Sent(int type) => android.calls.Where(c => c.method == "recieveMessageFromUnity" && (int)c.args[0] == type)
         .Select(c => (string)c.args[1]).ToArray();

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -56,10 +54,7 @@ public class ObstacleTests : GameTest
     [Fact]
     public void LevelSevensTutorialMarksItsTenRowTowerWithoutAnException()
     {
-        var err = new StringWriter();
-        var stderr = Console.Error;
-        Console.SetError(err);
-        try
+        Assert.DoesNotContain("Exception", Errors(() =>
         {
             PlayFromMap(7);
             Assert.StartsWith("Tap on <color=#2c9aa9>11 Blocks</color>", Text("DialogText"));
@@ -67,9 +62,7 @@ public class ObstacleTests : GameTest
             Command("tap 5,0");
             Engine.Run(2f);
             Assert.Contains("f", Row(5) + Row(6) + Row(7) + Row(8));
-        }
-        finally { Console.SetError(stderr); }
-        Assert.DoesNotContain("Exception", err.ToString());
+        }));
     }
 
     // Level 701 is past the map's last level: started as the map starts a level, with level 700 won. Its fly moves
@@ -77,10 +70,7 @@ public class ObstacleTests : GameTest
     [Fact]
     public void LevelSevenHundredOnesFlyingVoodieSitsWhereItsTutorialPointsFliesAndIsKilledByAPopUnderIt()
     {
-        var err = new StringWriter();
-        var stderr = Console.Error;
-        Console.SetError(err);
-        try
+        Assert.DoesNotContain("Exception", Errors(() =>
         {
             SceneManager.LoadScene(0);
             Engine.Step();
@@ -101,9 +91,7 @@ public class ObstacleTests : GameTest
             Command("tap 6,26");
             Engine.Run(3f);
             Assert.DoesNotContain("F", Command("tower"));
-        }
-        finally { Console.SetError(stderr); }
-        Assert.DoesNotContain("Exception", err.ToString());
+        }));
     }
 
     // A power up's own tutorial level lends it with none bought.
