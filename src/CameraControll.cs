@@ -1255,7 +1255,7 @@ public class CameraControll : MonoBehaviour {
 			slowIstance.gameObject.SetActive(false);
 			slowmoCamera = false;
 			tmpSlowmoCoolDown = 0;
-		} else {
+		} else if (slowmoCamera) {
 			StartCoroutine (slowmoCameraCoruotine ());
 		}
 	}
@@ -1303,6 +1303,7 @@ public class CameraControll : MonoBehaviour {
 	IEnumerator resetCameraCoroutine(float timeToReset){
 		float timeOnReset = 1.5f;
 		yield return new WaitForSeconds(timeToReset);
+		bool wasFrozen = freezeCamera;
 		freezeCamera = true;
 		Hashtable ht  = new Hashtable();		
 		ht.Add("easetype",iTween.EaseType.easeInOutCubic);
@@ -1310,7 +1311,9 @@ public class CameraControll : MonoBehaviour {
 		ht.Add("position",originalPosition);
 
 		iTween.MoveTo(gameObject, ht);
-		freezeCamera = false;	
+		yield return new WaitForSeconds(timeOnReset);
+		if (!wasFrozen)
+			freezeCamera = false;	
 		yield break;
 	}
 
@@ -1328,13 +1331,16 @@ public class CameraControll : MonoBehaviour {
             if (tmpPositon < originalPosition.y) {
 				tmpPositon = originalPosition.y;
 			}
+			bool wasFrozen = freezeCamera;
 			freezeCamera = true;
 			Hashtable ht  = new Hashtable();		
 			ht.Add("easetype",iTween.EaseType.easeInOutCubic);
 			ht.Add("time",timeOnReset);
 			ht.Add("position",new Vector3 (originalPosition.x,tmpPositon,originalPosition.z));
 			iTween.MoveTo(gameObject, ht);
-			freezeCamera = false;	
+			yield return new WaitForSeconds(timeOnReset);
+			if (!wasFrozen)
+				freezeCamera = false;	
 		}
 		yield break;
 	}
@@ -1348,13 +1354,16 @@ public class CameraControll : MonoBehaviour {
 		float timeOnReset = 1.5f;
 		yield return new WaitForSeconds(timeToReset);
 
+		bool wasFrozen = freezeCamera;
 		freezeCamera = true;
 		Hashtable ht  = new Hashtable();		
 		ht.Add("easetype",iTween.EaseType.easeInOutCubic);
 		ht.Add("time",timeOnReset);
 		ht.Add("position",new Vector3 (originalPosition.x,GameControll.instance.towerControll.crownInstance.GetComponent<CrownControll>().winCameraPosition.position.y,originalPosition.z));
 		iTween.MoveTo(gameObject, ht);
-		freezeCamera = false;	
+		yield return new WaitForSeconds(timeOnReset);
+		if (!wasFrozen)
+			freezeCamera = false;	
 		
 		yield break;
 	}
