@@ -269,6 +269,12 @@ public class CameraSelection : MonoBehaviour
             btnClose4.transform.localPosition = new Vector3(btnClose4.transform.localPosition.x, aux24, btnClose4.transform.localPosition.z);
 
 
+            if (PlayerPrefs.GetInt("ShopAbierta") == 2)
+            {
+                shop.transform.localPosition = new Vector3(shop.transform.localPosition.x, auxShop, shop.transform.localPosition.z);
+            }
+
+            rotation = 1;
             camH.enabled = false;
             camV.enabled = true;
         }
@@ -281,6 +287,12 @@ public class CameraSelection : MonoBehaviour
 
             camH.enabled = true;
             camV.enabled = false;
+
+            if (rotation == 2)
+            {
+                return;
+            }
+            rotation = 2;
 
 
             bg2.rectTransform.sizeDelta = new Vector2(bg2.rectTransform.sizeDelta.x, bg2.rectTransform.sizeDelta.y - 400);
@@ -344,7 +356,7 @@ public class CameraSelection : MonoBehaviour
 
 			if (PlayerPrefs.GetInt("ShopAbierta") == 2)
             {
-				shop.transform.localPosition = new Vector3(shop.transform.localPosition.x, shop.transform.localPosition.y + 150);
+				shop.transform.localPosition = new Vector3(shop.transform.localPosition.x, auxShop + 150, shop.transform.localPosition.z);
             }
         }     
     }

@@ -239,6 +239,9 @@ public class MapWindowsTests : GameTest
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.True(layout.camH.enabled && !layout.camV.enabled);
             Assert.Contains("OrientationText: LandscapeLeft LANDSCAPE", Command("show"));
+            // Turned on to the other landscape, the windows are not laid out twice.
+            Command("turn LandscapeRight");
+            Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
             Command("turn Portrait");
             Assert.Equal(background, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.True(layout.camV.enabled && !layout.camH.enabled);
