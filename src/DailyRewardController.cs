@@ -202,7 +202,7 @@ public class DailyRewardController : MonoBehaviour
 				if ((ActualDay - PlayerPrefs.GetInt("OldDay")) < 0)
 				{
 
-					if ((ActualDay - PlayerPrefs.GetInt("OldDay")) <= -365)
+					if ((ActualDay - PlayerPrefs.GetInt("OldDay")) + (DateTime.IsLeapYear(DateTime.Now.Year - 1) ? 366 : 365) == 1)
 					{
 						canShowWindow = true;
 						needsReset = false;
@@ -211,7 +211,7 @@ public class DailyRewardController : MonoBehaviour
 					}
 
 
-					if ((ActualDay - PlayerPrefs.GetInt("OldDay")) > -365)
+					else
 					{
 						canShowWindow = true;
 						needsReset = true ;
