@@ -404,6 +404,8 @@ public partial class DataBase : MonoBehaviour
 
             ItemDesTextBase = ItemDesTextTha;
 
+            GUI_TextsBase = GUI_Texts_ENG;
+
             if (GameControll.instance.gameTutorial != null)
             {
                 tutorialWoolyDialogBase = GameControll.instance.gameTutorial.tutorialWoolyDialogTha;
@@ -420,6 +422,8 @@ public partial class DataBase : MonoBehaviour
             catDesTextBase = catDesTextMal;
 
             ItemDesTextBase = ItemDesTextMal;
+
+            GUI_TextsBase = GUI_Texts_ENG;
 
             if (GameControll.instance.gameTutorial != null)
             {

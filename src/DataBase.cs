@@ -965,6 +965,7 @@ public partial class DataBase : MonoBehaviour
             inGameTextBase = inGameTextTha;
             catDesTextBase = catDesTextTha;
             ItemDesTextBase = ItemDesTextTha;
+            GUI_TextsBase = GUI_Texts_ENG;
         }
         else if (osLang == SystemLanguage.Catalan)
         {
@@ -974,6 +975,7 @@ public partial class DataBase : MonoBehaviour
             inGameTextBase = inGameTextMal;
             catDesTextBase = catDesTextMal;
             ItemDesTextBase = ItemDesTextMal;
+            GUI_TextsBase = GUI_Texts_ENG;
         }
         else if (osLang == SystemLanguage.Spanish)
         {
