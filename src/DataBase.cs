@@ -727,6 +727,13 @@ public partial class DataBase : MonoBehaviour
         }
     }
 
+    private int achivementReward(int achivementIndex)
+    {
+        if (achivementIndex < achivementRewards.Length)
+            return achivementRewards[achivementIndex];
+        return 0;
+    }
+
     public void achivementReachLevel(int maxLevel)
     {
         if (achivements != null)
@@ -736,19 +743,19 @@ public partial class DataBase : MonoBehaviour
                 if (maxLevel >= 900)
                 {
                     if (achivements[51] != 900)
-                        addCoins(achivementRewards[51], 51);
+                        addCoins(achivementReward(51), 51);
                     achivements[51] = 900;
                 }
                 if (maxLevel >= 800)
                 {
                     if (achivements[50] != 800)
-                        addCoins(achivementRewards[50], 50);
+                        addCoins(achivementReward(50), 50);
                     achivements[50] = 800;
                 }
                 if (maxLevel >= 700)
                 {
                     if (achivements[49] != 700)
-                        addCoins(achivementRewards[49], 49);
+                        addCoins(achivementReward(49), 49);
                     achivements[49] = 700;
                 }
                 if (maxLevel >= 600)
