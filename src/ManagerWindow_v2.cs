@@ -254,7 +254,8 @@ public class ManagerWindow_v2 : MonoBehaviour
                 break;
         }
                 StackSQL.NoAvailable(nameWindow);
-                PlayerPrefs.SetInt("mPriority", int.Parse(tagInfo[1]));
+                if (tagInfo.Count > 1)
+                    PlayerPrefs.SetInt("mPriority", int.Parse(tagInfo[1]));
     }
     IEnumerator waitMovePortrait(GameObject window)
     {
