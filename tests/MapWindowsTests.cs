@@ -128,6 +128,12 @@ public class MapWindowsTests : GameTest
         android.videoReady = true;
         Command("click VideoLifeButton");
         Assert.Single(Sent(Martian.EventType.RewardedVideo));
+        // The life comes when the ad side reports the video seen, not for one that failed.
+        Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
+        FromAndroid(Martian.EventType.RewardedVideo, "Fail");
+        Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
+        Command("click VideoLifeButton");
+        FromAndroid(Martian.EventType.RewardedVideo, "Success");
         Assert.Equal(3, PlayerPrefs.GetInt("Lifes"));
     }
 
@@ -144,6 +150,7 @@ public class MapWindowsTests : GameTest
         android.videoReady = true;
         Command("tap VideoCat");
         Assert.NotEmpty(Sent(Martian.EventType.RewardedVideo));
+        FromAndroid(Martian.EventType.RewardedVideo, "Success");
         Assert.Equal(5, PlayerPrefs.GetInt("totalcoins"));
         Assert.Equal(0f, Scale("LevelWindow"));
         Engine.Run(20f);

@@ -6,7 +6,7 @@ namespace Martian
     public abstract class NativeInterface : MonoBehaviour
     {
         delegate void videoHandle(ADResult result);
-        videoHandle OnVideoHandle;
+        static videoHandle OnVideoHandle;
 
         public abstract void onPayResult(int result, string goodsId, string orderId);
         public abstract void onGiftResult(int result, string propType, string msg);
@@ -46,11 +46,12 @@ namespace Martian
         }
         public virtual void showVideoAd(Action<ADResult> callback)
         {
-            MonoSingleton<NativeControl>.GetInstance().sendMessage(EventType.RewardedVideo);
+            OnVideoHandle = null;
             if (null != callback)
             {
-                callback(ADResult.Success);
+                OnVideoHandle = callback.Invoke;
             }
+            MonoSingleton<NativeControl>.GetInstance().sendMessage(EventType.RewardedVideo);
         }
         public virtual void setBannerVisible(bool isVisible)
         {
