@@ -436,7 +436,8 @@ public class SQLiteQueriesClass
 		reader2 = dbcmd2.ExecuteReader();
 		while (reader2.Read())
 		{
-			stars = reader2.GetInt32(0);
+			if (!reader2.IsDBNull(0))
+				stars = reader2.GetInt32(0);
 		}
 		reader2.Close();
 		reader2 = null;
@@ -588,6 +589,7 @@ public class SQLiteQueriesClass
 		sqlQuery2 = "SELECT character,cant FROM Requeriments WHERE level =" + level;
 		dbcmd2.CommandText = sqlQuery2;
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -600,6 +602,8 @@ public class SQLiteQueriesClass
 			dict.Add(reader.GetString(0), reader.GetInt32(1));
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -627,6 +631,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@character", charName);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 		conn.Open();
@@ -639,6 +644,8 @@ public class SQLiteQueriesClass
 			cant = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -668,6 +675,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@name", charName);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -682,6 +690,8 @@ public class SQLiteQueriesClass
 			cant = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -711,6 +721,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@name", charName);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -725,6 +736,8 @@ public class SQLiteQueriesClass
 			maxStorage = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -754,6 +767,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@name", charName);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -763,6 +777,8 @@ public class SQLiteQueriesClass
 		addParameter(cmd, "@name", charName);
 		SqliteDataReader reader = cmd.ExecuteReader();
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -829,6 +845,7 @@ public class SQLiteQueriesClass
 		sqlQuery2 = "SELECT name,cant,maxStorage FROM Characters WHERE unlocked = 1";
 		dbcmd2.CommandText = sqlQuery2;
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -845,6 +862,8 @@ public class SQLiteQueriesClass
 			dict.Add(reader.GetString(0), charact);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -873,6 +892,7 @@ public class SQLiteQueriesClass
 		sqlQuery2 = "SELECT end FROM level WHERE level=" + level;
 		dbcmd2.CommandText = sqlQuery2;
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -885,6 +905,8 @@ public class SQLiteQueriesClass
 			end = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -914,6 +936,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@name", charname);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -927,6 +950,8 @@ public class SQLiteQueriesClass
 			resp = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -954,6 +979,7 @@ public class SQLiteQueriesClass
 		sqlQuery2 = "UPDATE level SET end=" + ended + ",stars=" + stars + ",estado=" + estado + " where level=" + level;
 		dbcmd2.CommandText = sqlQuery2;
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -962,6 +988,8 @@ public class SQLiteQueriesClass
 		SqliteCommand cmd = new SqliteCommand(sqlQuery2, conn);
 		SqliteDataReader reader = cmd.ExecuteReader();
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
@@ -991,6 +1019,7 @@ public class SQLiteQueriesClass
 		dbcmd2.CommandText = sqlQuery2;
 		addParameter(dbcmd2, "@name", character);
 		reader2 = dbcmd2.ExecuteReader();
+		reader2.Close();
 
 		SqliteConnection conn = new SqliteConnection(conn_db);
 
@@ -1004,6 +1033,8 @@ public class SQLiteQueriesClass
 			resp = reader.GetInt32(0);
 		}
 		reader.Close();
+		cmd.Dispose();
+		conn.Close();
 		reader = null;
 		dbcmd2.Dispose();
 		dbcmd2 = null;
