@@ -19,7 +19,7 @@ public class SpineSharkAnimations : MonoBehaviour
     {
 		SpineChar.AnimationState.SetAnimation(0,"Idle",true);
 
-		Coroutine = SharkAnimation (posfinal.position, duration);
+		Coroutine = SharkAnimation (posfinal.localPosition, duration);
 		StartCoroutine (Coroutine);
 	}
 
@@ -31,11 +31,11 @@ public class SpineSharkAnimations : MonoBehaviour
 	{
 		while (true) 
 		{
-			posinicial = transform.position;
+			posinicial = transform.localPosition;
 			range = Random.Range (0, 11);
-			SpineChar.transform.DOLocalJump (new Vector3(posfinal.position.x,endPosition.y, endPosition.z), altura, 1, time);
+			SpineChar.transform.DOLocalJump (new Vector3(posfinal.localPosition.x,endPosition.y, endPosition.z), altura, 1, time);
 			yield return new WaitForSeconds (time);
-			posfinal.position = posinicial;
+			posfinal.localPosition = posinicial;
 			if (range <= AnimProbability) 
 			{
 				SpineChar.AnimationState.SetAnimation (0, "Action 01", true);
