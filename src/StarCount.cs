@@ -119,6 +119,7 @@ public class StarCount : MonoBehaviour
             PlayerPrefs.SetInt("xbottlepref", Xbottle);
             BottleFlag();
             PlayerPrefs.SetInt("uistarsaved", 0);
+            uistarsbottle = 0;
         }
 
         if (LastSavedStars == 0)
