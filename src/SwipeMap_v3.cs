@@ -293,6 +293,7 @@ public class SwipeMap_v3 : MonoBehaviour {
             if (prevLvl != previousLevel)
             {
                 currentLevel++;
+                previousLevel = prevLvl;
             }
 
             int aux = worldNumber * 25 + 15;
@@ -807,8 +808,8 @@ public class SwipeMap_v3 : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    aux2 = aux2 + 3 - 25;
-                                        levelsFromWorld.GetChild(aux2).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 3);
+                                    int slot3 = aux2 + 3 - 25;
+                                        levelsFromWorld.GetChild(slot3).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 3);
                                 }
 
                                 if (aux2 + 4 < 25)
@@ -817,8 +818,8 @@ public class SwipeMap_v3 : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    aux2 = aux2 + 4 - 25;
-                                        levelsFromWorld.GetChild(aux2).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 4);
+                                    int slot4 = aux2 + 4 - 25;
+                                        levelsFromWorld.GetChild(slot4).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 4);
                                 }
 
 
@@ -828,8 +829,8 @@ public class SwipeMap_v3 : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    aux2 = aux2 + 5 - 25;
-                                        levelsFromWorld.GetChild(aux2).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 5);
+                                    int slot5 = aux2 + 5 - 25;
+                                        levelsFromWorld.GetChild(slot5).GetChild(0).GetComponent<TextMesh>().text = "" + (currentLevel + 5);
                                 }
                             }
 
