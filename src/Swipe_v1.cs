@@ -124,11 +124,11 @@ public class Swipe_v1 : MonoBehaviour
 	{
 		yPos = Input.mousePosition.y;
 		Debug.Log ("clicked");
-		GameObject obj = new GameObject ();
+		GameObject obj = null;
 		if (gesture.pickedObject != null) {
 			obj = gesture.pickedObject;
 		}
-		if (obj.GetComponent<Transform> ().gameObject.name.Contains ("World0")) 
+		if (obj != null && obj.GetComponent<Transform> ().gameObject.name.Contains ("World0")) 
 		{
 			string name = obj.GetComponent<Transform> ().gameObject.name;
 			string[] separatedName = name.Substring (6).Split ('_');
