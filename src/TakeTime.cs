@@ -291,7 +291,7 @@ public class TakeTime : MonoBehaviour {
 					}
 				}
 			} else {
-				bono = (tempsegundos1 + (tiempoVida - secondsBeforeCount)) % tiempoVida;
+				bono = tiempoVida - ((tempsegundos1 + (tiempoVida - secondsBeforeCount)) % tiempoVida);
 			}
 
 			if (vidas >= numVidas) {
