@@ -11,7 +11,7 @@ public class TigerDialogs: MonoBehaviour{
         if(!GameControll.instance.towerControll.endSecuence){
             transform.localPosition = new Vector3(0f, 0f, 0f);
             transform.GetComponent<Text>().text = GameControll.instance.dataBase.getInGameText("NPC_TXT_" + idDialog);
-            transform.GetComponent<Text>().DOFade(1f, 0.75f).OnComplete(hideDialog).SetEase(Ease.OutQuad, 1, -1);
+            transform.GetComponent<Text>().DOFade(1f, 0.75f).SetEase(Ease.OutQuad, 1, -1);
             
             transform.DOScale(new Vector3(1f,1f,1f), 0.75f).SetEase(Ease.OutQuart, 1, -1);
             transform.DOLocalMoveY(Screen.height/4f , 0.75f, false).SetEase(Ease.OutQuart, 1, -1).SetDelay(0.5f);
@@ -25,7 +25,8 @@ public class TigerDialogs: MonoBehaviour{
     }
     public void hideDialog(){
         transform.localScale = new Vector3(0f, 0f, 0f);
-        transform.GetComponent<Image>().color = Color.white;
+        if (transform.GetComponent<Image>() != null)
+            transform.GetComponent<Image>().color = Color.white;
     }
 
     

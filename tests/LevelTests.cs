@@ -282,6 +282,9 @@ public class LevelTests : GameTest
             Assert.Equal(Points, bar.value);
         }
         Assert.Equal("One star!", Text("TigerDialog"));
+        // The dialog, a Text with no Image beside it, hides once it has faded out.
+        Assert.DoesNotContain("Exception", Errors(() => Engine.Run(2f)));
+        Assert.Equal(0f, Scale("TigerDialog"));
     }
 
     // One pop away from them starts the characters' climb; left alone, they near the top and the tiger warns.

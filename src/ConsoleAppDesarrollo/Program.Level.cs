@@ -121,7 +121,6 @@ namespace ConsoleAppDesarrollo
             tiger.spineTiger = UI<Spine.Unity.SkeletonGraphic>("TigerSpine", tiger.gameObject);
             tiger.tigerDialog = UI<TigerDialogs>("TigerDialog", tiger.gameObject);
             tiger.tigerDialog.gameObject.AddComponent<Text>();
-            tiger.tigerDialog.gameObject.AddComponent<Image>();
             huds.tigerControl = tiger;
             cameraControll.tigerControl = tiger;
         }
