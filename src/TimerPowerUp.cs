@@ -43,6 +43,7 @@ public class TimerPowerUp : MonoBehaviour
         this.routineRunning = true; // signal that routine is running
 
         this.cont = timeSeconds;
+        exito = false;
 
         while (!exito)
         {
