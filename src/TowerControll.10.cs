@@ -185,7 +185,7 @@ public partial class TowerControll : MonoBehaviour {
 				spawnBlockGenerator (ro, co, color, spawnNumber);
 				return;
 			}
-			spawnBlockGenerator (ro, co, color, spawnNumber);
+			tryBlocks = 0;
 		}
 	}
 	
