@@ -437,7 +437,8 @@ public partial class TowerControll : MonoBehaviour {
 
 			if (blockGrid[row,colD] == null || blockGrid[row,colD].GetComponent<Block>().isBussyFalling || blockGrid[row,colD].GetComponent<Block>().isDetached)
 			{
-				blockGrid[row,colD].GetComponent<Block>().isBussyFalling = true;
+				if (blockGrid[row,colD] != null)
+					blockGrid[row,colD].GetComponent<Block>().isBussyFalling = true;
 				actions[row] = 0;
 			}
 
