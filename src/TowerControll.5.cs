@@ -170,7 +170,7 @@ public partial class TowerControll : MonoBehaviour {
 	int distanceToDetachedBlockOnThisColumn(int r,int c){
 		int distance= 1000;
 		for(int i = r+1;i<ren;i++){
-			if(blockGrid[i,c].GetComponent<Block>().staticBlock && blockGrid[r,c].GetComponent<Block>().ornamentInstance != null){
+			if(blockGrid[i,c].GetComponent<Block>().staticBlock && blockGrid[i,c].GetComponent<Block>().ornamentInstance != null){
 				return distance;
 			}
 			if((blockGrid[i,c].GetComponent<Block>().isDetachable && blockGrid[i,c].GetComponent<Block>().open) || blockGrid[i,c].GetComponent<Block>().isBussyFalling){
