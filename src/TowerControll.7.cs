@@ -349,7 +349,7 @@ public partial class TowerControll : MonoBehaviour {
             int r = (int)Random.Range(0.0f, ren - 1);
             if (blockGrid[r, c].GetComponent<Block>().winConditionInstance == null && blockGrid[r, c].GetComponent<Block>().powerUpInstance == null && !blockGrid[r, c].GetComponent<Block>().staticBlock)
             {
-                addColorLego(r, c, blockGrid[r, c].GetComponent<Block>().originalColor);
+                addColorLego(r, c, blockGrid[r, c].GetComponent<Block>().originalColor + 1);
             }
         }
     }

@@ -634,7 +634,7 @@ public partial class TowerControll : MonoBehaviour
                 this.addLego(r, c, 1);
                 break;
             case 4:
-                this.addColorLego(r, c, blockGrid[r, c].GetComponent<Block>().originalColor);
+                this.addColorLego(r, c, blockGrid[r, c].GetComponent<Block>().originalColor + 1);
                 break;
             case 5:
                 this.addMoneyBox(r, c, 1);
