@@ -141,6 +141,8 @@ public class iPhoneXUI : MonoBehaviour
 
         lifesUIDefault.transform.localPosition = lifesUI.transform.localPosition;
         coinsUIDefault.transform.localPosition = coinsUI.transform.localPosition;
+        lifesUIDefault.transform.localScale = lifesUI.transform.localScale;
+        coinsUIDefault.transform.localScale = coinsUI.transform.localScale;
         if (rouletteUI != null)
             ruletaUIDefault.transform.localPosition = rouletteUI.transform.localPosition;
 
@@ -160,7 +162,10 @@ public class iPhoneXUI : MonoBehaviour
             ShopButtonDefault.transform.localPosition = ShopButton.transform.localPosition;
 
         if (ExitDLCButton != null)
+        {
             ExitDLCButtonDefault.transform.localPosition = ExitDLCButton.transform.localPosition;
+            ExitDLCButtonDefault.transform.localScale = ExitDLCButton.transform.localScale;
+        }
 
         MedalButtonDefault.transform.localPosition = MedalButton.transform.localPosition;
 
@@ -223,13 +228,20 @@ public class iPhoneXUI : MonoBehaviour
     {
         lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x - 70f, lifesUI.transform.localPosition.y, lifesUI.transform.localPosition.z);
         coinsUI.transform.localPosition = new Vector3(coinsUI.transform.localPosition.x - 70f, coinsUI.transform.localPosition.y, coinsUI.transform.localPosition.z);
-        rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x - 70f, rouletteUI.transform.localPosition.y, rouletteUI.transform.localPosition.z);
-        JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x - 70f, JarUI.transform.localPosition.y, JarUI.transform.localPosition.z);
-        PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x - 70f, PostCardsButton.transform.localPosition.y, PostCardsButton.transform.localPosition.z);
-        EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x - 70f, EndlessButton.transform.localPosition.y, EndlessButton.transform.localPosition.z);
-        FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x - 70f, FakeEndlessButton.transform.localPosition.y, FakeEndlessButton.transform.localPosition.z);
-        ShopButton.transform.localPosition = new Vector3(ShopButton.transform.localPosition.x - 70f, ShopButton.transform.localPosition.y, ShopButton.transform.localPosition.z);
-        ExitDLCButton.transform.localPosition = new Vector3(ExitDLCButton.transform.localPosition.x - 70f, ExitDLCButton.transform.localPosition.y, ExitDLCButton.transform.localPosition.z);
+        if (rouletteUI != null)
+            rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x - 70f, rouletteUI.transform.localPosition.y, rouletteUI.transform.localPosition.z);
+        if (JarUI != null)
+            JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x - 70f, JarUI.transform.localPosition.y, JarUI.transform.localPosition.z);
+        if (PostCardsButton != null)
+            PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x - 70f, PostCardsButton.transform.localPosition.y, PostCardsButton.transform.localPosition.z);
+        if (EndlessButton != null)
+            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x - 70f, EndlessButton.transform.localPosition.y, EndlessButton.transform.localPosition.z);
+        if (FakeEndlessButton != null)
+            FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x - 70f, FakeEndlessButton.transform.localPosition.y, FakeEndlessButton.transform.localPosition.z);
+        if (ShopButton != null)
+            ShopButton.transform.localPosition = new Vector3(ShopButton.transform.localPosition.x - 70f, ShopButton.transform.localPosition.y, ShopButton.transform.localPosition.z);
+        if (ExitDLCButton != null)
+            ExitDLCButton.transform.localPosition = new Vector3(ExitDLCButton.transform.localPosition.x - 70f, ExitDLCButton.transform.localPosition.y, ExitDLCButton.transform.localPosition.z);
         MedalButton.transform.localPosition = new Vector3(MedalButton.transform.localPosition.x - 70f, MedalButton.transform.localPosition.y, MedalButton.transform.localPosition.z);
         verPanelSocial.transform.localPosition = new Vector3(verPanelSocial.transform.localPosition.x - 80f, verPanelSocial.transform.localPosition.y, verPanelSocial.transform.localPosition.z);
         verPanelSocial.GetComponent<RectTransform>().offsetMax = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMax.x, verPanelSocial.GetComponent<RectTransform>().offsetMax.y + 80f);
@@ -242,9 +254,12 @@ public class iPhoneXUI : MonoBehaviour
     {
         lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x, lifesUI.transform.localPosition.y + 70f, lifesUI.transform.localPosition.z);
         coinsUI.transform.localPosition = new Vector3(coinsUI.transform.localPosition.x, coinsUI.transform.localPosition.y + 70f, coinsUI.transform.localPosition.z);
-        rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x, rouletteUI.transform.localPosition.y + 70f, rouletteUI.transform.localPosition.z);
-        JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x, JarUI.transform.localPosition.y + 70f, JarUI.transform.localPosition.z);
-        EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y + 70f, EndlessButton.transform.localPosition.z);
+        if (rouletteUI != null)
+            rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x, rouletteUI.transform.localPosition.y + 70f, rouletteUI.transform.localPosition.z);
+        if (JarUI != null)
+            JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x, JarUI.transform.localPosition.y + 70f, JarUI.transform.localPosition.z);
+        if (EndlessButton != null)
+            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y + 70f, EndlessButton.transform.localPosition.z);
         MedalButton.transform.localPosition = new Vector3(MedalButton.transform.localPosition.x, MedalButton.transform.localPosition.y + 70f, MedalButton.transform.localPosition.z);
         horPanelSocial.transform.localPosition = new Vector3(horPanelSocial.transform.localPosition.x, horPanelSocial.transform.localPosition.y - 70f, horPanelSocial.transform.localPosition.z);
         verPanelSocial.GetComponent<RectTransform>().offsetMax = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMax.x, verPanelSocial.GetComponent<RectTransform>().offsetMax.y + 80f);
@@ -326,8 +341,8 @@ public class iPhoneXUI : MonoBehaviour
             SendLifes.transform.localScale = new Vector3(SendLifes.transform.localScale.x - 0.2f, SendLifes.transform.localScale.y - 0.2f);
             Inbox.transform.localScale = new Vector3(Inbox.transform.localScale.x - 0.2f, Inbox.transform.localScale.y - 0.2f);
 
-            lifesUI.transform.localScale = new Vector3(lifesUI.transform.localScale.x - 0.1f, lifesUI.transform.localScale.y - 0.1f);
-            coinsUI.transform.localScale = new Vector3(coinsUI.transform.localScale.x - 0.1f, coinsUI.transform.localScale.y - 0.1f);
+            lifesUI.transform.localScale = new Vector3(lifesUIDefault.transform.localScale.x - 0.1f, lifesUIDefault.transform.localScale.y - 0.1f);
+            coinsUI.transform.localScale = new Vector3(coinsUIDefault.transform.localScale.x - 0.1f, coinsUIDefault.transform.localScale.y - 0.1f);
 
             claimGiftButton.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
             betterRewardsButton.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
@@ -343,7 +358,7 @@ public class iPhoneXUI : MonoBehaviour
             //ExtraButtons re-size
             if (ExitDLCButton != null)
             {
-                ExitDLCButton.transform.localScale = new Vector3(ExitDLCButton.transform.localScale.x - 0.3f, ExitDLCButton.transform.localScale.y - 0.3f);
+                ExitDLCButton.transform.localScale = new Vector3(ExitDLCButtonDefault.transform.localScale.x - 0.3f, ExitDLCButtonDefault.transform.localScale.y - 0.3f);
             }
 
             //end ExtraButtons re-size
@@ -403,8 +418,10 @@ public class iPhoneXUI : MonoBehaviour
                 {
                     PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x, PostCardsButton.transform.localPosition.y + 20f, PostCardsButton.transform.localPosition.z);
                 }
-                EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y + 20f, EndlessButton.transform.localPosition.z);
-                FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x, FakeEndlessButton.transform.localPosition.y + 20f, FakeEndlessButton.transform.localPosition.z);
+                if (EndlessButton != null)
+                    EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y + 20f, EndlessButton.transform.localPosition.z);
+                if (FakeEndlessButton != null)
+                    FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x, FakeEndlessButton.transform.localPosition.y + 20f, FakeEndlessButton.transform.localPosition.z);
 
                 verPanelSocial.transform.localPosition = new Vector3(verPanelSocial.transform.localPosition.x + 80f, verPanelSocial.transform.localPosition.y, verPanelSocial.transform.localPosition.z);
                 verPanelSocial.GetComponent<RectTransform>().offsetMax = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMax.x, verPanelSocial.GetComponent<RectTransform>().offsetMax.y - 80f);

@@ -246,9 +246,10 @@ public class MapWindowsTests : GameTest
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.True(layout.camH.enabled && !layout.camV.enabled);
             Assert.Contains("OrientationText: LandscapeLeft LANDSCAPE", Command("show"));
-            // Turned on to the other landscape, the windows are not laid out twice.
+            // Turned on to the other landscape, the windows are not laid out twice, nor does the HUD shrink again.
             Command("turn LandscapeRight");
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
+            Assert.Equal(0.9f, Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localScale.x, 3);
             Command("turn Portrait");
             Assert.Equal(background, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.True(layout.camV.enabled && !layout.camH.enabled);
