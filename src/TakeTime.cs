@@ -504,31 +504,31 @@ public class TakeTime : MonoBehaviour {
 			contSegundos = cont;
 
 			TimeSpan time = TimeSpan.FromSeconds(cont);
-			string h123 = time.Hours.ToString();
-			string m123 = time.Minutes.ToString();
-			string s123 = time.Seconds.ToString();
-			if(Convert.ToInt32(s123) < 10)
+			string hours = time.Hours.ToString();
+			string minutes = time.Minutes.ToString();
+			string seconds = time.Seconds.ToString();
+			if(Convert.ToInt32(seconds) < 10)
 			{
-				s123 = "0"+s123;
+				seconds = "0"+seconds;
 			}
-			if(Convert.ToInt32(m123) < 10)
+			if(Convert.ToInt32(minutes) < 10)
 			{
-				m123 = "0"+m123;
+				minutes = "0"+minutes;
 			}
-			if(Convert.ToInt32(h123) < 10)
+			if(Convert.ToInt32(hours) < 10)
 			{
-				h123 = "0"+h123;
+				hours = "0"+hours;
 			}
 
 
 			if(PlayerPrefs.GetInt("Unlimited")==1){
 				for (int i = 0; i < Timers.Length; i++) {
-					Timers[i].transform.GetChild(0).GetComponent<Text> ().text = h123+":"+m123+":"+s123;
+					Timers[i].transform.GetChild(0).GetComponent<Text> ().text = hours+":"+minutes+":"+seconds;
 				}
 			}else{
 				for (int i = 0; i < Timers.Length; i++) {
 
-					Timers[i].transform.GetChild(0).GetComponent<Text> ().text = m123+":"+s123;
+					Timers[i].transform.GetChild(0).GetComponent<Text> ().text = minutes+":"+seconds;
 				}
 			}
 			if (cont == 0) {
