@@ -381,7 +381,7 @@ public class Block : MonoBehaviour {
 		ren = re;
 		if (isWinCondition(WinCondition.conditionType.pool8)) {
 			inmediateFreeWinCondition();
-			GameControll.instance.towerControll.releasereleasePool8Cascade(ren, col);
+			GameControll.instance.towerControll.releasePool8Cascade(ren, col);
 		}
 	}
 
@@ -389,7 +389,7 @@ public class Block : MonoBehaviour {
 		ren = re;
 		if (isWinCondition(WinCondition.conditionType.prisoner)) {
 			freeWinCondition(winConditionInstance.GetComponent<WinCondition>());
-			GameControll.instance.towerControll.releasereleasePrisonerCascade(ren, col);
+			GameControll.instance.towerControll.releasePrisonerCascade(ren, col);
 		}
 	}
 
@@ -397,7 +397,7 @@ public class Block : MonoBehaviour {
 		ren = re;
 		if (isWinCondition(WinCondition.conditionType.ballon)) {
 			freeWinCondition(winConditionInstance.GetComponent<WinCondition>());
-			GameControll.instance.towerControll.releasereleaseBallonCascade(ren, col);
+			GameControll.instance.towerControll.releaseBallonCascade(ren, col);
 		}
 	}
 
@@ -405,7 +405,7 @@ public class Block : MonoBehaviour {
 		ren = re;
 		if (isWinCondition(WinCondition.conditionType.voodieBallon)) {
 			freeWinCondition(winConditionInstance.GetComponent<WinCondition>());
-			GameControll.instance.towerControll.releasereleaseVoodieBallonCascade(ren, col);
+			GameControll.instance.towerControll.releaseVoodieBallonCascade(ren, col);
 		}
 	}
 

@@ -541,7 +541,7 @@ public partial class TowerControll : MonoBehaviour {
 	/// </summary>
 	/// <param name="re">Row of the released block.</param>
 	/// <param name="co">Column to ripple.</param>
-	public void releasereleasePool8Cascade(int re, int co)
+	public void releasePool8Cascade(int re, int co)
 	{
 		Block auxBlock = blockGrid[upBlock(re), co].GetComponent<Block>();
 		auxBlock.col = co;
@@ -558,13 +558,13 @@ public partial class TowerControll : MonoBehaviour {
 		}
 	}
 	
-	public void releasereleaseBallonCascade(int re, int co)
+	public void releaseBallonCascade(int re, int co)
 	{
 		Block auxBlock = blockGrid[downBlock(re), co].GetComponent<Block>();
 		auxBlock.col = co;
 		auxBlock.releaseBallon(downBlock(re));
 	}
-	public void releasereleaseVoodieBallonCascade(int re, int co)
+	public void releaseVoodieBallonCascade(int re, int co)
 	{
 		Block auxBlock = blockGrid[downBlock(re), co].GetComponent<Block>();
 		auxBlock.col = co;
@@ -572,7 +572,7 @@ public partial class TowerControll : MonoBehaviour {
 	}
 	
 	
-	public void releasereleasePrisonerCascade(int re, int co)
+	public void releasePrisonerCascade(int re, int co)
 	{
 		Block auxBlock = blockGrid[upBlock(re), co].GetComponent<Block>();
 		auxBlock.col = co;
