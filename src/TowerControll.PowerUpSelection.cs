@@ -333,7 +333,7 @@ public partial class TowerControll : MonoBehaviour
         Vector3[] RightPos = new Vector3[(col/2) + 2];
         int currentLeft = co;
         int currentRight = co;
-        for (int i = 0; i < col / 2; i++)
+        for (int i = 0; i < (col / 2) + 2; i++)
         {
             currentLeft = leftBlock(currentLeft);
             currentRight = rightBlock(currentRight);
@@ -416,7 +416,7 @@ public partial class TowerControll : MonoBehaviour
         Vector3[] RightPos = new Vector3[(col/2) + 2];
         int currentLeft = co;
         int currentRight = co;
-        for (int i = 0; i < col / 2; i++)
+        for (int i = 0; i < (col / 2) + 2; i++)
         {
             currentLeft = leftBlock(currentLeft);
             currentRight = rightBlock(currentRight);

@@ -67,7 +67,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void ALargeGroupLeavesAPowerUpThatFiresItsColumn()
+    public void ALargeGroupLeavesAPowerUpThatFiresItsColumnOrItsRow()
     {
         Play(1);
         Tap(1, 14);
@@ -78,6 +78,17 @@ public class LevelTests : GameTest
         Engine.Run(3f);
         Assert.Equal(44 + 7 * 11, Points);
         Assert.Null(At(1, 14).powerUpInstance);
+
+        // A group longer than high leaves the arrow across: its two arrows run round the tower's face, away from its axis.
+        Tap(1, 17);
+        Engine.Run(2f);
+        Assert.Equal(1, At(1, 17).powerUpInstance.GetComponent<blockPowerUp>().powerUpType);
+        string arrow = GameControll.instance.vfxControll.particleArrow.name + "(Clone)";
+        var fromAxis = new List<float>();
+        Tap(1, 17);
+        for (int i = 0; i < 64; i++, Engine.Step())
+            fromAxis.AddRange(Object.FindObjectsOfType<Transform>().Where(t => t.name == arrow).Select(t => new Vector3(t.position.x, 0, t.position.z).magnitude));
+        Assert.InRange(fromAxis.Min(), 0.5f, 1f);
     }
 
     [Theory]
