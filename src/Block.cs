@@ -327,7 +327,7 @@ public class Block : MonoBehaviour {
 	public bool isLaserAuto () { return isWinCondition(WinCondition.conditionType.laserAuto); }
 	public bool isMatcher () { return isWinCondition(WinCondition.conditionType.matcher); }
 	public bool isClam () { return isWinCondition(WinCondition.conditionType.clam); }
-	public bool isTarget () { return isClam(); }
+	public bool isTarget () { return isWinCondition(WinCondition.conditionType.target); }
 	public bool isMole () { return isWinCondition(WinCondition.conditionType.mole); }
 	public bool isBallonGenerator () { return isWinCondition(WinCondition.conditionType.ballonGenerator); }
 	public bool isVoodieBallonGenerator () { return isWinCondition(WinCondition.conditionType.voodieBallonGenerator); }
@@ -341,6 +341,7 @@ public class Block : MonoBehaviour {
 
 	public void setWinConditionBall () { winConditionType = WinCondition.conditionType.ball; }
 	public void setWinConditionClam () { winConditionType = WinCondition.conditionType.clam; }
+	public void setWinConditionTarget () { winConditionType = WinCondition.conditionType.target; }
 	public void setWinConditionLego () { winConditionType = WinCondition.conditionType.lego; }
 	public void setWinConditionMole () { winConditionType = WinCondition.conditionType.mole; }
 	public void setWinConditionHoneyComb () { winConditionType = WinCondition.conditionType.honeyComb; }

@@ -127,11 +127,11 @@ public partial class TowerControll : MonoBehaviour {
 
     void addTarget(int ro, int co, int hits)
     {
-        if (targetPrefab == null) { targetPrefab = Resources.Load("Conditions/Clam", typeof(Transform)) as Transform; }
+        if (targetPrefab == null) { targetPrefab = Resources.Load("Conditions/Target", typeof(Transform)) as Transform; }
         hits = 2;
-        clamCounter--;
+        targetCounter--;
 
-        blockGrid[ro, co].GetComponent<Block>().setWinConditionClam();
+        blockGrid[ro, co].GetComponent<Block>().setWinConditionTarget();
         blockGrid[ro, co].GetComponent<Block>().winConditionInstance = Instantiate(targetPrefab, blockGrid[ro, co].GetComponent<Block>().blockMesh.position, blockGrid[ro, co].GetComponent<Block>().blockMesh.rotation) as Transform;
 
         blockGrid[ro, co].GetComponent<Block>().winConditionInstance.GetComponent<WinCondition>().ren = ro;
@@ -145,7 +145,7 @@ public partial class TowerControll : MonoBehaviour {
     }
     void addTargetsRandom()
     {
-        while (clamCounter > 0)
+        while (targetCounter > 0)
         {
             int c = (int)Random.Range(0.0f, col);
             int r = (int)Random.Range(0.0f, ren - 1);

@@ -6,7 +6,7 @@ using DG.Tweening;
 public class WinCondition : MonoBehaviour {
 
 	// Tipos de condicion; el objetivo de cada uno en la base de datos es su nombre en plural ("balls", "ices"...)
-	public enum conditionType { star, pup1, pup2, pup3, flyingVoodie, bubble, curtain, ball, clam, lego, colorLego, mole, honeyComb, lightSerie, ice, jelly, jail, prisoner, ufo, moneyBox, bbomb, bchameleon, randBlock, randObject, randBObject, toaster, voodieJail, sewingMachine, sandClock, secuencer, randomSecuencer, magnet, matcher, poolColor, pool8, ballon, ballonGenerator, voodieBallon, voodieBallonGenerator, laserManual, laserAuto, reward, blockGenerator }
+	public enum conditionType { star, pup1, pup2, pup3, flyingVoodie, bubble, curtain, ball, clam, lego, colorLego, mole, honeyComb, lightSerie, ice, jelly, jail, prisoner, ufo, moneyBox, bbomb, bchameleon, randBlock, randObject, randBObject, toaster, voodieJail, sewingMachine, sandClock, secuencer, randomSecuencer, magnet, matcher, poolColor, pool8, ballon, ballonGenerator, voodieBallon, voodieBallonGenerator, laserManual, laserAuto, reward, blockGenerator, target }
 
 	public conditionType typeCondition;
 

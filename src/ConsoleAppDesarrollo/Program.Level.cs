@@ -131,7 +131,7 @@ namespace ConsoleAppDesarrollo
         // as the scene would (ballPrefab: Conditions/Ball).
         static void ConditionPrefabs(TowerControll tower)
         {
-            var types = new (string, Cond)[] { ("Bubble", Cond.bubble), ("Curtain", Cond.curtain), ("Ball", Cond.ball), ("Clam", Cond.clam),
+            var types = new (string, Cond)[] { ("Bubble", Cond.bubble), ("Curtain", Cond.curtain), ("Ball", Cond.ball), ("Clam", Cond.clam), ("Target", Cond.target),
                 ("Lego", Cond.lego), ("Mole", Cond.mole), ("HoneyComb", Cond.honeyComb), ("LightSerie", Cond.lightSerie), ("ColorLego", Cond.colorLego),
                 ("IceGenerator", Cond.star), ("Ice", Cond.ice), ("Jelly", Cond.jelly), ("Ufo", Cond.ufo), ("MoneyBoxes", Cond.moneyBox),
                 ("BBomb", Cond.bbomb), ("ChameleonBlock", Cond.bchameleon), ("RandBlock", Cond.randBlock), ("RandObject", Cond.randObject),
@@ -161,7 +161,7 @@ namespace ConsoleAppDesarrollo
             foreach (var side in new[] { "Right", "Left" }) Resources.RegisterPrefab("Conditions/RingSwapMarker" + side, () => new GameObject("RingSwapMarker" + side).AddComponent<RingSwapper>().gameObject);
             foreach (var part in new[] { "", "BodyA", "BodyB", "BodyC", "BodyD" }) Resources.RegisterPrefab("Conditions/BlockEater" + part, () => new GameObject("BlockEater" + part).AddComponent<BlockEater>().gameObject);
             var paths = new System.Collections.Generic.Dictionary<string, string> { ["bbombPrefab"] = "BBomb", ["bchameleonPrefab"] = "ChameleonBlock",
-                ["moneyBoxPrefab"] = "MoneyBoxes", ["prisonerPrefab"] = "Prisoner_v2", ["flyingVoodiePrefab"] = "FliyingNPCVoodie03", ["targetPrefab"] = "Clam",
+                ["moneyBoxPrefab"] = "MoneyBoxes", ["prisonerPrefab"] = "Prisoner_v2", ["flyingVoodiePrefab"] = "FliyingNPCVoodie03",
                 ["laserManualPrefabV"] = "LaserManualV", ["laserAutoPrefabV"] = "LaserAutoV", ["ringSwapperRightPrefab"] = "RingSwapMarkerRight", ["ringSwapperLeftPrefab"] = "RingSwapMarkerLeft" };
             foreach (var f in typeof(TowerControll).GetFields().Where(f => f.FieldType == typeof(Transform) && f.Name.Contains("Prefab") && f.Name != "selectionPrefab"))
                 f.SetValue(tower, Resources.Load("Conditions/" + (paths.TryGetValue(f.Name, out var path) ? path : char.ToUpper(f.Name[0]) + f.Name.Substring(1).Replace("Prefab", "")), typeof(Transform)));
@@ -182,7 +182,7 @@ namespace ConsoleAppDesarrollo
         // `tower`: the grid from the top row down, a colour digit a block: `.` popped, `#` fixed, h v b f a power up
         // (arrow across, arrow up, bomb, fireworks), `@` where a character stands, a letter an obstacle (README).
         // One letter each WinCondition type, in the order of its enum (README lists them).
-        const string obstacleLetters = "SpqrFUCOQLKWHYIJPRuMTXZGgaVNDEemxckAnByzlwj";
+        const string obstacleLetters = "SpqrFUCOQLKWHYIJPRuMTXZGgaVNDEemxckAnByzlwjt";
 
         static string Tower()
         {
