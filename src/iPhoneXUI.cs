@@ -226,23 +226,14 @@ public class iPhoneXUI : MonoBehaviour
 
     void resetPosLands()
     {
-        lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x - 70f, lifesUI.transform.localPosition.y, lifesUI.transform.localPosition.z);
-        coinsUI.transform.localPosition = new Vector3(coinsUI.transform.localPosition.x - 70f, coinsUI.transform.localPosition.y, coinsUI.transform.localPosition.z);
-        if (rouletteUI != null)
-            rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x - 70f, rouletteUI.transform.localPosition.y, rouletteUI.transform.localPosition.z);
-        if (JarUI != null)
-            JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x - 70f, JarUI.transform.localPosition.y, JarUI.transform.localPosition.z);
         if (PostCardsButton != null)
-            PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x - 70f, PostCardsButton.transform.localPosition.y, PostCardsButton.transform.localPosition.z);
+            PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x, PostCardsButton.transform.localPosition.y - 20f, PostCardsButton.transform.localPosition.z);
         if (EndlessButton != null)
-            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x - 70f, EndlessButton.transform.localPosition.y, EndlessButton.transform.localPosition.z);
+            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y - 20f, EndlessButton.transform.localPosition.z);
         if (FakeEndlessButton != null)
-            FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x - 70f, FakeEndlessButton.transform.localPosition.y, FakeEndlessButton.transform.localPosition.z);
+            FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x, FakeEndlessButton.transform.localPosition.y - 20f, FakeEndlessButton.transform.localPosition.z);
         if (ShopButton != null)
-            ShopButton.transform.localPosition = new Vector3(ShopButton.transform.localPosition.x - 70f, ShopButton.transform.localPosition.y, ShopButton.transform.localPosition.z);
-        if (ExitDLCButton != null)
-            ExitDLCButton.transform.localPosition = new Vector3(ExitDLCButton.transform.localPosition.x - 70f, ExitDLCButton.transform.localPosition.y, ExitDLCButton.transform.localPosition.z);
-        MedalButton.transform.localPosition = new Vector3(MedalButton.transform.localPosition.x - 70f, MedalButton.transform.localPosition.y, MedalButton.transform.localPosition.z);
+            ShopButton.transform.localPosition = new Vector3(ShopButton.transform.localPosition.x, ShopButton.transform.localPosition.y - 30f, ShopButton.transform.localPosition.z);
         verPanelSocial.transform.localPosition = new Vector3(verPanelSocial.transform.localPosition.x - 80f, verPanelSocial.transform.localPosition.y, verPanelSocial.transform.localPosition.z);
         verPanelSocial.GetComponent<RectTransform>().offsetMax = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMax.x, verPanelSocial.GetComponent<RectTransform>().offsetMax.y + 80f);
         verPanelSocial.GetComponent<RectTransform>().offsetMin = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMin.x, verPanelSocial.GetComponent<RectTransform>().offsetMin.y - 80f);
@@ -252,16 +243,15 @@ public class iPhoneXUI : MonoBehaviour
     }
     void resetPosPortrait()
     {
-        lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x, lifesUI.transform.localPosition.y + 70f, lifesUI.transform.localPosition.z);
-        coinsUI.transform.localPosition = new Vector3(coinsUI.transform.localPosition.x, coinsUI.transform.localPosition.y + 70f, coinsUI.transform.localPosition.z);
         if (rouletteUI != null)
-            rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x, rouletteUI.transform.localPosition.y + 70f, rouletteUI.transform.localPosition.z);
-        if (JarUI != null)
-            JarUI.transform.localPosition = new Vector3(JarUI.transform.localPosition.x, JarUI.transform.localPosition.y + 70f, JarUI.transform.localPosition.z);
+            rouletteUI.transform.localPosition = new Vector3(rouletteUI.transform.localPosition.x + 11f, rouletteUI.transform.localPosition.y, rouletteUI.transform.localPosition.z);
+        if (PostCardsButton != null)
+            PostCardsButton.transform.localPosition = new Vector3(PostCardsButton.transform.localPosition.x + 30f, PostCardsButton.transform.localPosition.y, PostCardsButton.transform.localPosition.z);
         if (EndlessButton != null)
-            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x, EndlessButton.transform.localPosition.y + 70f, EndlessButton.transform.localPosition.z);
-        MedalButton.transform.localPosition = new Vector3(MedalButton.transform.localPosition.x, MedalButton.transform.localPosition.y + 70f, MedalButton.transform.localPosition.z);
-        horPanelSocial.transform.localPosition = new Vector3(horPanelSocial.transform.localPosition.x, horPanelSocial.transform.localPosition.y - 70f, horPanelSocial.transform.localPosition.z);
+            EndlessButton.transform.localPosition = new Vector3(EndlessButton.transform.localPosition.x + 20f, EndlessButton.transform.localPosition.y, EndlessButton.transform.localPosition.z);
+        if (FakeEndlessButton != null)
+            FakeEndlessButton.transform.localPosition = new Vector3(FakeEndlessButton.transform.localPosition.x + 20f, FakeEndlessButton.transform.localPosition.y, FakeEndlessButton.transform.localPosition.z);
+        horPanelSocial.transform.localPosition = new Vector3(horPanelSocial.transform.localPosition.x, horPanelSocial.transform.localPosition.y + 17f, horPanelSocial.transform.localPosition.z);
         verPanelSocial.GetComponent<RectTransform>().offsetMax = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMax.x, verPanelSocial.GetComponent<RectTransform>().offsetMax.y + 80f);
         verPanelSocial.GetComponent<RectTransform>().offsetMin = new Vector2(verPanelSocial.GetComponent<RectTransform>().offsetMin.x, verPanelSocial.GetComponent<RectTransform>().offsetMin.y - 80f);
         lvlLeaderboards.GetComponent<RectTransform>().offsetMax = new Vector2(lvlLeaderboards.GetComponent<RectTransform>().offsetMax.x, lvlLeaderboards.GetComponent<RectTransform>().offsetMax.y + 580f);
@@ -366,9 +356,13 @@ public class iPhoneXUI : MonoBehaviour
 
             if ((Screen.orientation == ScreenOrientation.Portrait || Screen.orientation == ScreenOrientation.PortraitUpsideDown))
             {
-                if (oldOrientation != "")
+                if (oldOrientation == "Landscape")
                 {
                     resetPosLands();
+                }
+                else if (oldOrientation == "Portrait")
+                {
+                    resetPosPortrait();
                 }
 
                 lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x, lifesUI.transform.localPosition.y, lifesUI.transform.localPosition.z);
@@ -406,9 +400,13 @@ public class iPhoneXUI : MonoBehaviour
             }
             else if ((Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight || Screen.orientation == ScreenOrientation.LandscapeLeft))
             {
-                if (oldOrientation != "")
+                if (oldOrientation == "Portrait")
                 {
                     resetPosPortrait();
+                }
+                else if (oldOrientation == "Landscape")
+                {
+                    resetPosLands();
                 }
 
                 lifesUI.transform.localPosition = new Vector3(lifesUI.transform.localPosition.x, lifesUI.transform.localPosition.y, lifesUI.transform.localPosition.z);

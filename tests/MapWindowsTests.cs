@@ -240,18 +240,21 @@ public class MapWindowsTests : GameTest
             EnterMap(1);
             var layout = Object.FindObjectOfType<CameraSelection>();
             Vector3 shop = GameObject.Find("ShopButton").transform.localPosition;
+            Vector3 lives = Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localPosition;
             float background = layout.bg1back.rectTransform.sizeDelta.y;
             Assert.Equal("turned LandscapeLeft", Command("turn LandscapeLeft"));
             Assert.Equal(shop.y + 30f, GameObject.Find("ShopButton").transform.localPosition.y);
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.True(layout.camH.enabled && !layout.camV.enabled);
             Assert.Contains("OrientationText: LandscapeLeft LANDSCAPE", Command("show"));
-            // Turned on to the other landscape, the windows are not laid out twice, nor does the HUD shrink again.
+            // Turned on to the other landscape, the windows are not laid out twice, nor does the HUD shrink or move again.
             Command("turn LandscapeRight");
+            Assert.Equal(shop.y + 30f, GameObject.Find("ShopButton").transform.localPosition.y);
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
             Assert.Equal(0.9f, Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localScale.x, 3);
             Command("turn Portrait");
             Assert.Equal(background, layout.bg1back.rectTransform.sizeDelta.y);
+            Assert.Equal((shop, lives), (GameObject.Find("ShopButton").transform.localPosition, Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localPosition));
             Assert.True(layout.camV.enabled && !layout.camH.enabled);
         }
         finally
