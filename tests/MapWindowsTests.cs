@@ -240,7 +240,8 @@ public class MapWindowsTests : GameTest
             EnterMap(1);
             var layout = Object.FindObjectOfType<CameraSelection>();
             Vector3 shop = GameObject.Find("ShopButton").transform.localPosition;
-            Vector3 lives = Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localPosition;
+            Transform lifesUI = Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform;
+            Vector3 lives = lifesUI.localPosition;
             float background = layout.bg1back.rectTransform.sizeDelta.y;
             Assert.Equal("turned LandscapeLeft", Command("turn LandscapeLeft"));
             Assert.Equal(shop.y + 30f, GameObject.Find("ShopButton").transform.localPosition.y);
@@ -251,10 +252,10 @@ public class MapWindowsTests : GameTest
             Command("turn LandscapeRight");
             Assert.Equal(shop.y + 30f, GameObject.Find("ShopButton").transform.localPosition.y);
             Assert.Equal(background - 400, layout.bg1back.rectTransform.sizeDelta.y);
-            Assert.Equal(0.9f, Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localScale.x, 3);
+            Assert.Equal(0.9f, lifesUI.localScale.x, 3);
             Command("turn Portrait");
             Assert.Equal(background, layout.bg1back.rectTransform.sizeDelta.y);
-            Assert.Equal((shop, lives), (GameObject.Find("ShopButton").transform.localPosition, Object.FindObjectOfType<iPhoneXUI>().lifesUI.transform.localPosition));
+            Assert.Equal((shop, lives), (GameObject.Find("ShopButton").transform.localPosition, lifesUI.localPosition));
             Assert.True(layout.camV.enabled && !layout.camH.enabled);
         }
         finally
